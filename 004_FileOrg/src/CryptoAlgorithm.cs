@@ -1,0 +1,7 @@
+    public enum CryptoAlgorithm
+    {
+        DES = 0,
+        Rc2,
+        Rijndael,
+        TripleDes
+    }
