@@ -68,6 +68,20 @@ public sealed partial class FileProgressForm : DevExpress.XtraEditors.XtraForm
         {
         }
 
+        // copies over CopyFileEx, handing its progress to the callback; a failed copy throws
+        public static void CopyFile(System.IO.FileInfo source, System.IO.FileInfo destination, CopyFileOptions options, CopyProgressCallback callback)
+        {
+            bool cancel = false;
+            CopyProgressRoutine routine = delegate(long total, long transferred, long streamSize, long streamTransferred, int stream, int reason, IntPtr sourceFile, IntPtr destinationFile, IntPtr data)
+            {
+                return total == 0 ? (int)CopyProgressResult.Continue : (int)callback(source, destination, null, total, transferred);
+            };
+            if (!CopyFileEx(source.FullName, destination.FullName, routine, IntPtr.Zero, ref cancel, (int)options))
+            {
+                throw new System.ComponentModel.Win32Exception(Marshal.GetLastWin32Error());
+            }
+        }
+
         internal sealed class CopyState
         {
             private System.IO.FileInfo SourceFile;
@@ -414,7 +428,7 @@ public sealed partial class FileProgressForm : DevExpress.XtraEditors.XtraForm
             } while (thrimpag.ThreadState == System.Threading.ThreadState.AbortRequested);
             if (AppState.NotificationsEnabled)
             {
-                Program.appState.ShowTooltip(StringLookup.Get(-259617297), StringLookup.Get(-259617341), string.Empty, string.Empty);
+                Program.appState.ShowNotice(StringLookup.Get(-259617297), StringLookup.Get(-259617341), string.Empty, string.Empty);
             }
             percent.Text = StringLookup.Get(-259617475);
             Program.appService.UpdateStatusLabel(string.Empty, AppServices.AccessLevel.Idle);
@@ -470,7 +484,7 @@ public sealed partial class FileProgressForm : DevExpress.XtraEditors.XtraForm
                 doinfo = doinfo + StringLookup.Get(-259617611) + dsatz.Destination + StringLookup.Get(-259617621) + dsatz.Destination;
                 if (AppState.NotificationsEnabled)
                 {
-                    Program.appState.ShowTooltip(StringLookup.Get(-259617297), doinfo, string.Empty, string.Empty);
+                    Program.appState.ShowNotice(StringLookup.Get(-259617297), doinfo, string.Empty, string.Empty);
                 }
 
                 sw2.Stop();
@@ -577,24 +591,24 @@ public sealed partial class FileProgressForm : DevExpress.XtraEditors.XtraForm
     {
         try
         {
-            if (!FileOrg.Properties.Settings.Default.MasterPath_use && !calc_folder1 && dsatz.Destination.Contains(Program.mainForm.folderPanel1.PathEdit.Text))
+            if (!FileOrg.Properties.Settings.Default.MasterPath_use && !calc_folder1 && dsatz.Destination.Contains(Program.mainForm.MusicStore.folderTextBox.Text))
             {
-                System.Diagnostics.Process.Start(Program.mainForm.folderPanel1.PathEdit.Text);
+                System.Diagnostics.Process.Start(Program.mainForm.MusicStore.folderTextBox.Text);
                 calc_folder1 = true;
             }
-            if (!FileOrg.Properties.Settings.Default.MasterPath_use && !calc_folder2 && dsatz.Destination.Contains(Program.mainForm.folderPanel2.PathEdit.Text))
+            if (!FileOrg.Properties.Settings.Default.MasterPath_use && !calc_folder2 && dsatz.Destination.Contains(Program.mainForm.ImageStore.folderTextBox.Text))
             {
-                System.Diagnostics.Process.Start(Program.mainForm.folderPanel2.PathEdit.Text);
+                System.Diagnostics.Process.Start(Program.mainForm.ImageStore.folderTextBox.Text);
                 calc_folder2 = true;
             }
-            if (!FileOrg.Properties.Settings.Default.MasterPath_use && !calc_folder4 && dsatz.Destination.Contains(Program.mainForm.folderPanel4.PathEdit.Text))
+            if (!FileOrg.Properties.Settings.Default.MasterPath_use && !calc_folder4 && dsatz.Destination.Contains(Program.mainForm.VideoStore.folderTextBox.Text))
             {
-                System.Diagnostics.Process.Start(Program.mainForm.folderPanel4.PathEdit.Text);
+                System.Diagnostics.Process.Start(Program.mainForm.VideoStore.folderTextBox.Text);
                 calc_folder4 = true;
             }
-            if (!FileOrg.Properties.Settings.Default.MasterPath_use && !calc_folder3 && dsatz.Destination.Contains(Program.mainForm.folderPanel3.PathEdit.Text))
+            if (!FileOrg.Properties.Settings.Default.MasterPath_use && !calc_folder3 && dsatz.Destination.Contains(Program.mainForm.Layouts.folderTextBox.Text))
             {
-                System.Diagnostics.Process.Start(Program.mainForm.folderPanel3.PathEdit.Text);
+                System.Diagnostics.Process.Start(Program.mainForm.Layouts.folderTextBox.Text);
                 calc_folder3 = true;
             }
         }
@@ -739,7 +753,7 @@ public sealed partial class FileProgressForm : DevExpress.XtraEditors.XtraForm
         DialogResult = DialogResult.Abort;
         percent.Text = StringLookup.Get(-259617683);
         AppState.IsRunning = false;
-        Program.appState.ShowTooltip(StringLookup.Get(-259617697), StringLookup.Get(-259617862), StringLookup.Get(-259617843), StringLookup.Get(-259592615));
+        Program.appState.ShowNotice(StringLookup.Get(-259617697), StringLookup.Get(-259617862), StringLookup.Get(-259617843), StringLookup.Get(-259592615));
         dfstop = true;
         Close();
     }

@@ -16,7 +16,7 @@ public sealed class FileTagLoader : BaseFileItem
         bool nullError = false;
 
         Tag = new OtherTag();
-        string[] data = { Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + StringLookup.atm(-259618662) };
+        string[] data = { Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + StringLookup.Get(-259618662) };
 
         try
         {

@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Runtime.CompilerServices;
 using TagLib;
+using TextBox = System.Windows.Forms.TextBox;
 using DevExpress.XtraEditors;
 
 public sealed class FilterControl : UserControl

@@ -56,7 +56,7 @@ public static class HighlightHelper
                     string lv_text;
                     if ((lv_text = lv_button.TargetName) != null)
                     {
-                        if (lv_text == StringLookup.atm(-259591000))
+                        if (lv_text == StringLookup.Get(-259591000))
                         {
                             if (IsReady)
                             {
@@ -70,7 +70,7 @@ public static class HighlightHelper
                             }
                             return;
                         }
-                        else if (lv_text == StringLookup.atm(-259615232))
+                        else if (lv_text == StringLookup.Get(-259615232))
                         {
                             check_list.RemoveAt(0);
                             BeginHighlightQueue(check_list);
@@ -213,21 +213,21 @@ public static class HighlightHelper
                 string lv_text;
                 if ((lv_text = hit_ComboBox.Name) != null)
                 {
-                    if (lv_text == StringLookup.atm(-259600307))
+                    if (lv_text == StringLookup.Get(-259600307))
                     {
                         Point lv_pintest = Program.mainForm.PointToScreen(new System.Drawing.Point(0, 0));
                         button_X = lv_pintest.X + 65;
                         Point lv_pintest2 = Program.mainForm.PointToScreen(new System.Drawing.Point(0, 0));
                         button_Y = lv_pintest2.Y + 52;
                     }
-                    else if (lv_text == StringLookup.atm(-259600362))
+                    else if (lv_text == StringLookup.Get(-259600362))
                     {
                         Point lv_pintest = Program.mainForm.PointToScreen(new System.Drawing.Point(0, 0));
                         button_X = lv_pintest.X + 17;
                         Point lv_pintest2 = Program.mainForm.PointToScreen(new System.Drawing.Point(0, 0));
                         button_Y = lv_pintest2.Y + 8;
                     }
-                    else if (lv_text == StringLookup.atm(-259600257))
+                    else if (lv_text == StringLookup.Get(-259600257))
                     {
                         Point lv_pintest = Program.mainForm.PointToScreen(new System.Drawing.Point(0, 0));
                         button_X = lv_pintest.X + 68;

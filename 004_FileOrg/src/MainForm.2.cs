@@ -13,30 +13,6 @@ using System.Globalization;
 
 public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
 {
-    public List<Item> PendingItems;
-    private bool layoutChanged;
-    public TemplateEditor<FileTagLoader.OtherTag, FileTagLoader> Layouts;
-    public TemplateEditor<VideoFile.VideoTag, VideoFile> VideoStore;
-    public TemplateEditor<FileOrg.ImageFile.ImageTag, FileOrg.ImageFile> ImageStore;
-    public TemplateEditor<MusicFile.MusicTag, MusicFile> MusicStore;
-    internal System.Windows.Forms.ListView musicList;
-    internal DevExpress.XtraEditors.CheckEdit masterPathCheck;
-    internal System.Windows.Forms.TextBox masterPathBox;
-    internal System.Windows.Forms.ToolStripStatusLabel statusLabel;
-    internal PropertyView tagPanel;
-    internal System.Windows.Forms.ListView videoList;
-    internal System.Windows.Forms.ListView imageList;
-    internal DevExpress.XtraEditors.CheckEdit recursiveCheck;
-    internal DevExpress.XtraEditors.CheckEdit imagesCheck;
-    internal DevExpress.XtraEditors.CheckEdit imageCheck;
-    internal DevExpress.XtraEditors.CheckEdit musicCheck;
-    internal System.Windows.Forms.ListView otherList;
-    internal System.Windows.Forms.RadioButton copyModeRadio;
-    private System.Windows.Forms.ToolStripMenuItem removeWebsiteLinksItem;
-    internal System.Windows.Forms.ToolStripMenuItem useFolderNameItem;
-    private DevExpress.XtraEditors.LabelControl detailLabel;
-    private static System.Windows.Forms.Timer flashTimer;
-
     private void StartOrganize()
     {
         if (FileOrg.Properties.Settings.Default.ActiC != StringLookup.Get(-259602949))
@@ -776,6 +752,16 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
     }
     private void OnOtherSelectionChanged(object e, System.EventArgs atD)
     {
+        detailLabel.Text = string.Empty;
+        if (otherList.SelectedItems.Count == 1)
+        {
+            FileTagLoader aiOther = (FileTagLoader)otherList.SelectedItems[0].Tag;
+            if (Layouts.ValidateFields(aiOther) == false)
+            {
+                detailLabel.Text = new TagPreviewForm(aiOther, FileOperations.MediaKind.Other).BuildDetailText(aiOther);
+            }
+            tagPanel.ShowTag(aiOther.Tag);
+        }
     }
     private void OnMusicSelectionChanged(object e, System.EventArgs atD)
     {
@@ -809,6 +795,16 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
     }
     private void OnImageSelectionChanged(object e, System.EventArgs atD)
     {
+        detailLabel.Text = string.Empty;
+        if (imageList.SelectedItems.Count == 1)
+        {
+            FileOrg.ImageFile aiImage = (FileOrg.ImageFile)imageList.SelectedItems[0].Tag;
+            if (ImageStore.ValidateFields(aiImage) == false)
+            {
+                detailLabel.Text = new TagPreviewForm(aiImage, FileOperations.MediaKind.Image).BuildDetailText(aiImage);
+            }
+            tagPanel.ShowTag(aiImage.Tag);
+        }
     }
     private void OnMasterPathChanged(object e, System.EventArgs atD)
     {

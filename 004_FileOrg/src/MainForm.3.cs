@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using FileOrg;
 using FileOrg.Properties;
+using AccessLevel = AppServices.AccessLevel;
 
 public sealed partial class MainForm : XtraForm
 {
@@ -423,7 +424,7 @@ public sealed partial class MainForm : XtraForm
         catch (Exception)
         {
         }
-        Program.appState.TrayIcon.Visible = true;
+        Program.appState.trayIcon.Visible = true;
     }
 
     public void RefreshMenus()
@@ -587,19 +588,19 @@ public sealed partial class MainForm : XtraForm
     {
         ContextMenuStrip cms = sender as ContextMenuStrip;
         string name = cms.SourceControl.Name;
-        if (name == "lv1")
+        if (name == "mnu_Files_ListView")
         {
             ActiveTabList = musicList;
         }
-        else if (name == "lv2")
+        else if (name == "lst_Images")
         {
             ActiveTabList = imageList;
         }
-        else if (name == "lv")
+        else if (name == "lst_Files")
         {
             ActiveTabList = videoList;
         }
-        else if (name == "lv4")
+        else if (name == "lst_Network")
         {
             ActiveTabList = otherList;
         }
@@ -943,7 +944,7 @@ public sealed partial class MainForm : XtraForm
         RefreshAllLists();
 
         scanButton.Enabled = true;
-        ResetActionButtons();
+        ResetButtonStyles();
 
         progressBar.Visible = false;
         if (AppState.SilentMode)

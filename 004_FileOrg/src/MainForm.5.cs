@@ -13,16 +13,16 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm {
       string name;
       switch ((name = this.ActiveTabList.Name))
       {
-        case "lostFilesPage":
+        case "mnu_Files_ListView":
             this.statusLabel.Text = "Lost: File(s): " + this.musicList.Items.Count.ToString();
           break;
-        case "searchPage":
+        case "lst_Images":
             this.statusLabel.Text = "Searched: File(s): " + this.imageList.Items.Count.ToString();
           break;
-        case "backupPage":
+        case "lst_Files":
             this.statusLabel.Text = "Backups: File(s): " + this.videoList.Items.Count.ToString();
           break;
-        case "htmlPage":
+        case "lst_Network":
             this.statusLabel.Text = "Html: File(s): " + this.otherList.Items.Count.ToString();
           break;
       }
@@ -32,6 +32,17 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm {
     {
         [DllImport("wininet.dll", EntryPoint = "InternetGetConnectedState")]
         private static extern bool InternetGetConnectedState(out int description, int reservedValue);
+
+        public static bool IsConnected()
+        {
+            int description;
+            return InternetGetConnectedState(out description, 0);
+        }
+
+        public static bool xt()
+        {
+            return IsConnected();
+        }
     }
 
     public delegate void RefreshAction();

@@ -238,14 +238,12 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
         this.sortMenuItem.Name = "mmu_StartPage";
         this.sortMenuItem.Size = new System.Drawing.Size(165, 22);
         this.sortMenuItem.Text = "Home Page";
-        this.sortMenuItem.Click += new System.EventHandler(this.mmu_StartPage_Click);
         // 
         // filterMenuItem
         // 
         this.filterMenuItem.Name = "createNewIconListToolStripMenuItem";
         this.filterMenuItem.Size = new System.Drawing.Size(165, 22);
         this.filterMenuItem.Text = "View Frameworks Icons";
-        this.filterMenuItem.Click += new System.EventHandler(this.createNewIconListToolStripMenuItem_Click);
         // 
         // toolsMenuItem
         // 
@@ -279,7 +277,8 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
         this.removeWebsiteLinksItem.Size = new System.Drawing.Size(270, 22);
         this.removeWebsiteLinksItem.Text = "Stop adding";
         this.removeWebsiteLinksItem.ToolTipText = "Check: do not add new items to the folder";
-        this.removeWebsiteLinksItem.Click += new System.EventHandler(this.mmu_Type_Folder_Add_Click);
+        this.removeWebsiteLinksItem.Click += new System.EventHandler(this.OnOptionItemClick);
+        this.useFolderNameItem.Click += new System.EventHandler(this.OnOptionItemClick);
         // 
         // useFolderNameItem
         // 
@@ -306,7 +305,6 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
         this.profileMenuItem.Size = new System.Drawing.Size(229, 22);
         this.profileMenuItem.Text = "Rename links from titles";
         this.profileMenuItem.Visible = false;
-        this.profileMenuItem.Click += new System.EventHandler(this.mnu_Type_Folder_URLs_RenameByTitle_Click);
         // 
         // musicMenu
         // 
@@ -339,7 +337,7 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
         this.showResultItem.Size = new System.Drawing.Size(229, 22);
         this.showResultItem.Text = "Permanently delete items";
         this.showResultItem.ToolTipText = "Check: delete items permanently";
-        this.showResultItem.Click += new System.EventHandler(this.mmu_Type_Folder_Delete_Click);
+        this.showResultItem.Click += new System.EventHandler(this.OnOptionItemClick);
         // 
         // toolboxMenuItem
         // 
@@ -347,7 +345,7 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
         this.toolboxMenuItem.Name = "mmu_Type_Folder_Refresh";
         this.toolboxMenuItem.Size = new System.Drawing.Size(229, 22);
         this.toolboxMenuItem.Text = "Auto rename while refreshing";
-        this.toolboxMenuItem.Click += new System.EventHandler(this.mmu_Type_Folder_Refresh_Click);
+        this.toolboxMenuItem.Click += new System.EventHandler(this.OnToolboxClick);
         // 
         // autoSaveItem
         // 
@@ -367,7 +365,6 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
         this.saveMenuItem.Name = "mnu_Type_Folder_MoveFilesHere";
         this.saveMenuItem.Size = new System.Drawing.Size(229, 22);
         this.saveMenuItem.Text = "Move marked items here";
-        this.saveMenuItem.Click += new System.EventHandler(this.mnu_Type_Folder_MoveFilesHere_Click);
         // 
         // resetMenuItem
         // 
@@ -386,21 +383,18 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
         this.loadMenuItem.Name = "mmu_Type_Image_Preview";
         this.loadMenuItem.Size = new System.Drawing.Size(120, 22);
         this.loadMenuItem.Text = "Preview";
-        this.loadMenuItem.Click += new System.EventHandler(this.mmu_Type_Image_Preview_Click);
         // 
         // groupMenuItem
         // 
         this.groupMenuItem.Name = "mmu_Type_Image_Details";
         this.groupMenuItem.Size = new System.Drawing.Size(120, 22);
         this.groupMenuItem.Text = "Details";
-        this.groupMenuItem.Click += new System.EventHandler(this.mmu_Type_Image_Details_Click);
         // 
         // exportMenuItem
         // 
         this.exportMenuItem.Name = "mmu_Type_Image_Resize";
         this.exportMenuItem.Size = new System.Drawing.Size(120, 22);
         this.exportMenuItem.Text = "Resize";
-        this.exportMenuItem.Click += new System.EventHandler(this.mmu_Type_Image_Resize_Click);
         // 
         // viewSeparator
         // 
@@ -412,7 +406,6 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
         this.viewMenuItem.Name = "mmu_Type_Image_Thumb";
         this.viewMenuItem.Size = new System.Drawing.Size(120, 22);
         this.viewMenuItem.Text = "Thumbnail";
-        this.viewMenuItem.Click += new System.EventHandler(this.mmu_Type_Image_Thumb_Click);
         // 
         // skinComboBox
         // 
@@ -436,8 +429,6 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
                 this.musicTab,
                 this.otherTab});
         this.mainTabs.SelectedPageChanged += new DevExpress.XtraTab.TabPageChangedEventHandler(this.OnTabChanged);
-        this.mainTabs.KeyUp += new System.Windows.Forms.KeyEventHandler(this.ctrl_KeyPressed);
-        this.mainTabs.KeyDown += new System.Windows.Forms.KeyEventHandler(this.ctrl_KeyPressed);
         // 
         // previewTab
         // 
@@ -447,7 +438,7 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
         this.previewTab.Name = "mnu_FileManager_FilesPage";
         this.previewTab.Padding = new System.Windows.Forms.Padding(3);
         this.previewTab.Size = new System.Drawing.Size(481, 395);
-        this.previewTab.Text = "mmu_New";
+        this.previewTab.Text = "Music";
         this.previewTab.Click += new System.EventHandler(this.OnOtherSelectionChanged);
         // 
         // musicList
@@ -473,10 +464,9 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
         this.musicList.DrawItem += new System.Windows.Forms.DrawListViewItemEventHandler(this.OnDrawItem);
         this.musicList.SelectedIndexChanged += new System.EventHandler(this.OnMusicSelectionChanged);
         this.musicList.DoubleClick += new System.EventHandler(this.OnShowDetailsClick);
-        this.musicList.DragDrop += new System.Windows.Forms.DragEventHandler(this.ctrl_DragDrop);
+        this.musicList.DragDrop += new System.Windows.Forms.DragEventHandler(this.OnFilesDragDrop);
         this.musicList.ItemSelectionChanged += new System.Windows.Forms.ListViewItemSelectionChangedEventHandler(this.OnItemSelectionChanged);
-        this.musicList.DragEnter += new System.Windows.Forms.DragEventHandler(this.ctrl_DragEnter);
-        this.musicList.KeyUp += new System.Windows.Forms.KeyEventHandler(this.ctrl_KeyPressed);
+        this.musicList.DragEnter += new System.Windows.Forms.DragEventHandler(this.OnFilesDragEnter);
         // 
         // nameColumn
         // 
@@ -522,7 +512,6 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
         this.listContextMenu.Name = "CM_FileManager";
         this.listContextMenu.Size = new System.Drawing.Size(197, 176);
         this.listContextMenu.Opened += new System.EventHandler(this.OnItemMenuOpening);
-        this.listContextMenu.Opening += new System.ComponentModel.CancelEventHandler(this.mnu_Files_ContextMenu_Opening);
         // 
         // contextOpenItem
         // 
@@ -555,7 +544,7 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
         this.importMenuItem.Name = "mmu_CM_Files_Import";
         this.importMenuItem.Size = new System.Drawing.Size(196, 22);
         this.importMenuItem.Text = "Import";
-        this.importMenuItem.Click += new System.EventHandler(this.mmu_CM_Files_Import_Click);
+        this.importMenuItem.Click += new System.EventHandler(this.OnImportClick);
         // 
         // contextSeparatorTwo
         // 
@@ -567,14 +556,12 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
         this.deleteMenuItem.Name = "mmu_CM_Files_MoveTo";
         this.deleteMenuItem.Size = new System.Drawing.Size(196, 22);
         this.deleteMenuItem.Text = "Move to";
-        this.deleteMenuItem.Click += new System.EventHandler(this.mmu_CM_Files_Move_Click);
         // 
         // removeItemMenu
         // 
         this.removeItemMenu.Name = "mmu_CM_Files_CopyTo";
         this.removeItemMenu.Size = new System.Drawing.Size(196, 22);
         this.removeItemMenu.Text = "Copy To";
-        this.removeItemMenu.Click += new System.EventHandler(this.mmu_CM_Files_CopyTo_Click);
         // 
         // deleteSeparator
         // 
@@ -617,7 +604,7 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
         this.imagesTab.Name = "mnu_FilesListPage";
         this.imagesTab.Padding = new System.Windows.Forms.Padding(3);
         this.imagesTab.Size = new System.Drawing.Size(481, 395);
-        this.imagesTab.Text = "mmu_Layout_Horizontal";
+        this.imagesTab.Text = "Images";
         // 
         // imageList
         // 
@@ -637,10 +624,10 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
         this.imageList.TabIndex = 6;
         this.imageList.UseCompatibleStateImageBehavior = false;
         this.imageList.View = System.Windows.Forms.View.Details;
-        this.imageList.SelectedIndexChanged += new System.EventHandler(this.lst_Images_SelectedIndexChanged);
-        this.imageList.DoubleClick += new System.EventHandler(this.lst_Images_DoubleClick);
-        this.imageList.DragDrop += new System.Windows.Forms.DragEventHandler(this.ctrl_DragDrop);
-        this.imageList.DragEnter += new System.Windows.Forms.DragEventHandler(this.ctrl_DragEnter);
+        this.imageList.SelectedIndexChanged += new System.EventHandler(this.OnImageSelectionChanged);
+        this.imageList.DoubleClick += new System.EventHandler(this.OnListDoubleClick);
+        this.imageList.DragDrop += new System.Windows.Forms.DragEventHandler(this.OnFilesDragDrop);
+        this.imageList.DragEnter += new System.Windows.Forms.DragEventHandler(this.OnFilesDragEnter);
         // 
         // musicNameColumn
         // 
@@ -694,7 +681,7 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
         this.musicTab.Controls.Add(this.elapsedLabel);
         this.musicTab.Name = "mnu_Other";
         this.musicTab.Size = new System.Drawing.Size(481, 395);
-        this.musicTab.Text = "mmu_Layout_Vertical";
+        this.musicTab.Text = "Video";
         // 
         // videoList
         // 
@@ -715,10 +702,10 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
         this.videoList.TabIndex = 42;
         this.videoList.UseCompatibleStateImageBehavior = false;
         this.videoList.View = System.Windows.Forms.View.Details;
-        this.videoList.SelectedIndexChanged += new System.EventHandler(this.lst_Files_SelectedIndexChanged);
-        this.videoList.DoubleClick += new System.EventHandler(this.lst_Files_DoubleClick);
-        this.videoList.DragDrop += new System.Windows.Forms.DragEventHandler(this.ctrl_DragDrop);
-        this.videoList.DragEnter += new System.Windows.Forms.DragEventHandler(this.ctrl_DragEnter);
+        this.videoList.SelectedIndexChanged += new System.EventHandler(this.OnVideoSelectionChanged);
+        this.videoList.DoubleClick += new System.EventHandler(this.OnListDoubleClick);
+        this.videoList.DragDrop += new System.Windows.Forms.DragEventHandler(this.OnFilesDragDrop);
+        this.videoList.DragEnter += new System.Windows.Forms.DragEventHandler(this.OnFilesDragEnter);
         // 
         // videoNameColumn
         // 
@@ -772,7 +759,7 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
         this.otherTab.Name = "tpNetwork";
         this.otherTab.Padding = new System.Windows.Forms.Padding(3);
         this.otherTab.Size = new System.Drawing.Size(481, 395);
-        this.otherTab.Text = "tpNetwork";
+        this.otherTab.Text = "Other";
         // 
         // otherList
         // 
@@ -793,10 +780,10 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
         this.otherList.TabIndex = 6;
         this.otherList.UseCompatibleStateImageBehavior = false;
         this.otherList.View = System.Windows.Forms.View.Details;
-        this.otherList.SelectedIndexChanged += new System.EventHandler(this.lst_Network_SelectedIndexChanged);
-        this.otherList.DoubleClick += new System.EventHandler(this.lst_Network_DoubleClick);
-        this.otherList.DragDrop += new System.Windows.Forms.DragEventHandler(this.ctrl_DragDrop);
-        this.otherList.DragEnter += new System.Windows.Forms.DragEventHandler(this.ctrl_DragEnter);
+        this.otherList.SelectedIndexChanged += new System.EventHandler(this.OnOtherSelectionChanged);
+        this.otherList.DoubleClick += new System.EventHandler(this.OnListDoubleClick);
+        this.otherList.DragDrop += new System.Windows.Forms.DragEventHandler(this.OnFilesDragDrop);
+        this.otherList.DragEnter += new System.Windows.Forms.DragEventHandler(this.OnFilesDragEnter);
         // 
         // otherNameColumn
         // 
@@ -879,7 +866,6 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
         this.scanButton.Size = new System.Drawing.Size(255, 70);
         this.scanButton.TabIndex = 4;
         this.scanButton.Text = "Locked";
-        this.scanButton.MouseMove += new System.Windows.Forms.MouseEventHandler(this.btnTest_MouseMove);
         this.scanButton.Click += new System.EventHandler(this.OnStartClicked);
         // 
         // optionsGroup
@@ -917,7 +903,7 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
         this.browseButton.Size = new System.Drawing.Size(64, 23);
         this.browseButton.TabIndex = 3;
         this.browseButton.Text = "Set";
-        this.browseButton.Click += new System.EventHandler(this.mmu_Type_Folder_Clear_Click);
+        this.browseButton.Click += new System.EventHandler(this.OnBrowseMasterPathClick);
         // 
         // masterPathBox
         // 
@@ -926,9 +912,7 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
         this.masterPathBox.Size = new System.Drawing.Size(150, 20);
         this.masterPathBox.TabIndex = 1;
         this.masterPathBox.Text = "*";
-        this.masterPathBox.DoubleClick += new System.EventHandler(this.txt_Filter_DoubleClick);
         this.masterPathBox.TextChanged += new System.EventHandler(this.OnMasterPathChanged);
-        this.masterPathBox.MouseMove += new System.Windows.Forms.MouseEventHandler(this.txt_Filter_MouseMove);
         // 
         // masterPathCheck
         // 
@@ -940,7 +924,7 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
         this.masterPathCheck.Properties.Caption = "";
         this.masterPathCheck.Size = new System.Drawing.Size(117, 18);
         this.masterPathCheck.TabIndex = 2;
-        this.masterPathCheck.CheckedChanged += new System.EventHandler(this.chkEnableFilter_CheckedChanged);
+        this.masterPathCheck.CheckedChanged += new System.EventHandler(this.OnMasterPathCheckChanged);
         // 
         // othersCheck
         // 
@@ -1001,7 +985,7 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
         this.scanWorker.WorkerSupportsCancellation = true;
         this.scanWorker.DoWork += new System.ComponentModel.DoWorkEventHandler(this.ScanWork);
         this.scanWorker.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.OnScanCompleted);
-        this.scanWorker.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler(this.ctrl_ProgressChanged);
+        this.scanWorker.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler(this.OnScanProgressChanged);
         // 
         // typeColumn
         // 
@@ -1027,10 +1011,8 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
         this.firstActionButton.Size = new System.Drawing.Size(118, 38);
         this.firstActionButton.TabIndex = 7;
         this.firstActionButton.Text = "Folders";
-        this.firstActionButton.MouseMove += new System.Windows.Forms.MouseEventHandler(this.btn_OpenFolders_MouseMove);
         this.firstActionButton.Click += new System.EventHandler(this.OnPlaceholderClick);
-        this.firstActionButton.MouseClick += new System.Windows.Forms.MouseEventHandler(this.btn_OpenDirs_MouseClick);
-        this.firstActionButton.MouseDown += new System.Windows.Forms.MouseEventHandler(this.btn_OpenDirs_MouseDown);
+        this.firstActionButton.MouseClick += new System.Windows.Forms.MouseEventHandler(this.OnMusicProfileClick);
         // 
         // secondActionButton
         // 
@@ -1041,9 +1023,7 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
         this.secondActionButton.Size = new System.Drawing.Size(118, 38);
         this.secondActionButton.TabIndex = 8;
         this.secondActionButton.Text = "Files";
-        this.secondActionButton.MouseMove += new System.Windows.Forms.MouseEventHandler(this.btn_OpenFiles_MouseMove);
         this.secondActionButton.Click += new System.EventHandler(this.OnStoreSettingsClick);
-        this.secondActionButton.MouseDown += new System.Windows.Forms.MouseEventHandler(this.btn_OpenFiles_MouseDown);
         // 
         // imageProfileButton
         // 
@@ -1055,9 +1035,7 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
         this.imageProfileButton.TabIndex = 9;
         this.imageProfileButton.Text = "Network";
         this.toolTipHelper.SetToolTip(this.imageProfileButton, "Open network list");
-        this.imageProfileButton.MouseMove += new System.Windows.Forms.MouseEventHandler(this.mmu_Type_Folder_Open_Network_MouseMove);
         this.imageProfileButton.Click += new System.EventHandler(this.OnImageSourceClick);
-        this.imageProfileButton.MouseDown += new System.Windows.Forms.MouseEventHandler(this.btn_OpenNetwork_MouseDown);
         // 
         // otherProfileButton
         // 
@@ -1068,8 +1046,7 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
         this.otherProfileButton.Size = new System.Drawing.Size(118, 38);
         this.otherProfileButton.TabIndex = 10;
         this.otherProfileButton.Text = "URLs";
-        this.otherProfileButton.MouseMove += new System.Windows.Forms.MouseEventHandler(this.btn_OpenUrls_MouseMove);
-        this.otherProfileButton.Click += new System.EventHandler(this.btn_OpenURLs_Click);
+        this.otherProfileButton.Click += new System.EventHandler(this.OnOtherProfileClick);
         this.otherProfileButton.MouseDown += new System.Windows.Forms.MouseEventHandler(this.ShowLayoutMenu);
         // 
         // modeGroup
@@ -1099,7 +1076,6 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
         this.countLabel.Size = new System.Drawing.Size(192, 24);
         this.countLabel.TabIndex = 3;
         this.countLabel.Text = "Ignore the first click to file or folder";
-        this.countLabel.Click += new System.EventHandler(this.lbl_Action_Auto_Click);
         // 
         // masterPathLabel
         // 
@@ -1124,7 +1100,7 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
         this.copyModeRadio.TabStop = true;
         this.copyModeRadio.Text = "Automatic";
         this.copyModeRadio.UseVisualStyleBackColor = true;
-        this.copyModeRadio.CheckedChanged += new System.EventHandler(this.optAutomatic_CheckedChanged);
+        this.copyModeRadio.CheckedChanged += new System.EventHandler(this.OnCopyModeChanged);
         // 
         // moveModeRadio
         // 
@@ -1137,7 +1113,7 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
         this.moveModeRadio.TabStop = true;
         this.moveModeRadio.Text = "Manual";
         this.moveModeRadio.UseVisualStyleBackColor = true;
-        this.moveModeRadio.CheckedChanged += new System.EventHandler(this.optMannual_CheckedChanged);
+        this.moveModeRadio.CheckedChanged += new System.EventHandler(this.OnCopyModeChanged);
         // 
         // dropPanel
         // 
@@ -1194,9 +1170,7 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
         this.removeButton.Size = new System.Drawing.Size(93, 23);
         this.removeButton.TabIndex = 1;
         this.removeButton.Text = "Cancel";
-        this.removeButton.MouseLeave += new System.EventHandler(this.btn_CancelIdle_MouseLeave);
-        this.removeButton.MouseMove += new System.Windows.Forms.MouseEventHandler(this.btn_CancelIdle_MouseMove);
-        this.removeButton.Click += new System.EventHandler(this.btn_CancelIdle_Click);
+        this.removeButton.Click += new System.EventHandler(this.OnRemoveClick);
         // 
         // detailLabel
         // 
@@ -1219,8 +1193,8 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
         this.emptyStatePanel.Name = "pnlThumb";
         this.emptyStatePanel.Size = new System.Drawing.Size(475, 368);
         this.emptyStatePanel.TabIndex = 52;
-        this.emptyStatePanel.DragDrop += new System.Windows.Forms.DragEventHandler(this.ctrl_DragDrop);
-        this.emptyStatePanel.DragEnter += new System.Windows.Forms.DragEventHandler(this.ctrl_DragEnter);
+        this.emptyStatePanel.DragDrop += new System.Windows.Forms.DragEventHandler(this.OnFilesDragDrop);
+        this.emptyStatePanel.DragEnter += new System.Windows.Forms.DragEventHandler(this.OnFilesDragEnter);
         // 
         // noticeLabel
         // 
@@ -1307,7 +1281,6 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
         this.timeLabel.Size = new System.Drawing.Size(114, 13);
         this.timeLabel.TabIndex = 5;
         this.timeLabel.Text = "contact@mail.example";
-        this.timeLabel.Click += new System.EventHandler(this.lnkVersionInfoFull_Click);
         // 
         // toolTipHelper
         // 
@@ -1337,7 +1310,6 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
         this.okButton.Size = new System.Drawing.Size(118, 36);
         this.okButton.TabIndex = 1;
         this.okButton.Text = "New Tab";
-        this.okButton.Click += new System.EventHandler(this.btn_OpenAgain_Click);
         // 
         // confirmButton
         // 
@@ -1346,7 +1318,6 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
         this.confirmButton.Size = new System.Drawing.Size(115, 36);
         this.confirmButton.TabIndex = 0;
         this.confirmButton.Text = "View";
-        this.confirmButton.Click += new System.EventHandler(this.btnSaveTags_Click);
         // 
         // profilesGroup
         // 
@@ -1363,7 +1334,6 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
         this.profilesGroup.TabIndex = 56;
         this.profilesGroup.TabStop = false;
         this.profilesGroup.Text = "Locator Options";
-        this.profilesGroup.MouseHover += new System.EventHandler(this.grpSendTo_MouseHover);
         // 
         // openFolderButton
         // 
@@ -1373,7 +1343,6 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
         this.openFolderButton.TabIndex = 57;
         this.openFolderButton.Text = "btn_SendToClip";
         this.openFolderButton.Visible = false;
-        this.openFolderButton.Click += new System.EventHandler(this.btn_SendToClip_Click);
         // 
         // layoutMenu
         // 
@@ -1478,8 +1447,6 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
         this.Name = "MainForm";
         this.Text = "UpNext";
         this.Load += new System.EventHandler(this.OnFormLoad);
-        this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.ctrl_FormClosed);
-        this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.ctrl_MouseMove);
         this.mainMenu.ResumeLayout(false);
         this.mainMenu.PerformLayout();
         ((System.ComponentModel.ISupportInitialize)(this.mainTabs)).EndInit();

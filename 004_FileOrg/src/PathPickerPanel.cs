@@ -50,34 +50,34 @@ public sealed class PathPickerPanel : System.Windows.Forms.UserControl
         //エクスプローラーを表示するボタンオブジェクトのロケーションを指定　座標は左上から
         btSerch.Location = new System.Drawing.Point(392, 11);
         //btSerchオブジェクトの名前を指定
-        btSerch.Name = StringLookup.atm(-259602582);
+        btSerch.Name = StringLookup.Get(-259602582);
         //btSerchオブジェクトのサイズを指定（横、縦）
         btSerch.Size = new System.Drawing.Size(63, 23);
         //btSerchオブジェクトのインデックスを指定
         btSerch.TabIndex = 0;
         //btSerchオブジェクトの表示するテキストを指定
-        btSerch.Text = StringLookup.atm(-259594679);
+        btSerch.Text = StringLookup.Get(-259594679);
         //btSerchオブジェクトがクリックされた時呼び出すメソッドを指定
         btSerch.Click += new System.EventHandler(browseBtnClick);
 
         //dirPathtxtBoxオブジェクト
         dirPathtxtBox.Location = new System.Drawing.Point(211, 13);
-        dirPathtxtBox.Name = StringLookup.atm(-259602787);
+        dirPathtxtBox.Name = StringLookup.Get(-259602787);
         dirPathtxtBox.Size = new System.Drawing.Size(175, 20);
         dirPathtxtBox.TabIndex = 1;
 
         //fileListtxtBoxオブジェクト
         fileListtxtBox.Location = new System.Drawing.Point(14, 13);
-        fileListtxtBox.Name = StringLookup.atm(-259591711);
+        fileListtxtBox.Name = StringLookup.Get(-259591711);
         fileListtxtBox.Size = new System.Drawing.Size(100, 20);
         fileListtxtBox.TabIndex = 2;
 
         //btLoadオブジェクト
         btLoad.Location = new System.Drawing.Point(120, 12);
-        btLoad.Name = StringLookup.atm(-259602612);
+        btLoad.Name = StringLookup.Get(-259602612);
         btLoad.Size = new System.Drawing.Size(60, 23);
         btLoad.TabIndex = 3;
-        btLoad.Text = StringLookup.atm(-259596481);
+        btLoad.Text = StringLookup.Get(-259596481);
         btLoad.Click += new System.EventHandler(btnLoaded_Click);
 
         this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -116,13 +116,13 @@ public sealed class PathPickerPanel : System.Windows.Forms.UserControl
     {
         //選択ダイアログに渡すフォルダーのパス
         string folderPath;
-        if (!dirPathtxtBox.Text.EndsWith(StringLookup.atm(-259599255)))
+        if (!dirPathtxtBox.Text.EndsWith(StringLookup.Get(-259599255)))
         {
             folderPath = dirPathtxtBox.Text;
         }
         else
         {
-            folderPath = dirPathtxtBox.Text + StringLookup.atm(-259599255);
+            folderPath = dirPathtxtBox.Text + StringLookup.Get(-259599255);
         }
         ItemPickerDialog dialog = new ItemPickerDialog(folderPath);
         //OKが押された場合は選択された項目を区切り文字付きでfileListtxtBoxに格納
@@ -131,7 +131,7 @@ public sealed class PathPickerPanel : System.Windows.Forms.UserControl
             fileListtxtBox.Text = string.Empty;
             for (int i = 0; i < dialog.aiv.Length; i++)
             {
-                fileListtxtBox.Text = fileListtxtBox.Text + dialog.aiv[i].ToString() + StringLookup.atm(-259599255);
+                fileListtxtBox.Text = fileListtxtBox.Text + dialog.aiv[i].ToString() + StringLookup.Get(-259599255);
             }
         }
     }

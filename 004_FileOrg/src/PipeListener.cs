@@ -71,7 +71,7 @@ public sealed class PipeListener : IDisposable
                         if (item != null)
                         {
                             while (Program.mainForm == null) { }
-                            Program.mainForm.Operation_System_ls(item);
+                            Program.mainForm.EnqueueItem(item);
                         }
                     }
                     catch (Exception e)

@@ -522,7 +522,7 @@ public sealed class ScanProgressForm : DevExpress.XtraEditors.XtraForm
                     {
                         lblCount.Text = iCount.ToString() + Language.Strings.FILES;
                         if (AppState.UpdateStatus)
-                            Program.appState.SendMessage("OnScanDone",
+                            Program.appState.ShowNotice("OnScanDone",
                                 "OnScanDoneMsg" + iCount.ToString(), string.Empty,
                         string.Empty);  
                     }
@@ -540,7 +540,7 @@ public sealed class ScanProgressForm : DevExpress.XtraEditors.XtraForm
                 {
                     lblCount.Text = slFind.Count.ToString() + Language.Strings.FILES;
                     if (AppState.UpdateStatus)
-                        Program.appState.SendMessage("OnScanDone",
+                        Program.appState.ShowNotice("OnScanDone",
                                "OnScanDoneMsg" + slFind.Count.ToString(), string.Empty,
                        string.Empty);
                 }
@@ -554,7 +554,7 @@ public sealed class ScanProgressForm : DevExpress.XtraEditors.XtraForm
                     {
                         lblCount.Text = iCount.ToString() + Language.Strings.FILES;
                         if (AppState.UpdateStatus)
-                            Program.appState.SendMessage("OnScanDone",
+                            Program.appState.ShowNotice("OnScanDone",
                                 "OnScanDoneMsg" + iCount.ToString(), string.Empty,
                         string.Empty);
                     }

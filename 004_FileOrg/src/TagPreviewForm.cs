@@ -27,27 +27,27 @@ public sealed partial class TagPreviewForm : DevExpress.XtraEditors.XtraForm {
             return;
         case FileOperations.MediaKind.Music: {
             MusicFile music = file as MusicFile;
-            string[] names = new string[Program.mainForm.fl.amp.Count];
-            Program.mainForm.fl.amp.CopyTo(names);
+            string[] names = new string[Program.mainForm.MusicStore.entryNames.Count];
+            Program.mainForm.MusicStore.entryNames.CopyTo(names);
             fieldNames = names;
             if (FileOrg.Properties.Settings.Default.MasterPath_use) {
-                PreviewBox.Text = Program.mainForm.lf(FileOrg.Properties.Settings.Default.MasterPath + StringLookup.atm(-259604116), file, names);
+                PreviewBox.Text = Program.mainForm.BuildTargetPath(FileOrg.Properties.Settings.Default.MasterPath + StringLookup.Get(-259604116), file, names);
             } else {
-                PreviewBox.Text = Program.mainForm.lf(Program.mainForm.fl.amt + StringLookup.atm(-259604116), file, names);
+                PreviewBox.Text = Program.mainForm.BuildTargetPath(Program.mainForm.MusicStore.outputFolder + StringLookup.Get(-259604116), file, names);
             }
             TagPropertyGrid.are((object)music.aks);
             int searchStart = 0;
             for (int i = 0; i < names.Length; i++) {
                 string raw = music.aks.GetType().GetField(names[i]).GetValue(music.aks).ToString();
-                string shown = Program.mainForm.lf(raw, 5, music.aks.GetType().GetField(names[i]).FieldType == typeof(int));
-                if (shown == StringLookup.atm(-259602163) && Program.mainForm.jr.Checked) {
-                    System.IO.DirectoryInfo folder = new System.IO.DirectoryInfo(music.akg);
+                string shown = Program.mainForm.SanitizeName(raw, 5, music.aks.GetType().GetField(names[i]).FieldType == typeof(int));
+                if (shown == StringLookup.Get(-259602163) && Program.mainForm.useFolderNameItem.Checked) {
+                    System.IO.DirectoryInfo folder = new System.IO.DirectoryInfo(music.FullPath);
                     shown = folder.Parent.Name;
                 }
                 searchStart = PreviewBox.Find(shown, searchStart, PreviewBox.Text.Length, System.Windows.Forms.RichTextBoxFinds.None) + shown.Length;
                 PreviewBox.SelectionColor = HighlightColors[i];
             }
-            if (Program.mainForm.fl.aot(music)) {
+            if (Program.mainForm.MusicStore.ValidateFields(music)) {
                 statusPicture.Hide();
                 AppendMusicSummary(music);
                 return;
@@ -58,27 +58,27 @@ public sealed partial class TagPreviewForm : DevExpress.XtraEditors.XtraForm {
         }
         case FileOperations.MediaKind.Image: {
             FileOrg.ImageFile image = file as FileOrg.ImageFile;
-            string[] names = new string[Program.mainForm.fk.amp.Count];
-            Program.mainForm.fk.amp.CopyTo(names);
+            string[] names = new string[Program.mainForm.ImageStore.entryNames.Count];
+            Program.mainForm.ImageStore.entryNames.CopyTo(names);
             fieldNames = names;
             if (FileOrg.Properties.Settings.Default.MasterPath_use) {
-                PreviewBox.Text = Program.mainForm.lf(FileOrg.Properties.Settings.Default.MasterPath + StringLookup.atm(-259604116), file, names);
+                PreviewBox.Text = Program.mainForm.BuildTargetPath(FileOrg.Properties.Settings.Default.MasterPath + StringLookup.Get(-259604116), file, names);
             } else {
-                PreviewBox.Text = Program.mainForm.lf(Program.mainForm.fk.amt + StringLookup.atm(-259604116), file, names);
+                PreviewBox.Text = Program.mainForm.BuildTargetPath(Program.mainForm.ImageStore.outputFolder + StringLookup.Get(-259604116), file, names);
             }
             TagPropertyGrid.are((object)image.Tag);
             int searchStart = 0;
             for (int i = 0; i < names.Length; i++) {
                 string raw = image.Tag.GetType().GetField(names[i]).GetValue(image.Tag).ToString();
-                string shown = Program.mainForm.lf(raw, 5, image.Tag.GetType().GetField(names[i]).FieldType == typeof(int));
-                if (shown == StringLookup.atm(-259602163) && Program.mainForm.jr.Checked) {
-                    System.IO.DirectoryInfo folder = new System.IO.DirectoryInfo(image.akg);
+                string shown = Program.mainForm.SanitizeName(raw, 5, image.Tag.GetType().GetField(names[i]).FieldType == typeof(int));
+                if (shown == StringLookup.Get(-259602163) && Program.mainForm.useFolderNameItem.Checked) {
+                    System.IO.DirectoryInfo folder = new System.IO.DirectoryInfo(image.FullPath);
                     shown = folder.Parent.Name;
                 }
                 searchStart = PreviewBox.Find(shown, searchStart, PreviewBox.Text.Length, System.Windows.Forms.RichTextBoxFinds.None) + shown.Length;
                 PreviewBox.SelectionColor = HighlightColors[i];
             }
-            if (Program.mainForm.fk.aot(image)) {
+            if (Program.mainForm.ImageStore.ValidateFields(image)) {
                 statusPicture.Hide();
                 AppendImageSummary(image);
                 return;
@@ -89,27 +89,27 @@ public sealed partial class TagPreviewForm : DevExpress.XtraEditors.XtraForm {
         }
         case FileOperations.MediaKind.Video: {
             VideoFile video = file as VideoFile;
-            string[] names = new string[Program.mainForm.fj.amp.Count];
-            Program.mainForm.fj.amp.CopyTo(names);
+            string[] names = new string[Program.mainForm.VideoStore.entryNames.Count];
+            Program.mainForm.VideoStore.entryNames.CopyTo(names);
             fieldNames = names;
             if (FileOrg.Properties.Settings.Default.MasterPath_use) {
-                PreviewBox.Text = Program.mainForm.lf(FileOrg.Properties.Settings.Default.MasterPath + StringLookup.atm(-259604116), file, names);
+                PreviewBox.Text = Program.mainForm.BuildTargetPath(FileOrg.Properties.Settings.Default.MasterPath + StringLookup.Get(-259604116), file, names);
             } else {
-                PreviewBox.Text = Program.mainForm.lf(Program.mainForm.fj.amt + StringLookup.atm(-259604116), file, names);
+                PreviewBox.Text = Program.mainForm.BuildTargetPath(Program.mainForm.VideoStore.outputFolder + StringLookup.Get(-259604116), file, names);
             }
             TagPropertyGrid.are((object)video.akn);
             int searchStart = 0;
             for (int i = 0; i < names.Length; i++) {
                 string raw = video.akn.GetType().GetField(names[i]).GetValue(video.akn).ToString();
-                string shown = Program.mainForm.lf(raw, 5, video.akn.GetType().GetField(names[i]).FieldType == typeof(int));
-                if (shown == StringLookup.atm(-259602163) && Program.mainForm.jr.Checked) {
-                    System.IO.DirectoryInfo folder = new System.IO.DirectoryInfo(video.akg);
+                string shown = Program.mainForm.SanitizeName(raw, 5, video.akn.GetType().GetField(names[i]).FieldType == typeof(int));
+                if (shown == StringLookup.Get(-259602163) && Program.mainForm.useFolderNameItem.Checked) {
+                    System.IO.DirectoryInfo folder = new System.IO.DirectoryInfo(video.FullPath);
                     shown = folder.Parent.Name;
                 }
                 searchStart = PreviewBox.Find(shown, searchStart, PreviewBox.Text.Length, System.Windows.Forms.RichTextBoxFinds.None) + shown.Length;
                 PreviewBox.SelectionColor = HighlightColors[i];
             }
-            if (Program.mainForm.fj.aot(video)) {
+            if (Program.mainForm.VideoStore.ValidateFields(video)) {
                 statusPicture.Hide();
                 AppendVideoSummary(video);
                 return;
@@ -120,27 +120,27 @@ public sealed partial class TagPreviewForm : DevExpress.XtraEditors.XtraForm {
         }
         case FileOperations.MediaKind.Other: {
             FileTagLoader other = file as FileTagLoader;
-            string[] names = new string[Program.mainForm.fi.amp.Count];
-            Program.mainForm.fi.amp.CopyTo(names);
+            string[] names = new string[Program.mainForm.Layouts.entryNames.Count];
+            Program.mainForm.Layouts.entryNames.CopyTo(names);
             fieldNames = names;
             if (FileOrg.Properties.Settings.Default.MasterPath_use) {
-                PreviewBox.Text = Program.mainForm.lf(FileOrg.Properties.Settings.Default.MasterPath + StringLookup.atm(-259604116), file, names);
+                PreviewBox.Text = Program.mainForm.BuildTargetPath(FileOrg.Properties.Settings.Default.MasterPath + StringLookup.Get(-259604116), file, names);
             } else {
-                PreviewBox.Text = Program.mainForm.lf(Program.mainForm.fi.amt + StringLookup.atm(-259604116), file, names);
+                PreviewBox.Text = Program.mainForm.BuildTargetPath(Program.mainForm.Layouts.outputFolder + StringLookup.Get(-259604116), file, names);
             }
             TagPropertyGrid.are((object)other.Tag);
             int searchStart = 0;
             for (int i = 0; i < names.Length; i++) {
                 string raw = other.Tag.GetType().GetField(names[i]).GetValue(other.Tag).ToString();
-                string shown = Program.mainForm.lf(raw, 5, other.Tag.GetType().GetField(names[i]).FieldType == typeof(int));
-                if (shown == StringLookup.atm(-259602163) && Program.mainForm.jr.Checked) {
-                    System.IO.DirectoryInfo folder = new System.IO.DirectoryInfo(other.akg);
+                string shown = Program.mainForm.SanitizeName(raw, 5, other.Tag.GetType().GetField(names[i]).FieldType == typeof(int));
+                if (shown == StringLookup.Get(-259602163) && Program.mainForm.useFolderNameItem.Checked) {
+                    System.IO.DirectoryInfo folder = new System.IO.DirectoryInfo(other.FullPath);
                     shown = folder.Parent.Name;
                 }
                 searchStart = PreviewBox.Find(shown, searchStart, PreviewBox.Text.Length, System.Windows.Forms.RichTextBoxFinds.None) + shown.Length;
                 PreviewBox.SelectionColor = HighlightColors[i];
             }
-            if (Program.mainForm.fi.aot(other)) {
+            if (Program.mainForm.Layouts.ValidateFields(other)) {
                 statusPicture.Hide();
                 AppendOtherSummary(other);
                 return;
@@ -154,58 +154,58 @@ public sealed partial class TagPreviewForm : DevExpress.XtraEditors.XtraForm {
     public static System.Drawing.Color[] HighlightColors = new System.Drawing.Color[]{System.Drawing.Color.Blue, System.Drawing.Color.Red, System.Drawing.Color.Green, System.Drawing.Color.Turquoise, System.Drawing.Color.SteelBlue};
     public string BuildDetailText(MusicFile file) {
         string text = string.Empty;
-        text = text + StringLookup.atm(-259589957) + file.akh + StringLookup.atm(-259589999);
+        text = text + StringLookup.Get(-259589957) + file.FileName + StringLookup.Get(-259589999);
         System.Type criteriaType = AppState.aqd;
         if (criteriaType == typeof(int)) {
             AppState.Criteria.FilterSettings intCriteria = AppState.aqc as AppState.Criteria.FilterSettings;
             if (intCriteria.useBetween) {
-                text = text + StringLookup.atm(-259589920) + AppState.aqb + StringLookup.atm(-259589930) + typeof(MusicFile.MusicTag).GetField(AppState.aqb.ToString()).GetValue(file.aks).ToString() + StringLookup.atm(-259589924) + intCriteria.betweenStart + StringLookup.atm(-259590085) + intCriteria.betweenEnd;
+                text = text + StringLookup.Get(-259589920) + AppState.aqb + StringLookup.Get(-259589930) + typeof(MusicFile.MusicTag).GetField(AppState.aqb.ToString()).GetValue(file.aks).ToString() + StringLookup.Get(-259589924) + intCriteria.betweenStart + StringLookup.Get(-259590085) + intCriteria.betweenEnd;
             } else {
                 string comparison = string.Empty;
                 switch (intCriteria.alamat) {
                 case 2:
-                    comparison = StringLookup.atm(-259590107);
+                    comparison = StringLookup.Get(-259590107);
                     break;
                 case 1:
-                    comparison = StringLookup.atm(-259590117);
+                    comparison = StringLookup.Get(-259590117);
                     break;
                 case 0:
-                    comparison = StringLookup.atm(-259590140);
+                    comparison = StringLookup.Get(-259590140);
                     break;
                 }
-                text = text + StringLookup.atm(-259589920) + AppState.aqb + StringLookup.atm(-259589930) + typeof(MusicFile.MusicTag).GetField(AppState.aqb.ToString()).GetValue(file.aks).ToString() + StringLookup.atm(-259590023) + comparison + StringLookup.atm(-259590039) + intCriteria.of + StringLookup.atm(-259590064);
+                text = text + StringLookup.Get(-259589920) + AppState.aqb + StringLookup.Get(-259589930) + typeof(MusicFile.MusicTag).GetField(AppState.aqb.ToString()).GetValue(file.aks).ToString() + StringLookup.Get(-259590023) + comparison + StringLookup.Get(-259590039) + intCriteria.of + StringLookup.Get(-259590064);
             }
         }
         if (criteriaType == typeof(string)) {
             AppState.Criteria._String stringCriteria = AppState.aqc as AppState.Criteria._String;
             if (stringCriteria.contain) {
-                text = text + StringLookup.atm(-259589920) + AppState.aqb + StringLookup.atm(-259589930) + typeof(MusicFile.MusicTag).GetField(AppState.aqb.ToString()).GetValue(file.aks).ToString() + StringLookup.atm(-259590056) + stringCriteria.contain_String + StringLookup.atm(-259590064);
+                text = text + StringLookup.Get(-259589920) + AppState.aqb + StringLookup.Get(-259589930) + typeof(MusicFile.MusicTag).GetField(AppState.aqb.ToString()).GetValue(file.aks).ToString() + StringLookup.Get(-259590056) + stringCriteria.contain_String + StringLookup.Get(-259590064);
             } else if (stringCriteria.unknow) {
-                text = text + StringLookup.atm(-259589920) + AppState.aqb + StringLookup.atm(-259589930) + typeof(MusicFile.MusicTag).GetField(AppState.aqb.ToString()).GetValue(file.aks).ToString() + StringLookup.atm(-259618886);
+                text = text + StringLookup.Get(-259589920) + AppState.aqb + StringLookup.Get(-259589930) + typeof(MusicFile.MusicTag).GetField(AppState.aqb.ToString()).GetValue(file.aks).ToString() + StringLookup.Get(-259618886);
             }
         }
         if (criteriaType == typeof(bool)) {
             AppState.Criteria._Bool boolCriteria = AppState.aqc as AppState.Criteria._Bool;
-            text = text + StringLookup.atm(-259589920) + boolCriteria.propertName + StringLookup.atm(-259589930) + typeof(MusicFile.MusicTag).GetField(AppState.aqb.ToString()).GetValue(file.aks).ToString() + StringLookup.atm(-259618897);
+            text = text + StringLookup.Get(-259589920) + boolCriteria.propertName + StringLookup.Get(-259589930) + typeof(MusicFile.MusicTag).GetField(AppState.aqb.ToString()).GetValue(file.aks).ToString() + StringLookup.Get(-259618897);
         }
         if (criteriaType == typeof(System.DateTime)) {
             AppState.Criteria._DateTime dateCriteria = AppState.aqc as AppState.Criteria._DateTime;
             if (dateCriteria.useBetween) {
-                text = text + StringLookup.atm(-259589920) + AppState.aqb + StringLookup.atm(-259589930) + typeof(MusicFile.MusicTag).GetField(AppState.aqb.ToString()).GetValue(file.aks).ToString() + StringLookup.atm(-259589924) + dateCriteria.betweenStart + StringLookup.atm(-259590085) + dateCriteria.betweenEnd;
+                text = text + StringLookup.Get(-259589920) + AppState.aqb + StringLookup.Get(-259589930) + typeof(MusicFile.MusicTag).GetField(AppState.aqb.ToString()).GetValue(file.aks).ToString() + StringLookup.Get(-259589924) + dateCriteria.betweenStart + StringLookup.Get(-259590085) + dateCriteria.betweenEnd;
             } else {
                 string comparison = string.Empty;
                 switch (dateCriteria.alamat) {
                 case 2:
-                    comparison = StringLookup.atm(-259590107);
+                    comparison = StringLookup.Get(-259590107);
                     break;
                 case 1:
-                    comparison = StringLookup.atm(-259590117);
+                    comparison = StringLookup.Get(-259590117);
                     break;
                 case 0:
-                    comparison = StringLookup.atm(-259590140);
+                    comparison = StringLookup.Get(-259590140);
                     break;
                 }
-                text = text + StringLookup.atm(-259589920) + AppState.aqb + StringLookup.atm(-259589930) + typeof(MusicFile.MusicTag).GetField(AppState.aqb.ToString()).GetValue(file.aks).ToString() + StringLookup.atm(-259590023) + comparison + StringLookup.atm(-259590039) + dateCriteria.of + StringLookup.atm(-259590064);
+                text = text + StringLookup.Get(-259589920) + AppState.aqb + StringLookup.Get(-259589930) + typeof(MusicFile.MusicTag).GetField(AppState.aqb.ToString()).GetValue(file.aks).ToString() + StringLookup.Get(-259590023) + comparison + StringLookup.Get(-259590039) + dateCriteria.of + StringLookup.Get(-259590064);
             }
         }
         LogBox.Text = text;
@@ -213,58 +213,58 @@ public sealed partial class TagPreviewForm : DevExpress.XtraEditors.XtraForm {
     }
     public string BuildDetailText(FileOrg.ImageFile file) {
         string text = string.Empty;
-        text = text + StringLookup.atm(-259589957) + file.akh + StringLookup.atm(-259589999);
+        text = text + StringLookup.Get(-259589957) + file.FileName + StringLookup.Get(-259589999);
         System.Type criteriaType = AppState.aqd;
         if (criteriaType == typeof(int)) {
             AppState.Criteria.FilterSettings intCriteria = AppState.aqc as AppState.Criteria.FilterSettings;
             if (intCriteria.useBetween) {
-                text = text + StringLookup.atm(-259589920) + AppState.aqb + StringLookup.atm(-259589930) + typeof(FileOrg.ImageFile.ImageTag).GetField(AppState.aqb.ToString()).GetValue(file.Tag).ToString() + StringLookup.atm(-259589924) + intCriteria.betweenStart + StringLookup.atm(-259590085) + intCriteria.betweenEnd;
+                text = text + StringLookup.Get(-259589920) + AppState.aqb + StringLookup.Get(-259589930) + typeof(FileOrg.ImageFile.ImageTag).GetField(AppState.aqb.ToString()).GetValue(file.Tag).ToString() + StringLookup.Get(-259589924) + intCriteria.betweenStart + StringLookup.Get(-259590085) + intCriteria.betweenEnd;
             } else {
                 string comparison = string.Empty;
                 switch (intCriteria.alamat) {
                 case 2:
-                    comparison = StringLookup.atm(-259590107);
+                    comparison = StringLookup.Get(-259590107);
                     break;
                 case 1:
-                    comparison = StringLookup.atm(-259590117);
+                    comparison = StringLookup.Get(-259590117);
                     break;
                 case 0:
-                    comparison = StringLookup.atm(-259590140);
+                    comparison = StringLookup.Get(-259590140);
                     break;
                 }
-                text = text + StringLookup.atm(-259589920) + AppState.aqb + StringLookup.atm(-259589930) + typeof(FileOrg.ImageFile.ImageTag).GetField(AppState.aqb.ToString()).GetValue(file.Tag).ToString() + StringLookup.atm(-259590023) + comparison + StringLookup.atm(-259590039) + intCriteria.of + StringLookup.atm(-259590064);
+                text = text + StringLookup.Get(-259589920) + AppState.aqb + StringLookup.Get(-259589930) + typeof(FileOrg.ImageFile.ImageTag).GetField(AppState.aqb.ToString()).GetValue(file.Tag).ToString() + StringLookup.Get(-259590023) + comparison + StringLookup.Get(-259590039) + intCriteria.of + StringLookup.Get(-259590064);
             }
         }
         if (criteriaType == typeof(string)) {
             AppState.Criteria._String stringCriteria = AppState.aqc as AppState.Criteria._String;
             if (stringCriteria.contain) {
-                text = text + StringLookup.atm(-259589920) + AppState.aqb + StringLookup.atm(-259589930) + typeof(FileOrg.ImageFile.ImageTag).GetField(AppState.aqb.ToString()).GetValue(file.Tag).ToString() + StringLookup.atm(-259590056) + stringCriteria.contain_String + StringLookup.atm(-259590064);
+                text = text + StringLookup.Get(-259589920) + AppState.aqb + StringLookup.Get(-259589930) + typeof(FileOrg.ImageFile.ImageTag).GetField(AppState.aqb.ToString()).GetValue(file.Tag).ToString() + StringLookup.Get(-259590056) + stringCriteria.contain_String + StringLookup.Get(-259590064);
             } else if (stringCriteria.unknow) {
-                text = text + StringLookup.atm(-259589920) + AppState.aqb + StringLookup.atm(-259589930) + typeof(FileOrg.ImageFile.ImageTag).GetField(AppState.aqb.ToString()).GetValue(file.Tag).ToString() + StringLookup.atm(-259618886);
+                text = text + StringLookup.Get(-259589920) + AppState.aqb + StringLookup.Get(-259589930) + typeof(FileOrg.ImageFile.ImageTag).GetField(AppState.aqb.ToString()).GetValue(file.Tag).ToString() + StringLookup.Get(-259618886);
             }
         }
         if (criteriaType == typeof(bool)) {
             AppState.Criteria._Bool boolCriteria = AppState.aqc as AppState.Criteria._Bool;
-            text = text + StringLookup.atm(-259589920) + boolCriteria.propertName + StringLookup.atm(-259589930) + typeof(FileOrg.ImageFile.ImageTag).GetField(AppState.aqb.ToString()).GetValue(file.Tag).ToString() + StringLookup.atm(-259618897);
+            text = text + StringLookup.Get(-259589920) + boolCriteria.propertName + StringLookup.Get(-259589930) + typeof(FileOrg.ImageFile.ImageTag).GetField(AppState.aqb.ToString()).GetValue(file.Tag).ToString() + StringLookup.Get(-259618897);
         }
         if (criteriaType == typeof(System.DateTime)) {
             AppState.Criteria._DateTime dateCriteria = AppState.aqc as AppState.Criteria._DateTime;
             if (dateCriteria.useBetween) {
-                text = text + StringLookup.atm(-259589920) + AppState.aqb + StringLookup.atm(-259589930) + typeof(FileOrg.ImageFile.ImageTag).GetField(AppState.aqb.ToString()).GetValue(file.Tag).ToString() + StringLookup.atm(-259589924) + dateCriteria.betweenStart + StringLookup.atm(-259590085) + dateCriteria.betweenEnd;
+                text = text + StringLookup.Get(-259589920) + AppState.aqb + StringLookup.Get(-259589930) + typeof(FileOrg.ImageFile.ImageTag).GetField(AppState.aqb.ToString()).GetValue(file.Tag).ToString() + StringLookup.Get(-259589924) + dateCriteria.betweenStart + StringLookup.Get(-259590085) + dateCriteria.betweenEnd;
             } else {
                 string comparison = string.Empty;
                 switch (dateCriteria.alamat) {
                 case 2:
-                    comparison = StringLookup.atm(-259590107);
+                    comparison = StringLookup.Get(-259590107);
                     break;
                 case 1:
-                    comparison = StringLookup.atm(-259590117);
+                    comparison = StringLookup.Get(-259590117);
                     break;
                 case 0:
-                    comparison = StringLookup.atm(-259590140);
+                    comparison = StringLookup.Get(-259590140);
                     break;
                 }
-                text = text + StringLookup.atm(-259589920) + AppState.aqb + StringLookup.atm(-259589930) + typeof(FileOrg.ImageFile.ImageTag).GetField(AppState.aqb.ToString()).GetValue(file.Tag).ToString() + StringLookup.atm(-259590023) + comparison + StringLookup.atm(-259590039) + dateCriteria.of + StringLookup.atm(-259590064);
+                text = text + StringLookup.Get(-259589920) + AppState.aqb + StringLookup.Get(-259589930) + typeof(FileOrg.ImageFile.ImageTag).GetField(AppState.aqb.ToString()).GetValue(file.Tag).ToString() + StringLookup.Get(-259590023) + comparison + StringLookup.Get(-259590039) + dateCriteria.of + StringLookup.Get(-259590064);
             }
         }
         LogBox.Text = text;
@@ -272,58 +272,58 @@ public sealed partial class TagPreviewForm : DevExpress.XtraEditors.XtraForm {
     }
     public string BuildDetailText(FileTagLoader file) {
         string text = string.Empty;
-        text = text + StringLookup.atm(-259589957) + file.akh + StringLookup.atm(-259589999);
+        text = text + StringLookup.Get(-259589957) + file.FileName + StringLookup.Get(-259589999);
         System.Type criteriaType = AppState.aqd;
         if (criteriaType == typeof(int)) {
             AppState.Criteria.FilterSettings intCriteria = AppState.aqc as AppState.Criteria.FilterSettings;
             if (intCriteria.useBetween) {
-                text = text + StringLookup.atm(-259589920) + AppState.aqb + StringLookup.atm(-259589930) + typeof(FileTagLoader.OtherTag).GetField(AppState.aqb.ToString()).GetValue(file.Tag).ToString() + StringLookup.atm(-259589924) + intCriteria.betweenStart + StringLookup.atm(-259590085) + intCriteria.betweenEnd;
+                text = text + StringLookup.Get(-259589920) + AppState.aqb + StringLookup.Get(-259589930) + typeof(FileTagLoader.OtherTag).GetField(AppState.aqb.ToString()).GetValue(file.Tag).ToString() + StringLookup.Get(-259589924) + intCriteria.betweenStart + StringLookup.Get(-259590085) + intCriteria.betweenEnd;
             } else {
                 string comparison = string.Empty;
                 switch (intCriteria.alamat) {
                 case 2:
-                    comparison = StringLookup.atm(-259590107);
+                    comparison = StringLookup.Get(-259590107);
                     break;
                 case 1:
-                    comparison = StringLookup.atm(-259590117);
+                    comparison = StringLookup.Get(-259590117);
                     break;
                 case 0:
-                    comparison = StringLookup.atm(-259590140);
+                    comparison = StringLookup.Get(-259590140);
                     break;
                 }
-                text = text + StringLookup.atm(-259589920) + AppState.aqb + StringLookup.atm(-259589930) + typeof(FileTagLoader.OtherTag).GetField(AppState.aqb.ToString()).GetValue(file.Tag).ToString() + StringLookup.atm(-259590023) + comparison + StringLookup.atm(-259590039) + intCriteria.of + StringLookup.atm(-259590064);
+                text = text + StringLookup.Get(-259589920) + AppState.aqb + StringLookup.Get(-259589930) + typeof(FileTagLoader.OtherTag).GetField(AppState.aqb.ToString()).GetValue(file.Tag).ToString() + StringLookup.Get(-259590023) + comparison + StringLookup.Get(-259590039) + intCriteria.of + StringLookup.Get(-259590064);
             }
         }
         if (criteriaType == typeof(string)) {
             AppState.Criteria._String stringCriteria = AppState.aqc as AppState.Criteria._String;
             if (stringCriteria.contain) {
-                text = text + StringLookup.atm(-259589920) + AppState.aqb + StringLookup.atm(-259589930) + typeof(FileTagLoader.OtherTag).GetField(AppState.aqb.ToString()).GetValue(file.Tag).ToString() + StringLookup.atm(-259590056) + stringCriteria.contain_String + StringLookup.atm(-259590064);
+                text = text + StringLookup.Get(-259589920) + AppState.aqb + StringLookup.Get(-259589930) + typeof(FileTagLoader.OtherTag).GetField(AppState.aqb.ToString()).GetValue(file.Tag).ToString() + StringLookup.Get(-259590056) + stringCriteria.contain_String + StringLookup.Get(-259590064);
             } else if (stringCriteria.unknow) {
-                text = text + StringLookup.atm(-259589920) + AppState.aqb + StringLookup.atm(-259589930) + typeof(FileTagLoader.OtherTag).GetField(AppState.aqb.ToString()).GetValue(file.Tag).ToString() + StringLookup.atm(-259618886);
+                text = text + StringLookup.Get(-259589920) + AppState.aqb + StringLookup.Get(-259589930) + typeof(FileTagLoader.OtherTag).GetField(AppState.aqb.ToString()).GetValue(file.Tag).ToString() + StringLookup.Get(-259618886);
             }
         }
         if (criteriaType == typeof(bool)) {
             AppState.Criteria._Bool boolCriteria = AppState.aqc as AppState.Criteria._Bool;
-            text = text + StringLookup.atm(-259589920) + boolCriteria.propertName + StringLookup.atm(-259589930) + typeof(FileTagLoader.OtherTag).GetField(AppState.aqb.ToString()).GetValue(file.Tag).ToString() + StringLookup.atm(-259618897);
+            text = text + StringLookup.Get(-259589920) + boolCriteria.propertName + StringLookup.Get(-259589930) + typeof(FileTagLoader.OtherTag).GetField(AppState.aqb.ToString()).GetValue(file.Tag).ToString() + StringLookup.Get(-259618897);
         }
         if (criteriaType == typeof(System.DateTime)) {
             AppState.Criteria._DateTime dateCriteria = AppState.aqc as AppState.Criteria._DateTime;
             if (dateCriteria.useBetween) {
-                text = text + StringLookup.atm(-259589920) + AppState.aqb + StringLookup.atm(-259589930) + typeof(FileTagLoader.OtherTag).GetField(AppState.aqb.ToString()).GetValue(file.Tag).ToString() + StringLookup.atm(-259589924) + dateCriteria.betweenStart + StringLookup.atm(-259590085) + dateCriteria.betweenEnd;
+                text = text + StringLookup.Get(-259589920) + AppState.aqb + StringLookup.Get(-259589930) + typeof(FileTagLoader.OtherTag).GetField(AppState.aqb.ToString()).GetValue(file.Tag).ToString() + StringLookup.Get(-259589924) + dateCriteria.betweenStart + StringLookup.Get(-259590085) + dateCriteria.betweenEnd;
             } else {
                 string comparison = string.Empty;
                 switch (dateCriteria.alamat) {
                 case 2:
-                    comparison = StringLookup.atm(-259590107);
+                    comparison = StringLookup.Get(-259590107);
                     break;
                 case 1:
-                    comparison = StringLookup.atm(-259590117);
+                    comparison = StringLookup.Get(-259590117);
                     break;
                 case 0:
-                    comparison = StringLookup.atm(-259590140);
+                    comparison = StringLookup.Get(-259590140);
                     break;
                 }
-                text = text + StringLookup.atm(-259589920) + AppState.aqb + StringLookup.atm(-259589930) + typeof(FileTagLoader.OtherTag).GetField(AppState.aqb.ToString()).GetValue(file.Tag).ToString() + StringLookup.atm(-259590023) + comparison + StringLookup.atm(-259590039) + dateCriteria.of + StringLookup.atm(-259590064);
+                text = text + StringLookup.Get(-259589920) + AppState.aqb + StringLookup.Get(-259589930) + typeof(FileTagLoader.OtherTag).GetField(AppState.aqb.ToString()).GetValue(file.Tag).ToString() + StringLookup.Get(-259590023) + comparison + StringLookup.Get(-259590039) + dateCriteria.of + StringLookup.Get(-259590064);
             }
         }
         LogBox.Text = text;
@@ -331,233 +331,233 @@ public sealed partial class TagPreviewForm : DevExpress.XtraEditors.XtraForm {
     }
     public string BuildDetailText(VideoFile file) {
         string text = string.Empty;
-        text = text + StringLookup.atm(-259589957) + file.akh + StringLookup.atm(-259589999);
+        text = text + StringLookup.Get(-259589957) + file.FileName + StringLookup.Get(-259589999);
         System.Type criteriaType = AppState.aqd;
         if (criteriaType == typeof(int)) {
             AppState.Criteria.FilterSettings intCriteria = AppState.aqc as AppState.Criteria.FilterSettings;
             if (intCriteria.useBetween) {
-                text = text + StringLookup.atm(-259589920) + AppState.aqb + StringLookup.atm(-259589930) + typeof(VideoFile.VideoTag).GetField(AppState.aqb.ToString()).GetValue(file.akn).ToString() + StringLookup.atm(-259589924) + intCriteria.betweenStart + StringLookup.atm(-259590085) + intCriteria.betweenEnd;
+                text = text + StringLookup.Get(-259589920) + AppState.aqb + StringLookup.Get(-259589930) + typeof(VideoFile.VideoTag).GetField(AppState.aqb.ToString()).GetValue(file.akn).ToString() + StringLookup.Get(-259589924) + intCriteria.betweenStart + StringLookup.Get(-259590085) + intCriteria.betweenEnd;
             } else {
                 string comparison = string.Empty;
                 switch (intCriteria.alamat) {
                 case 2:
-                    comparison = StringLookup.atm(-259590107);
+                    comparison = StringLookup.Get(-259590107);
                     break;
                 case 1:
-                    comparison = StringLookup.atm(-259590117);
+                    comparison = StringLookup.Get(-259590117);
                     break;
                 case 0:
-                    comparison = StringLookup.atm(-259590140);
+                    comparison = StringLookup.Get(-259590140);
                     break;
                 }
-                text = text + StringLookup.atm(-259589920) + AppState.aqb + StringLookup.atm(-259589930) + typeof(VideoFile.VideoTag).GetField(AppState.aqb.ToString()).GetValue(file.akn).ToString() + StringLookup.atm(-259590023) + comparison + StringLookup.atm(-259590039) + intCriteria.of + StringLookup.atm(-259590064);
+                text = text + StringLookup.Get(-259589920) + AppState.aqb + StringLookup.Get(-259589930) + typeof(VideoFile.VideoTag).GetField(AppState.aqb.ToString()).GetValue(file.akn).ToString() + StringLookup.Get(-259590023) + comparison + StringLookup.Get(-259590039) + intCriteria.of + StringLookup.Get(-259590064);
             }
         }
         if (criteriaType == typeof(string)) {
             AppState.Criteria._String stringCriteria = AppState.aqc as AppState.Criteria._String;
             if (stringCriteria.contain) {
-                text = text + StringLookup.atm(-259589920) + AppState.aqb + StringLookup.atm(-259589930) + typeof(VideoFile.VideoTag).GetField(AppState.aqb.ToString()).GetValue(file.akn).ToString() + StringLookup.atm(-259590056) + stringCriteria.contain_String + StringLookup.atm(-259590064);
+                text = text + StringLookup.Get(-259589920) + AppState.aqb + StringLookup.Get(-259589930) + typeof(VideoFile.VideoTag).GetField(AppState.aqb.ToString()).GetValue(file.akn).ToString() + StringLookup.Get(-259590056) + stringCriteria.contain_String + StringLookup.Get(-259590064);
             } else if (stringCriteria.unknow) {
-                text = text + StringLookup.atm(-259589920) + AppState.aqb + StringLookup.atm(-259589930) + typeof(VideoFile.VideoTag).GetField(AppState.aqb.ToString()).GetValue(file.akn).ToString() + StringLookup.atm(-259618886);
+                text = text + StringLookup.Get(-259589920) + AppState.aqb + StringLookup.Get(-259589930) + typeof(VideoFile.VideoTag).GetField(AppState.aqb.ToString()).GetValue(file.akn).ToString() + StringLookup.Get(-259618886);
             }
         }
         if (criteriaType == typeof(bool)) {
             AppState.Criteria._Bool boolCriteria = AppState.aqc as AppState.Criteria._Bool;
-            text = text + StringLookup.atm(-259589920) + boolCriteria.propertName + StringLookup.atm(-259589930) + typeof(VideoFile.VideoTag).GetField(AppState.aqb.ToString()).GetValue(file.akn).ToString() + StringLookup.atm(-259618897);
+            text = text + StringLookup.Get(-259589920) + boolCriteria.propertName + StringLookup.Get(-259589930) + typeof(VideoFile.VideoTag).GetField(AppState.aqb.ToString()).GetValue(file.akn).ToString() + StringLookup.Get(-259618897);
         }
         if (criteriaType == typeof(System.DateTime)) {
             AppState.Criteria._DateTime dateCriteria = AppState.aqc as AppState.Criteria._DateTime;
             if (dateCriteria.useBetween) {
-                text = text + StringLookup.atm(-259589920) + AppState.aqb + StringLookup.atm(-259589930) + typeof(VideoFile.VideoTag).GetField(AppState.aqb.ToString()).GetValue(file.akn).ToString() + StringLookup.atm(-259589924) + dateCriteria.betweenStart + StringLookup.atm(-259590085) + dateCriteria.betweenEnd;
+                text = text + StringLookup.Get(-259589920) + AppState.aqb + StringLookup.Get(-259589930) + typeof(VideoFile.VideoTag).GetField(AppState.aqb.ToString()).GetValue(file.akn).ToString() + StringLookup.Get(-259589924) + dateCriteria.betweenStart + StringLookup.Get(-259590085) + dateCriteria.betweenEnd;
             } else {
                 string comparison = string.Empty;
                 switch (dateCriteria.alamat) {
                 case 2:
-                    comparison = StringLookup.atm(-259590107);
+                    comparison = StringLookup.Get(-259590107);
                     break;
                 case 1:
-                    comparison = StringLookup.atm(-259590117);
+                    comparison = StringLookup.Get(-259590117);
                     break;
                 case 0:
-                    comparison = StringLookup.atm(-259590140);
+                    comparison = StringLookup.Get(-259590140);
                     break;
                 }
-                text = text + StringLookup.atm(-259589920) + AppState.aqb + StringLookup.atm(-259589930) + typeof(VideoFile.VideoTag).GetField(AppState.aqb.ToString()).GetValue(file.akn).ToString() + StringLookup.atm(-259590023) + comparison + StringLookup.atm(-259590039) + dateCriteria.of + StringLookup.atm(-259590064);
+                text = text + StringLookup.Get(-259589920) + AppState.aqb + StringLookup.Get(-259589930) + typeof(VideoFile.VideoTag).GetField(AppState.aqb.ToString()).GetValue(file.akn).ToString() + StringLookup.Get(-259590023) + comparison + StringLookup.Get(-259590039) + dateCriteria.of + StringLookup.Get(-259590064);
             }
         }
         LogBox.Text = text;
         return text;
     }
     private void AppendMusicSummary(MusicFile file) {
-        string[] names = new string[Program.mainForm.fl.amp.Count];
-        Program.mainForm.fl.amp.CopyTo(names);
-        LogBox.Text += StringLookup.atm(-259618941);
-        LogBox.Text += StringLookup.atm(-259618880) + Program.mainForm.fl.ana.Text + StringLookup.atm(-259619009);
+        string[] names = new string[Program.mainForm.MusicStore.entryNames.Count];
+        Program.mainForm.MusicStore.entryNames.CopyTo(names);
+        LogBox.Text += StringLookup.Get(-259618941);
+        LogBox.Text += StringLookup.Get(-259618880) + Program.mainForm.MusicStore.nameTextBox.Text + StringLookup.Get(-259619009);
         if (FileOrg.Properties.Settings.Default.MasterPath_use) {
-            LogBox.Text += StringLookup.atm(-259619067) + FileOrg.Properties.Settings.Default.MasterPath + StringLookup.atm(-259618996);
-            LogBox.Text += StringLookup.atm(-259619172);
+            LogBox.Text += StringLookup.Get(-259619067) + FileOrg.Properties.Settings.Default.MasterPath + StringLookup.Get(-259618996);
+            LogBox.Text += StringLookup.Get(-259619172);
         } else {
-            LogBox.Text += StringLookup.atm(-259619266) + Program.mainForm.fl.anr.Text + StringLookup.atm(-259619314);
+            LogBox.Text += StringLookup.Get(-259619266) + Program.mainForm.MusicStore.folderTextBox.Text + StringLookup.Get(-259619314);
         }
-        LogBox.Text += StringLookup.atm(-259619261) + file.akh + StringLookup.atm(-259619445);
+        LogBox.Text += StringLookup.Get(-259619261) + file.FileName + StringLookup.Get(-259619445);
         int listStart = LogBox.Text.Length;
-        for (int i = 0; i < Program.mainForm.fl.amp.Count - 2; i++) {
-            LogBox.Text += Program.mainForm.fl.amp[i].ToString() + StringLookup.atm(-259619337);
+        for (int i = 0; i < Program.mainForm.MusicStore.entryNames.Count - 2; i++) {
+            LogBox.Text += Program.mainForm.MusicStore.entryNames[i].ToString() + StringLookup.Get(-259619337);
         }
         try {
-            LogBox.Text += Program.mainForm.fl.amp[Program.mainForm.fl.amp.Count - 2].ToString();
-            LogBox.Text += StringLookup.atm(-259619331);
+            LogBox.Text += Program.mainForm.MusicStore.entryNames[Program.mainForm.MusicStore.entryNames.Count - 2].ToString();
+            LogBox.Text += StringLookup.Get(-259619331);
         } catch (System.Exception) {
         }
         try {
-            LogBox.Text += Program.mainForm.fl.amp[Program.mainForm.fl.amp.Count - 1].ToString();
+            LogBox.Text += Program.mainForm.MusicStore.entryNames[Program.mainForm.MusicStore.entryNames.Count - 1].ToString();
         } catch (System.Exception) {
         }
         int listEnd = LogBox.Text.Length;
-        LogBox.Text += StringLookup.atm(-259619351);
+        LogBox.Text += StringLookup.Get(-259619351);
         fieldListText = LogBox.Text.Substring(listStart, listEnd - listStart);
-        for (int i = 0; i < Program.mainForm.fl.amp.Count; i++) {
+        for (int i = 0; i < Program.mainForm.MusicStore.entryNames.Count; i++) {
             string raw = file.aks.GetType().GetField(names[i]).GetValue(file.aks).ToString();
-            string shown = Program.mainForm.lf(raw, 5, file.aks.GetType().GetField(names[i]).FieldType == typeof(int));
-            LogBox.Text += StringLookup.atm(-259602144) + (i + 1).ToString() + StringLookup.atm(-259619527) + shown + StringLookup.atm(-259619543) + Program.mainForm.fl.amp[i].ToString() + StringLookup.atm(-259619468);
+            string shown = Program.mainForm.SanitizeName(raw, 5, file.aks.GetType().GetField(names[i]).FieldType == typeof(int));
+            LogBox.Text += StringLookup.Get(-259602144) + (i + 1).ToString() + StringLookup.Get(-259619527) + shown + StringLookup.Get(-259619543) + Program.mainForm.MusicStore.entryNames[i].ToString() + StringLookup.Get(-259619468);
         }
         MarkLinks(mediaKind);
     }
     private void AppendOtherSummary(FileTagLoader file) {
-        string[] names = new string[Program.mainForm.fi.amp.Count];
-        Program.mainForm.fi.amp.CopyTo(names);
-        LogBox.Text += StringLookup.atm(-259618941);
-        LogBox.Text += StringLookup.atm(-259618880) + Program.mainForm.fi.ana.Text + StringLookup.atm(-259619486);
+        string[] names = new string[Program.mainForm.Layouts.entryNames.Count];
+        Program.mainForm.Layouts.entryNames.CopyTo(names);
+        LogBox.Text += StringLookup.Get(-259618941);
+        LogBox.Text += StringLookup.Get(-259618880) + Program.mainForm.Layouts.nameTextBox.Text + StringLookup.Get(-259619486);
         if (FileOrg.Properties.Settings.Default.MasterPath_use) {
-            LogBox.Text += StringLookup.atm(-259619067) + FileOrg.Properties.Settings.Default.MasterPath + StringLookup.atm(-259618996);
-            LogBox.Text += StringLookup.atm(-259619512);
+            LogBox.Text += StringLookup.Get(-259619067) + FileOrg.Properties.Settings.Default.MasterPath + StringLookup.Get(-259618996);
+            LogBox.Text += StringLookup.Get(-259619512);
         } else {
-            LogBox.Text += StringLookup.atm(-259619266) + Program.mainForm.fi.anr.Text + StringLookup.atm(-259619314);
+            LogBox.Text += StringLookup.Get(-259619266) + Program.mainForm.Layouts.folderTextBox.Text + StringLookup.Get(-259619314);
         }
-        LogBox.Text += StringLookup.atm(-259619261) + file.akh + StringLookup.atm(-259619445);
+        LogBox.Text += StringLookup.Get(-259619261) + file.FileName + StringLookup.Get(-259619445);
         int listStart = LogBox.Text.Length;
-        for (int i = 0; i < Program.mainForm.fi.amp.Count - 2; i++) {
-            LogBox.Text += Program.mainForm.fi.amp[i].ToString() + StringLookup.atm(-259619337);
+        for (int i = 0; i < Program.mainForm.Layouts.entryNames.Count - 2; i++) {
+            LogBox.Text += Program.mainForm.Layouts.entryNames[i].ToString() + StringLookup.Get(-259619337);
         }
         try {
-            LogBox.Text += Program.mainForm.fi.amp[Program.mainForm.fi.amp.Count - 2].ToString();
-            LogBox.Text += StringLookup.atm(-259619331);
+            LogBox.Text += Program.mainForm.Layouts.entryNames[Program.mainForm.Layouts.entryNames.Count - 2].ToString();
+            LogBox.Text += StringLookup.Get(-259619331);
         } catch (System.Exception) {
         }
         try {
-            LogBox.Text += Program.mainForm.fi.amp[Program.mainForm.fi.amp.Count - 1].ToString();
+            LogBox.Text += Program.mainForm.Layouts.entryNames[Program.mainForm.Layouts.entryNames.Count - 1].ToString();
         } catch (System.Exception) {
         }
         int listEnd = LogBox.Text.Length;
-        LogBox.Text += StringLookup.atm(-259619351);
+        LogBox.Text += StringLookup.Get(-259619351);
         fieldListText = LogBox.Text.Substring(listStart, listEnd - listStart);
-        for (int i = 0; i < Program.mainForm.fi.amp.Count; i++) {
+        for (int i = 0; i < Program.mainForm.Layouts.entryNames.Count; i++) {
             string raw = file.Tag.GetType().GetField(names[i]).GetValue(file.Tag).ToString();
-            string shown = Program.mainForm.lf(raw, 5, file.Tag.GetType().GetField(names[i]).FieldType == typeof(int));
-            LogBox.Text += StringLookup.atm(-259602144) + (i + 1).ToString() + StringLookup.atm(-259619527) + shown + StringLookup.atm(-259619606) + Program.mainForm.fi.amp[i].ToString() + StringLookup.atm(-259619468);
+            string shown = Program.mainForm.SanitizeName(raw, 5, file.Tag.GetType().GetField(names[i]).FieldType == typeof(int));
+            LogBox.Text += StringLookup.Get(-259602144) + (i + 1).ToString() + StringLookup.Get(-259619527) + shown + StringLookup.Get(-259619606) + Program.mainForm.Layouts.entryNames[i].ToString() + StringLookup.Get(-259619468);
         }
         MarkLinks(mediaKind);
     }
     private void AppendVideoSummary(VideoFile file) {
-        string[] names = new string[Program.mainForm.fj.amp.Count];
-        Program.mainForm.fj.amp.CopyTo(names);
-        LogBox.Text += StringLookup.atm(-259618941);
-        LogBox.Text += StringLookup.atm(-259618880) + Program.mainForm.fj.ana.Text + StringLookup.atm(-259619787);
+        string[] names = new string[Program.mainForm.VideoStore.entryNames.Count];
+        Program.mainForm.VideoStore.entryNames.CopyTo(names);
+        LogBox.Text += StringLookup.Get(-259618941);
+        LogBox.Text += StringLookup.Get(-259618880) + Program.mainForm.VideoStore.nameTextBox.Text + StringLookup.Get(-259619787);
         if (FileOrg.Properties.Settings.Default.MasterPath_use) {
-            LogBox.Text += StringLookup.atm(-259619067) + FileOrg.Properties.Settings.Default.MasterPath + StringLookup.atm(-259618996);
-            LogBox.Text += StringLookup.atm(-259619837);
+            LogBox.Text += StringLookup.Get(-259619067) + FileOrg.Properties.Settings.Default.MasterPath + StringLookup.Get(-259618996);
+            LogBox.Text += StringLookup.Get(-259619837);
         } else {
-            LogBox.Text += StringLookup.atm(-259619266) + Program.mainForm.fj.anr.Text + StringLookup.atm(-259619314);
+            LogBox.Text += StringLookup.Get(-259619266) + Program.mainForm.VideoStore.folderTextBox.Text + StringLookup.Get(-259619314);
         }
-        LogBox.Text += StringLookup.atm(-259619261) + file.akh + StringLookup.atm(-259619445);
+        LogBox.Text += StringLookup.Get(-259619261) + file.FileName + StringLookup.Get(-259619445);
         int listStart = LogBox.Text.Length;
-        for (int i = 0; i < Program.mainForm.fj.amp.Count - 2; i++) {
-            LogBox.Text += Program.mainForm.fj.amp[i].ToString() + StringLookup.atm(-259619337);
+        for (int i = 0; i < Program.mainForm.VideoStore.entryNames.Count - 2; i++) {
+            LogBox.Text += Program.mainForm.VideoStore.entryNames[i].ToString() + StringLookup.Get(-259619337);
         }
         try {
-            LogBox.Text += Program.mainForm.fj.amp[Program.mainForm.fj.amp.Count - 2].ToString();
-            LogBox.Text += StringLookup.atm(-259619331);
+            LogBox.Text += Program.mainForm.VideoStore.entryNames[Program.mainForm.VideoStore.entryNames.Count - 2].ToString();
+            LogBox.Text += StringLookup.Get(-259619331);
         } catch (System.Exception) {
         }
         try {
-            LogBox.Text += Program.mainForm.fj.amp[Program.mainForm.fj.amp.Count - 1].ToString();
+            LogBox.Text += Program.mainForm.VideoStore.entryNames[Program.mainForm.VideoStore.entryNames.Count - 1].ToString();
         } catch (System.Exception) {
         }
         int listEnd = LogBox.Text.Length;
-        LogBox.Text += StringLookup.atm(-259619351);
+        LogBox.Text += StringLookup.Get(-259619351);
         fieldListText = LogBox.Text.Substring(listStart, listEnd - listStart);
-        for (int i = 0; i < Program.mainForm.fj.amp.Count; i++) {
+        for (int i = 0; i < Program.mainForm.VideoStore.entryNames.Count; i++) {
             string raw = file.akn.GetType().GetField(names[i]).GetValue(file.akn).ToString();
-            string shown = Program.mainForm.lf(raw, 5, file.akn.GetType().GetField(names[i]).FieldType == typeof(int));
-            LogBox.Text += StringLookup.atm(-259602144) + (i + 1).ToString() + StringLookup.atm(-259619527) + shown + StringLookup.atm(-259619907) + Program.mainForm.fj.amp[i].ToString() + StringLookup.atm(-259619468);
+            string shown = Program.mainForm.SanitizeName(raw, 5, file.akn.GetType().GetField(names[i]).FieldType == typeof(int));
+            LogBox.Text += StringLookup.Get(-259602144) + (i + 1).ToString() + StringLookup.Get(-259619527) + shown + StringLookup.Get(-259619907) + Program.mainForm.VideoStore.entryNames[i].ToString() + StringLookup.Get(-259619468);
         }
         MarkLinks(mediaKind);
     }
     private void AppendImageSummary(FileOrg.ImageFile file) {
-        string[] names = new string[Program.mainForm.fk.amp.Count];
-        Program.mainForm.fk.amp.CopyTo(names);
-        LogBox.Text += StringLookup.atm(-259618941);
-        LogBox.Text += StringLookup.atm(-259618880) + Program.mainForm.fk.ana.Text + StringLookup.atm(-259619960);
+        string[] names = new string[Program.mainForm.ImageStore.entryNames.Count];
+        Program.mainForm.ImageStore.entryNames.CopyTo(names);
+        LogBox.Text += StringLookup.Get(-259618941);
+        LogBox.Text += StringLookup.Get(-259618880) + Program.mainForm.ImageStore.nameTextBox.Text + StringLookup.Get(-259619960);
         if (FileOrg.Properties.Settings.Default.MasterPath_use) {
-            LogBox.Text += StringLookup.atm(-259619067) + FileOrg.Properties.Settings.Default.MasterPath + StringLookup.atm(-259618996);
-            LogBox.Text += StringLookup.atm(-259619882);
+            LogBox.Text += StringLookup.Get(-259619067) + FileOrg.Properties.Settings.Default.MasterPath + StringLookup.Get(-259618996);
+            LogBox.Text += StringLookup.Get(-259619882);
         } else {
-            LogBox.Text += StringLookup.atm(-259619266) + Program.mainForm.fk.anr.Text + StringLookup.atm(-259619314);
+            LogBox.Text += StringLookup.Get(-259619266) + Program.mainForm.ImageStore.folderTextBox.Text + StringLookup.Get(-259619314);
         }
-        LogBox.Text += StringLookup.atm(-259619261) + file.akh + StringLookup.atm(-259619984);
+        LogBox.Text += StringLookup.Get(-259619261) + file.FileName + StringLookup.Get(-259619984);
         int listStart = LogBox.Text.Length;
-        for (int i = 0; i < Program.mainForm.fk.amp.Count - 2; i++) {
-            LogBox.Text += Program.mainForm.fk.amp[i].ToString() + StringLookup.atm(-259619337);
+        for (int i = 0; i < Program.mainForm.ImageStore.entryNames.Count - 2; i++) {
+            LogBox.Text += Program.mainForm.ImageStore.entryNames[i].ToString() + StringLookup.Get(-259619337);
         }
         try {
-            LogBox.Text += Program.mainForm.fk.amp[Program.mainForm.fk.amp.Count - 2].ToString();
-            LogBox.Text += StringLookup.atm(-259619331);
+            LogBox.Text += Program.mainForm.ImageStore.entryNames[Program.mainForm.ImageStore.entryNames.Count - 2].ToString();
+            LogBox.Text += StringLookup.Get(-259619331);
         } catch (System.Exception) {
         }
         try {
-            LogBox.Text += Program.mainForm.fk.amp[Program.mainForm.fk.amp.Count - 1].ToString();
+            LogBox.Text += Program.mainForm.ImageStore.entryNames[Program.mainForm.ImageStore.entryNames.Count - 1].ToString();
         } catch (System.Exception) {
         }
         int listEnd = LogBox.Text.Length;
-        LogBox.Text += StringLookup.atm(-259619998);
+        LogBox.Text += StringLookup.Get(-259619998);
         fieldListText = LogBox.Text.Substring(listStart, listEnd - listStart);
-        for (int i = 0; i < Program.mainForm.fk.amp.Count; i++) {
+        for (int i = 0; i < Program.mainForm.ImageStore.entryNames.Count; i++) {
             string raw = file.Tag.GetType().GetField(names[i]).GetValue(file.Tag).ToString();
-            string shown = Program.mainForm.lf(raw, 5, file.Tag.GetType().GetField(names[i]).FieldType == typeof(int));
-            LogBox.Text += StringLookup.atm(-259602144) + (i + 1).ToString() + StringLookup.atm(-259619527) + shown + StringLookup.atm(-259620176) + Program.mainForm.fk.amp[i].ToString() + StringLookup.atm(-259619468);
+            string shown = Program.mainForm.SanitizeName(raw, 5, file.Tag.GetType().GetField(names[i]).FieldType == typeof(int));
+            LogBox.Text += StringLookup.Get(-259602144) + (i + 1).ToString() + StringLookup.Get(-259619527) + shown + StringLookup.Get(-259620176) + Program.mainForm.ImageStore.entryNames[i].ToString() + StringLookup.Get(-259619468);
         }
         MarkLinks(mediaKind);
     }
     private void MarkLinks(FileOperations.MediaKind kind) {
-        MarkLink(StringLookup.atm(-259620221));
+        MarkLink(StringLookup.Get(-259620221));
         MarkLink(fieldListText);
         MarkLink(FileOrg.Properties.Settings.Default.MasterPath);
         switch (kind) {
         default:
             return;
         case FileOperations.MediaKind.Music:
-            MarkLink(Program.mainForm.fl.ana.Text);
-            categoryName = Program.mainForm.fl.ana.Text;
-            MarkLink(StringLookup.atm(-259620111));
-            MarkLink(Program.mainForm.fl.anr.Text);
+            MarkLink(Program.mainForm.MusicStore.nameTextBox.Text);
+            categoryName = Program.mainForm.MusicStore.nameTextBox.Text;
+            MarkLink(StringLookup.Get(-259620111));
+            MarkLink(Program.mainForm.MusicStore.folderTextBox.Text);
             return;
         case FileOperations.MediaKind.Image:
-            MarkLink(Program.mainForm.fk.ana.Text);
-            categoryName = Program.mainForm.fk.ana.Text;
-            MarkLink(StringLookup.atm(-259620114));
-            MarkLink(Program.mainForm.fk.anr.Text);
+            MarkLink(Program.mainForm.ImageStore.nameTextBox.Text);
+            categoryName = Program.mainForm.ImageStore.nameTextBox.Text;
+            MarkLink(StringLookup.Get(-259620114));
+            MarkLink(Program.mainForm.ImageStore.folderTextBox.Text);
             return;
         case FileOperations.MediaKind.Video:
-            MarkLink(Program.mainForm.fj.ana.Text);
-            categoryName = Program.mainForm.fj.ana.Text;
-            MarkLink(StringLookup.atm(-259620149));
-            MarkLink(Program.mainForm.fj.anr.Text);
+            MarkLink(Program.mainForm.VideoStore.nameTextBox.Text);
+            categoryName = Program.mainForm.VideoStore.nameTextBox.Text;
+            MarkLink(StringLookup.Get(-259620149));
+            MarkLink(Program.mainForm.VideoStore.folderTextBox.Text);
             return;
         case FileOperations.MediaKind.Other:
-            MarkLink(Program.mainForm.fi.ana.Text);
-            categoryName = Program.mainForm.fi.ana.Text;
-            MarkLink(StringLookup.atm(-259620320));
-            MarkLink(Program.mainForm.fi.anr.Text);
+            MarkLink(Program.mainForm.Layouts.nameTextBox.Text);
+            categoryName = Program.mainForm.Layouts.nameTextBox.Text;
+            MarkLink(StringLookup.Get(-259620320));
+            MarkLink(Program.mainForm.Layouts.folderTextBox.Text);
             return;
         }
     }
@@ -575,20 +575,20 @@ public sealed partial class TagPreviewForm : DevExpress.XtraEditors.XtraForm {
                 for (int colorIndex = 0; colorIndex < HighlightColors.Length; colorIndex++) {
                     if (PreviewBox.SelectionColor == HighlightColors[colorIndex]) {
                         listSnapshotBox.Visible = true;
-                        Program.mainForm.fl.ani.SelectedIndex = colorIndex;
-                        for (int item = 0; item < Program.mainForm.fl.aol.Items.Count; item++) {
+                        Program.mainForm.MusicStore.entryListBox.SelectedIndex = colorIndex;
+                        for (int item = 0; item < Program.mainForm.MusicStore.entryListView.Items.Count; item++) {
                             if (colorIndex == item) {
-                                Program.mainForm.fl.aol.Items[item].ForeColor = HighlightColors[colorIndex];
-                                Program.mainForm.fl.aol.Items[item].Font = new System.Drawing.Font(Program.mainForm.fl.aol.Items[item].Font.FontFamily, 10f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point);
-                                Program.mainForm.fl.aol.Items[item].Focused = true;
-                                Program.mainForm.fl.aol.Items[item].EnsureVisible();
+                                Program.mainForm.MusicStore.entryListView.Items[item].ForeColor = HighlightColors[colorIndex];
+                                Program.mainForm.MusicStore.entryListView.Items[item].Font = new System.Drawing.Font(Program.mainForm.MusicStore.entryListView.Items[item].Font.FontFamily, 10f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point);
+                                Program.mainForm.MusicStore.entryListView.Items[item].Focused = true;
+                                Program.mainForm.MusicStore.entryListView.Items[item].EnsureVisible();
                             } else {
-                                Program.mainForm.fl.aol.Items[item].ForeColor = System.Drawing.Color.Black;
-                                Program.mainForm.fl.aol.Items[item].Font = new System.Drawing.Font(Program.mainForm.fl.aol.Items[item].Font.FontFamily, 8f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
+                                Program.mainForm.MusicStore.entryListView.Items[item].ForeColor = System.Drawing.Color.Black;
+                                Program.mainForm.MusicStore.entryListView.Items[item].Font = new System.Drawing.Font(Program.mainForm.MusicStore.entryListView.Items[item].Font.FontFamily, 8f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
                             }
                         }
-                        System.Drawing.Bitmap snapshot = new System.Drawing.Bitmap(Program.mainForm.fl.aol.Width, Program.mainForm.fl.aol.Height);
-                        Program.mainForm.fl.aol.DrawToBitmap(snapshot, new System.Drawing.Rectangle(0, 0, Program.mainForm.fl.aol.Width, Program.mainForm.fl.aol.Height));
+                        System.Drawing.Bitmap snapshot = new System.Drawing.Bitmap(Program.mainForm.MusicStore.entryListView.Width, Program.mainForm.MusicStore.entryListView.Height);
+                        Program.mainForm.MusicStore.entryListView.DrawToBitmap(snapshot, new System.Drawing.Rectangle(0, 0, Program.mainForm.MusicStore.entryListView.Width, Program.mainForm.MusicStore.entryListView.Height));
                         listSnapshotBox.Image = snapshot;
                         listSnapshotBox.Height = snapshot.Height;
                     }
@@ -603,20 +603,20 @@ public sealed partial class TagPreviewForm : DevExpress.XtraEditors.XtraForm {
                 for (int colorIndex = 0; colorIndex < HighlightColors.Length; colorIndex++) {
                     if (PreviewBox.SelectionColor == HighlightColors[colorIndex]) {
                         listSnapshotBox.Visible = true;
-                        Program.mainForm.fk.ani.SelectedIndex = colorIndex;
-                        for (int item = 0; item < Program.mainForm.fk.aol.Items.Count; item++) {
+                        Program.mainForm.ImageStore.entryListBox.SelectedIndex = colorIndex;
+                        for (int item = 0; item < Program.mainForm.ImageStore.entryListView.Items.Count; item++) {
                             if (colorIndex == item) {
-                                Program.mainForm.fk.aol.Items[item].ForeColor = HighlightColors[colorIndex];
-                                Program.mainForm.fk.aol.Items[item].Font = new System.Drawing.Font(Program.mainForm.fk.aol.Items[item].Font.FontFamily, 10f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point);
-                                Program.mainForm.fk.aol.Items[item].Focused = true;
-                                Program.mainForm.fk.aol.Items[item].EnsureVisible();
+                                Program.mainForm.ImageStore.entryListView.Items[item].ForeColor = HighlightColors[colorIndex];
+                                Program.mainForm.ImageStore.entryListView.Items[item].Font = new System.Drawing.Font(Program.mainForm.ImageStore.entryListView.Items[item].Font.FontFamily, 10f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point);
+                                Program.mainForm.ImageStore.entryListView.Items[item].Focused = true;
+                                Program.mainForm.ImageStore.entryListView.Items[item].EnsureVisible();
                             } else {
-                                Program.mainForm.fk.aol.Items[item].ForeColor = System.Drawing.Color.Black;
-                                Program.mainForm.fk.aol.Items[item].Font = new System.Drawing.Font(Program.mainForm.fk.aol.Items[item].Font.FontFamily, 8f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
+                                Program.mainForm.ImageStore.entryListView.Items[item].ForeColor = System.Drawing.Color.Black;
+                                Program.mainForm.ImageStore.entryListView.Items[item].Font = new System.Drawing.Font(Program.mainForm.ImageStore.entryListView.Items[item].Font.FontFamily, 8f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
                             }
                         }
-                        System.Drawing.Bitmap snapshot = new System.Drawing.Bitmap(Program.mainForm.fk.aol.Width, Program.mainForm.fk.aol.Height);
-                        Program.mainForm.fk.aol.DrawToBitmap(snapshot, new System.Drawing.Rectangle(0, 0, Program.mainForm.fk.aol.Width, Program.mainForm.fk.aol.Height));
+                        System.Drawing.Bitmap snapshot = new System.Drawing.Bitmap(Program.mainForm.ImageStore.entryListView.Width, Program.mainForm.ImageStore.entryListView.Height);
+                        Program.mainForm.ImageStore.entryListView.DrawToBitmap(snapshot, new System.Drawing.Rectangle(0, 0, Program.mainForm.ImageStore.entryListView.Width, Program.mainForm.ImageStore.entryListView.Height));
                         listSnapshotBox.Image = snapshot;
                         listSnapshotBox.Height = snapshot.Height;
                     }
@@ -631,20 +631,20 @@ public sealed partial class TagPreviewForm : DevExpress.XtraEditors.XtraForm {
                 for (int colorIndex = 0; colorIndex < HighlightColors.Length; colorIndex++) {
                     if (PreviewBox.SelectionColor == HighlightColors[colorIndex]) {
                         listSnapshotBox.Visible = true;
-                        Program.mainForm.fj.ani.SelectedIndex = colorIndex;
-                        for (int item = 0; item < Program.mainForm.fj.aol.Items.Count; item++) {
+                        Program.mainForm.VideoStore.entryListBox.SelectedIndex = colorIndex;
+                        for (int item = 0; item < Program.mainForm.VideoStore.entryListView.Items.Count; item++) {
                             if (colorIndex == item) {
-                                Program.mainForm.fj.aol.Items[item].ForeColor = HighlightColors[colorIndex];
-                                Program.mainForm.fj.aol.Items[item].Font = new System.Drawing.Font(Program.mainForm.fj.aol.Items[item].Font.FontFamily, 10f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point);
-                                Program.mainForm.fj.aol.Items[item].Focused = true;
-                                Program.mainForm.fj.aol.Items[item].EnsureVisible();
+                                Program.mainForm.VideoStore.entryListView.Items[item].ForeColor = HighlightColors[colorIndex];
+                                Program.mainForm.VideoStore.entryListView.Items[item].Font = new System.Drawing.Font(Program.mainForm.VideoStore.entryListView.Items[item].Font.FontFamily, 10f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point);
+                                Program.mainForm.VideoStore.entryListView.Items[item].Focused = true;
+                                Program.mainForm.VideoStore.entryListView.Items[item].EnsureVisible();
                             } else {
-                                Program.mainForm.fj.aol.Items[item].ForeColor = System.Drawing.Color.Black;
-                                Program.mainForm.fj.aol.Items[item].Font = new System.Drawing.Font(Program.mainForm.fj.aol.Items[item].Font.FontFamily, 8f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
+                                Program.mainForm.VideoStore.entryListView.Items[item].ForeColor = System.Drawing.Color.Black;
+                                Program.mainForm.VideoStore.entryListView.Items[item].Font = new System.Drawing.Font(Program.mainForm.VideoStore.entryListView.Items[item].Font.FontFamily, 8f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
                             }
                         }
-                        System.Drawing.Bitmap snapshot = new System.Drawing.Bitmap(Program.mainForm.fj.aol.Width, Program.mainForm.fj.aol.Height);
-                        Program.mainForm.fj.aol.DrawToBitmap(snapshot, new System.Drawing.Rectangle(0, 0, Program.mainForm.fj.aol.Width, Program.mainForm.fj.aol.Height));
+                        System.Drawing.Bitmap snapshot = new System.Drawing.Bitmap(Program.mainForm.VideoStore.entryListView.Width, Program.mainForm.VideoStore.entryListView.Height);
+                        Program.mainForm.VideoStore.entryListView.DrawToBitmap(snapshot, new System.Drawing.Rectangle(0, 0, Program.mainForm.VideoStore.entryListView.Width, Program.mainForm.VideoStore.entryListView.Height));
                         listSnapshotBox.Image = snapshot;
                         listSnapshotBox.Height = snapshot.Height;
                     }
@@ -659,20 +659,20 @@ public sealed partial class TagPreviewForm : DevExpress.XtraEditors.XtraForm {
                 for (int colorIndex = 0; colorIndex < HighlightColors.Length; colorIndex++) {
                     if (PreviewBox.SelectionColor == HighlightColors[colorIndex]) {
                         listSnapshotBox.Visible = true;
-                        Program.mainForm.fi.ani.SelectedIndex = colorIndex;
-                        for (int item = 0; item < Program.mainForm.fi.aol.Items.Count; item++) {
+                        Program.mainForm.Layouts.entryListBox.SelectedIndex = colorIndex;
+                        for (int item = 0; item < Program.mainForm.Layouts.entryListView.Items.Count; item++) {
                             if (colorIndex == item) {
-                                Program.mainForm.fi.aol.Items[item].ForeColor = HighlightColors[colorIndex];
-                                Program.mainForm.fi.aol.Items[item].Font = new System.Drawing.Font(Program.mainForm.fi.aol.Items[item].Font.FontFamily, 10f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point);
-                                Program.mainForm.fi.aol.Items[item].Focused = true;
-                                Program.mainForm.fi.aol.Items[item].EnsureVisible();
+                                Program.mainForm.Layouts.entryListView.Items[item].ForeColor = HighlightColors[colorIndex];
+                                Program.mainForm.Layouts.entryListView.Items[item].Font = new System.Drawing.Font(Program.mainForm.Layouts.entryListView.Items[item].Font.FontFamily, 10f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point);
+                                Program.mainForm.Layouts.entryListView.Items[item].Focused = true;
+                                Program.mainForm.Layouts.entryListView.Items[item].EnsureVisible();
                             } else {
-                                Program.mainForm.fi.aol.Items[item].ForeColor = System.Drawing.Color.Black;
-                                Program.mainForm.fi.aol.Items[item].Font = new System.Drawing.Font(Program.mainForm.fi.aol.Items[item].Font.FontFamily, 8f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
+                                Program.mainForm.Layouts.entryListView.Items[item].ForeColor = System.Drawing.Color.Black;
+                                Program.mainForm.Layouts.entryListView.Items[item].Font = new System.Drawing.Font(Program.mainForm.Layouts.entryListView.Items[item].Font.FontFamily, 8f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
                             }
                         }
-                        System.Drawing.Bitmap snapshot = new System.Drawing.Bitmap(Program.mainForm.fi.aol.Width, Program.mainForm.fi.aol.Height);
-                        Program.mainForm.fi.aol.DrawToBitmap(snapshot, new System.Drawing.Rectangle(0, 0, Program.mainForm.fi.aol.Width, Program.mainForm.fi.aol.Height));
+                        System.Drawing.Bitmap snapshot = new System.Drawing.Bitmap(Program.mainForm.Layouts.entryListView.Width, Program.mainForm.Layouts.entryListView.Height);
+                        Program.mainForm.Layouts.entryListView.DrawToBitmap(snapshot, new System.Drawing.Rectangle(0, 0, Program.mainForm.Layouts.entryListView.Width, Program.mainForm.Layouts.entryListView.Height));
                         listSnapshotBox.Image = snapshot;
                         listSnapshotBox.Height = snapshot.Height;
                     }
@@ -691,42 +691,42 @@ public sealed partial class TagPreviewForm : DevExpress.XtraEditors.XtraForm {
             return;
         case FileOperations.MediaKind.Music:
             if (hoveredLink != string.Empty) {
-                if (hoveredLink == StringLookup.atm(-259620221)) {
+                if (hoveredLink == StringLookup.Get(-259620221)) {
                     System.Collections.Generic.List<object> targets = new System.Collections.Generic.List<object>();
-                    targets.Add(Program.mainForm.gi);
+                    targets.Add(Program.mainForm.scanButton);
                     HighlightHelper.BeginHighlightQueue(targets);
                     base.DialogResult = System.Windows.Forms.DialogResult.OK;
                 }
-                if (hoveredLink == StringLookup.atm(-259620111)) {
+                if (hoveredLink == StringLookup.Get(-259620111)) {
                     System.Collections.Generic.List<object> targets = new System.Collections.Generic.List<object>();
-                    targets.Add(Program.mainForm.gu);
+                    targets.Add(Program.mainForm.firstActionButton);
                     HighlightHelper.BeginHighlightQueue(targets);
                     base.DialogResult = System.Windows.Forms.DialogResult.OK;
                 }
                 if (hoveredLink == categoryName) {
                     System.Collections.Generic.List<object> targets = new System.Collections.Generic.List<object>();
-                    targets.Add(Program.mainForm.gu);
-                    targets.Add(Program.mainForm.fl.ana);
+                    targets.Add(Program.mainForm.firstActionButton);
+                    targets.Add(Program.mainForm.MusicStore.nameTextBox);
                     HighlightHelper.BeginHighlightQueue(targets);
                     base.DialogResult = System.Windows.Forms.DialogResult.OK;
                 }
                 if (hoveredLink == FileOrg.Properties.Settings.Default.MasterPath) {
                     System.Collections.Generic.List<object> targets = new System.Collections.Generic.List<object>();
-                    targets.Add(Program.mainForm.gj);
+                    targets.Add(Program.mainForm.masterPathBox);
                     HighlightHelper.BeginHighlightQueue(targets);
                     base.DialogResult = System.Windows.Forms.DialogResult.OK;
                 }
                 if (hoveredLink == fieldListText) {
                     System.Collections.Generic.List<object> targets = new System.Collections.Generic.List<object>();
-                    targets.Add(Program.mainForm.gu);
-                    targets.Add(Program.mainForm.fl.aol);
+                    targets.Add(Program.mainForm.firstActionButton);
+                    targets.Add(Program.mainForm.MusicStore.entryListView);
                     HighlightHelper.BeginHighlightQueue(targets);
                     base.DialogResult = System.Windows.Forms.DialogResult.OK;
                 }
-                if (hoveredLink == Program.mainForm.fl.anr.Text) {
+                if (hoveredLink == Program.mainForm.MusicStore.folderTextBox.Text) {
                     System.Collections.Generic.List<object> targets = new System.Collections.Generic.List<object>();
-                    targets.Add(Program.mainForm.gu);
-                    targets.Add(Program.mainForm.fl.anr);
+                    targets.Add(Program.mainForm.firstActionButton);
+                    targets.Add(Program.mainForm.MusicStore.folderTextBox);
                     HighlightHelper.BeginHighlightQueue(targets);
                     base.DialogResult = System.Windows.Forms.DialogResult.OK;
                 }
@@ -734,42 +734,42 @@ public sealed partial class TagPreviewForm : DevExpress.XtraEditors.XtraForm {
             return;
         case FileOperations.MediaKind.Image:
             if (hoveredLink != string.Empty) {
-                if (hoveredLink == StringLookup.atm(-259620221)) {
+                if (hoveredLink == StringLookup.Get(-259620221)) {
                     System.Collections.Generic.List<object> targets = new System.Collections.Generic.List<object>();
-                    targets.Add(Program.mainForm.gi);
+                    targets.Add(Program.mainForm.scanButton);
                     HighlightHelper.BeginHighlightQueue(targets);
                     base.DialogResult = System.Windows.Forms.DialogResult.OK;
                 }
-                if (hoveredLink == StringLookup.atm(-259620114)) {
+                if (hoveredLink == StringLookup.Get(-259620114)) {
                     System.Collections.Generic.List<object> targets = new System.Collections.Generic.List<object>();
-                    targets.Add(Program.mainForm.gw);
+                    targets.Add(Program.mainForm.imageProfileButton);
                     HighlightHelper.BeginHighlightQueue(targets);
                     base.DialogResult = System.Windows.Forms.DialogResult.OK;
                 }
                 if (hoveredLink == categoryName) {
                     System.Collections.Generic.List<object> targets = new System.Collections.Generic.List<object>();
-                    targets.Add(Program.mainForm.gw);
-                    targets.Add(Program.mainForm.fk.ana);
+                    targets.Add(Program.mainForm.imageProfileButton);
+                    targets.Add(Program.mainForm.ImageStore.nameTextBox);
                     HighlightHelper.BeginHighlightQueue(targets);
                     base.DialogResult = System.Windows.Forms.DialogResult.OK;
                 }
                 if (hoveredLink == FileOrg.Properties.Settings.Default.MasterPath) {
                     System.Collections.Generic.List<object> targets = new System.Collections.Generic.List<object>();
-                    targets.Add(Program.mainForm.gj);
+                    targets.Add(Program.mainForm.masterPathBox);
                     HighlightHelper.BeginHighlightQueue(targets);
                     base.DialogResult = System.Windows.Forms.DialogResult.OK;
                 }
                 if (hoveredLink == fieldListText) {
                     System.Collections.Generic.List<object> targets = new System.Collections.Generic.List<object>();
-                    targets.Add(Program.mainForm.gw);
-                    targets.Add(Program.mainForm.fk.aol);
+                    targets.Add(Program.mainForm.imageProfileButton);
+                    targets.Add(Program.mainForm.ImageStore.entryListView);
                     HighlightHelper.BeginHighlightQueue(targets);
                     base.DialogResult = System.Windows.Forms.DialogResult.OK;
                 }
-                if (hoveredLink == Program.mainForm.fk.anr.Text) {
+                if (hoveredLink == Program.mainForm.ImageStore.folderTextBox.Text) {
                     System.Collections.Generic.List<object> targets = new System.Collections.Generic.List<object>();
-                    targets.Add(Program.mainForm.gw);
-                    targets.Add(Program.mainForm.fk.anr);
+                    targets.Add(Program.mainForm.imageProfileButton);
+                    targets.Add(Program.mainForm.ImageStore.folderTextBox);
                     HighlightHelper.BeginHighlightQueue(targets);
                     base.DialogResult = System.Windows.Forms.DialogResult.OK;
                 }
@@ -777,42 +777,42 @@ public sealed partial class TagPreviewForm : DevExpress.XtraEditors.XtraForm {
             return;
         case FileOperations.MediaKind.Video:
             if (hoveredLink != string.Empty) {
-                if (hoveredLink == StringLookup.atm(-259620221)) {
+                if (hoveredLink == StringLookup.Get(-259620221)) {
                     System.Collections.Generic.List<object> targets = new System.Collections.Generic.List<object>();
-                    targets.Add(Program.mainForm.gi);
+                    targets.Add(Program.mainForm.scanButton);
                     HighlightHelper.BeginHighlightQueue(targets);
                     base.DialogResult = System.Windows.Forms.DialogResult.OK;
                 }
-                if (hoveredLink == StringLookup.atm(-259620149)) {
+                if (hoveredLink == StringLookup.Get(-259620149)) {
                     System.Collections.Generic.List<object> targets = new System.Collections.Generic.List<object>();
-                    targets.Add(Program.mainForm.gv);
+                    targets.Add(Program.mainForm.secondActionButton);
                     HighlightHelper.BeginHighlightQueue(targets);
                     base.DialogResult = System.Windows.Forms.DialogResult.OK;
                 }
                 if (hoveredLink == categoryName) {
                     System.Collections.Generic.List<object> targets = new System.Collections.Generic.List<object>();
-                    targets.Add(Program.mainForm.gv);
-                    targets.Add(Program.mainForm.fj.ana);
+                    targets.Add(Program.mainForm.secondActionButton);
+                    targets.Add(Program.mainForm.VideoStore.nameTextBox);
                     HighlightHelper.BeginHighlightQueue(targets);
                     base.DialogResult = System.Windows.Forms.DialogResult.OK;
                 }
                 if (hoveredLink == FileOrg.Properties.Settings.Default.MasterPath) {
                     System.Collections.Generic.List<object> targets = new System.Collections.Generic.List<object>();
-                    targets.Add(Program.mainForm.gj);
+                    targets.Add(Program.mainForm.masterPathBox);
                     HighlightHelper.BeginHighlightQueue(targets);
                     base.DialogResult = System.Windows.Forms.DialogResult.OK;
                 }
                 if (hoveredLink == fieldListText) {
                     System.Collections.Generic.List<object> targets = new System.Collections.Generic.List<object>();
-                    targets.Add(Program.mainForm.gv);
-                    targets.Add(Program.mainForm.fj.aol);
+                    targets.Add(Program.mainForm.secondActionButton);
+                    targets.Add(Program.mainForm.VideoStore.entryListView);
                     HighlightHelper.BeginHighlightQueue(targets);
                     base.DialogResult = System.Windows.Forms.DialogResult.OK;
                 }
-                if (hoveredLink == Program.mainForm.fj.anr.Text) {
+                if (hoveredLink == Program.mainForm.VideoStore.folderTextBox.Text) {
                     System.Collections.Generic.List<object> targets = new System.Collections.Generic.List<object>();
-                    targets.Add(Program.mainForm.gv);
-                    targets.Add(Program.mainForm.fj.anr);
+                    targets.Add(Program.mainForm.secondActionButton);
+                    targets.Add(Program.mainForm.VideoStore.folderTextBox);
                     HighlightHelper.BeginHighlightQueue(targets);
                     base.DialogResult = System.Windows.Forms.DialogResult.OK;
                 }
@@ -820,42 +820,42 @@ public sealed partial class TagPreviewForm : DevExpress.XtraEditors.XtraForm {
             return;
         case FileOperations.MediaKind.Other:
             if (hoveredLink != string.Empty) {
-                if (hoveredLink == StringLookup.atm(-259620221)) {
+                if (hoveredLink == StringLookup.Get(-259620221)) {
                     System.Collections.Generic.List<object> targets = new System.Collections.Generic.List<object>();
-                    targets.Add(Program.mainForm.gi);
+                    targets.Add(Program.mainForm.scanButton);
                     HighlightHelper.BeginHighlightQueue(targets);
                     base.DialogResult = System.Windows.Forms.DialogResult.OK;
                 }
-                if (hoveredLink == StringLookup.atm(-259620320)) {
+                if (hoveredLink == StringLookup.Get(-259620320)) {
                     System.Collections.Generic.List<object> targets = new System.Collections.Generic.List<object>();
-                    targets.Add(Program.mainForm.gx);
+                    targets.Add(Program.mainForm.otherProfileButton);
                     HighlightHelper.BeginHighlightQueue(targets);
                     base.DialogResult = System.Windows.Forms.DialogResult.OK;
                 }
                 if (hoveredLink == categoryName) {
                     System.Collections.Generic.List<object> targets = new System.Collections.Generic.List<object>();
-                    targets.Add(Program.mainForm.gx);
-                    targets.Add(Program.mainForm.fi.ana);
+                    targets.Add(Program.mainForm.otherProfileButton);
+                    targets.Add(Program.mainForm.Layouts.nameTextBox);
                     HighlightHelper.BeginHighlightQueue(targets);
                     base.DialogResult = System.Windows.Forms.DialogResult.OK;
                 }
                 if (hoveredLink == FileOrg.Properties.Settings.Default.MasterPath) {
                     System.Collections.Generic.List<object> targets = new System.Collections.Generic.List<object>();
-                    targets.Add(Program.mainForm.gj);
+                    targets.Add(Program.mainForm.masterPathBox);
                     HighlightHelper.BeginHighlightQueue(targets);
                     base.DialogResult = System.Windows.Forms.DialogResult.OK;
                 }
                 if (hoveredLink == fieldListText) {
                     System.Collections.Generic.List<object> targets = new System.Collections.Generic.List<object>();
-                    targets.Add(Program.mainForm.gx);
-                    targets.Add(Program.mainForm.fi.aol);
+                    targets.Add(Program.mainForm.otherProfileButton);
+                    targets.Add(Program.mainForm.Layouts.entryListView);
                     HighlightHelper.BeginHighlightQueue(targets);
                     base.DialogResult = System.Windows.Forms.DialogResult.OK;
                 }
-                if (hoveredLink == Program.mainForm.fi.anr.Text) {
+                if (hoveredLink == Program.mainForm.Layouts.folderTextBox.Text) {
                     System.Collections.Generic.List<object> targets = new System.Collections.Generic.List<object>();
-                    targets.Add(Program.mainForm.gx);
-                    targets.Add(Program.mainForm.fi.anr);
+                    targets.Add(Program.mainForm.otherProfileButton);
+                    targets.Add(Program.mainForm.Layouts.folderTextBox);
                     HighlightHelper.BeginHighlightQueue(targets);
                     base.DialogResult = System.Windows.Forms.DialogResult.OK;
                 }
@@ -914,19 +914,19 @@ public sealed partial class TagPreviewForm : DevExpress.XtraEditors.XtraForm {
         int end = text.Length;
         for (int i = index; i > 0; i--) {
             char current = text[i];
-            if (current == System.Convert.ToChar(StringLookup.atm(-259604116))) {
+            if (current == System.Convert.ToChar(StringLookup.Get(-259604116))) {
                 start = i;
                 break;
             }
         }
         for (int i = index; i < text.Length; i++) {
             char current = text[i];
-            if (current == System.Convert.ToChar(StringLookup.atm(-259604116))) {
+            if (current == System.Convert.ToChar(StringLookup.Get(-259604116))) {
                 end = i;
                 break;
             }
         }
-        return text.Substring(start, end - start).Replace(StringLookup.atm(-259604116), string.Empty);
+        return text.Substring(start, end - start).Replace(StringLookup.Get(-259604116), string.Empty);
     }
     public static string ExtractToken(string text, int index, bool linkMode) {
         _ = text[index];
@@ -934,19 +934,19 @@ public sealed partial class TagPreviewForm : DevExpress.XtraEditors.XtraForm {
         int end = text.Length;
         for (int i = index; i > 0; i--) {
             char current = text[i];
-            if (current == System.Convert.ToChar(StringLookup.atm(-259590064))) {
+            if (current == System.Convert.ToChar(StringLookup.Get(-259590064))) {
                 start = i;
                 break;
             }
         }
         for (int i = index; i < text.Length; i++) {
             char current = text[i];
-            if (current == System.Convert.ToChar(StringLookup.atm(-259590064))) {
+            if (current == System.Convert.ToChar(StringLookup.Get(-259590064))) {
                 end = i;
                 break;
             }
         }
-        return text.Substring(start, end - start).Replace(StringLookup.atm(-259590064), string.Empty);
+        return text.Substring(start, end - start).Replace(StringLookup.Get(-259590064), string.Empty);
     }
     private void PreviewBox_TextChanged(object sender, System.EventArgs e) {
     }

@@ -1522,7 +1522,7 @@ public sealed class TemplateEditor<T, K> : DevExpress.XtraEditors.XtraForm
             {
                 FileOrg.ImageFile op = new FileOrg.ImageFile(_files[0]);
 
-                if (Program.mainForm.imageTemplateEditor.ValidateFields(op) == false)
+                if (Program.mainForm.ImageStore.ValidateFields(op) == false)
                 {
                     MessageBox.Show("Sample contains correct data pattern for previewing " + GetKindName() + "s");
                     return;
@@ -1540,7 +1540,7 @@ public sealed class TemplateEditor<T, K> : DevExpress.XtraEditors.XtraForm
             {
                 MusicFile asd = new MusicFile(_files[0]);
 
-                if (Program.mainForm.musicTemplateEditor.ValidateFields(asd) == false)
+                if (Program.mainForm.MusicStore.ValidateFields(asd) == false)
                 {
                     MessageBox.Show("Sample contains correct data pattern for previewing " + GetKindName() + "s");
                     return;
@@ -1557,7 +1557,7 @@ public sealed class TemplateEditor<T, K> : DevExpress.XtraEditors.XtraForm
             {
                 VideoFile asd = new VideoFile(_files[0]);
 
-                if (Program.mainForm.videoTemplateEditor.ValidateFields(asd) == false)
+                if (Program.mainForm.VideoStore.ValidateFields(asd) == false)
                 {
                     MessageBox.Show("Sample contains correct data pattern for previewing " + GetKindName() + "s");
                     return;
@@ -1574,7 +1574,7 @@ public sealed class TemplateEditor<T, K> : DevExpress.XtraEditors.XtraForm
             {
                 FileTagLoader asd = new FileTagLoader(_files[0]);
 
-                if (Program.mainForm.tagTemplateEditor.ValidateFields(asd) == false)
+                if (Program.mainForm.Layouts.ValidateFields(asd) == false)
                 {
                     MessageBox.Show("Sample contains correct data pattern for previewing " + GetKindName() + "s");
                     return;

@@ -148,13 +148,13 @@ public sealed class TrayNotifierForm : XtraForm
 			{
 				Program.appService.Visible = true;
 			}
-			Program.mainForm.showToolboxMenuItem.Checked = true;
+			Program.mainForm.toolboxMenuItem.Checked = true;
 		}
 		else
 		{
 			FileOrg.Properties.Settings.Default.ShowToolbox = false;
 			Program.appService.Visible = false;
-			Program.mainForm.showToolboxMenuItem.Checked = false;
+			Program.mainForm.toolboxMenuItem.Checked = false;
 		}
 		FileOrg.Properties.Settings.Default.Save();
 	}

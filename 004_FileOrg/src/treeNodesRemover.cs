@@ -168,42 +168,42 @@ public sealed class CountdownForm : DevExpress.XtraEditors.XtraForm
         this.SuspendLayout();
         // OKButton
         OKButton.Location = new System.Drawing.Point(314, 172);
-        OKButton.Name = StringLookup.atm(-259602582);
+        OKButton.Name = StringLookup.Get(-259602582);
         OKButton.Size = new System.Drawing.Size(75, 23);
         OKButton.TabIndex = 0;
         OKButton.Text = "OK";
         OKButton.UseVisualStyleBackColor = true;
         OKButton.Click += new System.EventHandler(OK_Click);
         // SourceButton
-        SourceButton.Font = new System.Drawing.Font(StringLookup.atm(-259602561), 8.25f, System.Drawing.FontStyle.Bold);
+        SourceButton.Font = new System.Drawing.Font(StringLookup.Get(-259602561), 8.25f, System.Drawing.FontStyle.Bold);
         SourceButton.Location = new System.Drawing.Point(395, 172);
-        SourceButton.Name = StringLookup.atm(-259602612);
+        SourceButton.Name = StringLookup.Get(-259602612);
         SourceButton.Size = new System.Drawing.Size(123, 23);
         SourceButton.TabIndex = 1;
-        SourceButton.Text = StringLookup.atm(-259588138);
+        SourceButton.Text = StringLookup.Get(-259588138);
         SourceButton.UseVisualStyleBackColor = true;
         SourceButton.Click += new System.EventHandler(Source_Click);
         // MessageLabel
         MessageLabel.AutoSize = true;
-        MessageLabel.Font = new System.Drawing.Font(StringLookup.atm(-259597743), 8.5f);
+        MessageLabel.Font = new System.Drawing.Font(StringLookup.Get(-259597743), 8.5f);
         MessageLabel.Location = new System.Drawing.Point(182, 19);
-        MessageLabel.Name = StringLookup.atm(-259602505);
+        MessageLabel.Name = StringLookup.Get(-259602505);
         MessageLabel.Size = new System.Drawing.Size(312, 105);
         MessageLabel.TabIndex = 2;
-        MessageLabel.Text = resources.GetString(StringLookup.atm(-259588147));
+        MessageLabel.Text = resources.GetString(StringLookup.Get(-259588147));
         // chkBox_DontShow
         chkBox_DontShow.AutoSize = true;
         chkBox_DontShow.Location = new System.Drawing.Point(12, 174);
-        chkBox_DontShow.Name = StringLookup.atm(-259594877);
+        chkBox_DontShow.Name = StringLookup.Get(-259594877);
         chkBox_DontShow.Size = new System.Drawing.Size(154, 17);
         chkBox_DontShow.TabIndex = 4;
-        chkBox_DontShow.Text = StringLookup.atm(-259588317);
+        chkBox_DontShow.Text = StringLookup.Get(-259588317);
         chkBox_DontShow.UseVisualStyleBackColor = true;
         chkBox_DontShow.CheckedChanged += new System.EventHandler(Dont_Show);
         // LogoPicture
         LogoPicture.Image = (System.Drawing.Image)bk.ajr();
         LogoPicture.Location = new System.Drawing.Point(12, 9);
-        LogoPicture.Name = StringLookup.atm(-259602769);
+        LogoPicture.Name = StringLookup.Get(-259602769);
         LogoPicture.Size = new System.Drawing.Size(153, 157);
         LogoPicture.TabIndex = 3;
         LogoPicture.TabStop = false;
@@ -219,11 +219,11 @@ public sealed class CountdownForm : DevExpress.XtraEditors.XtraForm
         this.Controls.Add(OKButton);
         this.MaximizeBox = false;
         this.MinimizeBox = false;
-        this.Name = StringLookup.atm(-259588351);
+        this.Name = StringLookup.Get(-259588351);
         this.ShowIcon = false;
         this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Hide;
         this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-        this.Text = StringLookup.atm(-259590977);
+        this.Text = StringLookup.Get(-259590977);
         this.TopMost = true;
         ((System.ComponentModel.ISupportInitialize)LogoPicture).EndInit();
         this.ResumeLayout(false);
@@ -377,14 +377,14 @@ public sealed class DirectoryScanForm : DevExpress.XtraEditors.XtraForm
         this.SuspendLayout();
         // OKButton
         OKButton.Location = new System.Drawing.Point(343, 25);
-        OKButton.Name = StringLookup.atm(-259602582);
+        OKButton.Name = StringLookup.Get(-259602582);
         OKButton.Size = new System.Drawing.Size(75, 23);
         OKButton.TabIndex = 0;
-        OKButton.Text = StringLookup.atm(-259589751);
+        OKButton.Text = StringLookup.Get(-259589751);
         OKButton.Click += new System.EventHandler(OK_Click);
         // folderUserInput
         folderUserInput.Location = new System.Drawing.Point(20, 25);
-        folderUserInput.Name = StringLookup.atm(-259602787);
+        folderUserInput.Name = StringLookup.Get(-259602787);
         folderUserInput.Size = new System.Drawing.Size(296, 21);
         folderUserInput.TabIndex = 1;
         // paths
@@ -396,23 +396,23 @@ public sealed class DirectoryScanForm : DevExpress.XtraEditors.XtraForm
         // lblUserInput
         lblUserInput.AutoSize = true;
         lblUserInput.Location = new System.Drawing.Point(17, 385);
-        lblUserInput.Name = StringLookup.atm(-259602505);
+        lblUserInput.Name = StringLookup.Get(-259602505);
         lblUserInput.Size = new System.Drawing.Size(35, 13);
         lblUserInput.TabIndex = 3;
-        lblUserInput.Text = StringLookup.atm(-259602505);
+        lblUserInput.Text = StringLookup.Get(-259602505);
         // userListView
         userListView.Location = new System.Drawing.Point(20, 51);
-        userListView.Name = StringLookup.atm(-259599112);
+        userListView.Name = StringLookup.Get(-259599112);
         userListView.Size = new System.Drawing.Size(398, 314);
         userListView.TabIndex = 4;
         userListView.UseCompatibleStateImageBehavior = false;
         userListView.View = System.Windows.Forms.View.Details;
         // CancelButtonControl
         CancelButtonControl.Location = new System.Drawing.Point(343, 372);
-        CancelButtonControl.Name = StringLookup.atm(-259602612);
+        CancelButtonControl.Name = StringLookup.Get(-259602612);
         CancelButtonControl.Size = new System.Drawing.Size(75, 23);
         CancelButtonControl.TabIndex = 5;
-        CancelButtonControl.Text = StringLookup.atm(-259594499);
+        CancelButtonControl.Text = StringLookup.Get(-259594499);
         CancelButtonControl.Click += new System.EventHandler(Cancel_Click);
         // DirectoryScanForm
         this.AutoScaleDimensions = new System.Drawing.SizeF(6f, 13f);
@@ -424,8 +424,8 @@ public sealed class DirectoryScanForm : DevExpress.XtraEditors.XtraForm
         this.Controls.Add(folderUserInput);
         this.Controls.Add(OKButton);
         this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.Fixed3D;
-        this.Name = StringLookup.atm(-259589643);
-        this.Text = StringLookup.atm(-259589643);
+        this.Name = StringLookup.Get(-259589643);
+        this.Text = StringLookup.Get(-259589643);
         this.Load += new System.EventHandler(UserInput_Load);
         this.ResumeLayout(false);
         this.PerformLayout();

@@ -251,7 +251,7 @@ namespace FileOrg
                 }}
                 try
                 {
-                    Tag.Format = Path.GetExtension(path).Remove(0, 1);
+                    Tag.Format = System.IO.Path.GetExtension(path).Remove(0, 1);
                 }
                 catch (Exception ex)
                 {

@@ -1,0 +1,22 @@
+using System;
+using System.Windows.Forms;
+
+static class Program
+{
+    public static MainForm mainForm;
+    public static TrayNotifierForm appState;
+    public static AppServices appService;
+
+    [STAThread]
+    static void Main(string[] args)
+    {
+        // started by the shell extension: a hidden server for its requests
+        AppState.IsRunning = Array.IndexOf(args, "RunAsShell") >= 0;
+        AppState.IsRemoteRequest = AppState.IsRunning;
+        Application.EnableVisualStyles();
+        Application.SetCompatibleTextRenderingDefault(false);
+        appState = new TrayNotifierForm();
+        mainForm = new MainForm();
+        Application.Run(mainForm);
+    }
+}
