@@ -1,6 +1,10 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using Xunit;
+
+// the tests share one X display and the uninstall ends every "Ultra File Manager": one test at a time
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Tests
 {

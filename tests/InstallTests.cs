@@ -1,7 +1,5 @@
 using System;
-using System.Diagnostics;
 using System.IO;
-using System.Linq;
 using Xunit;
 using Crypto = FirstIntstall.FileReader.Crypto;
 
@@ -39,12 +37,11 @@ namespace Tests
         public void UninstallEndsTheProgramAndMarksTheInstallRemoved()
         {
             var install = new Install();
-            string program = Path.Combine(install.Home, "Ultra File Manager");
-            File.Copy("/bin/sleep", program);
-            using (var running = Process.Start(install.Start(program, "300", install.Home)))
+            using (var desktop = new Desktop(install))
             {
+                Assert.NotNull(Desktop.Window("Ultra File Manager", 60));
                 install.Run("mono", "uninstall.exe", install.Folder);
-                Assert.True(running.WaitForExit(10000));
+                Assert.True(desktop.Program.WaitForExit(10000));
             }
             Assert.Equal("unins", File.ReadAllLines(install.Ufm("installtion.txt"))[1]);
         }

@@ -196,20 +196,20 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
                 this.startMenuItem});
         this.fileMenuItem.Name = "mnu_File";
         this.fileMenuItem.Size = new System.Drawing.Size(37, 22);
-        this.fileMenuItem.Text = "mnu_File";
+        this.fileMenuItem.Text = "File";
         // 
         // editMenuItem
         // 
         this.editMenuItem.Name = "mmu_New";
         this.editMenuItem.Size = new System.Drawing.Size(132, 22);
-        this.editMenuItem.Text = "View";
+        this.editMenuItem.Text = "Settings";
         this.editMenuItem.Click += new System.EventHandler(this.OnSettingsClick);
         // 
         // optionsMenuItem
         // 
         this.optionsMenuItem.Name = "newTabToolStripMenuItem";
         this.optionsMenuItem.Size = new System.Drawing.Size(132, 22);
-        this.optionsMenuItem.Text = "New Tab";
+        this.optionsMenuItem.Text = "Import";
         this.optionsMenuItem.Click += new System.EventHandler(this.OnImportClick);
         // 
         // menuSeparator
@@ -221,7 +221,7 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
         // 
         this.startMenuItem.Name = "mnu_Files_Close";
         this.startMenuItem.Size = new System.Drawing.Size(132, 22);
-        this.startMenuItem.Text = "Close";
+        this.startMenuItem.Text = "Exit";
         this.startMenuItem.Click += new System.EventHandler(this.OnExitClick);
         // 
         // stopMenuItem
@@ -258,7 +258,7 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
                 this.saveMenuItem});
         this.toolsMenuItem.Name = "mmu_Type_Folder";
         this.toolsMenuItem.Size = new System.Drawing.Size(61, 22);
-        this.toolsMenuItem.Text = "Folders";
+        this.toolsMenuItem.Text = "Options";
         // 
         // helpMenuItem
         // 
@@ -275,7 +275,7 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
         this.removeWebsiteLinksItem.CheckOnClick = true;
         this.removeWebsiteLinksItem.Name = "mmu_Type_Folder_Add";
         this.removeWebsiteLinksItem.Size = new System.Drawing.Size(270, 22);
-        this.removeWebsiteLinksItem.Text = "Stop adding";
+        this.removeWebsiteLinksItem.Text = "Remove website links";
         this.removeWebsiteLinksItem.ToolTipText = "Check: do not add new items to the folder";
         this.removeWebsiteLinksItem.Click += new System.EventHandler(this.OnOptionItemClick);
         this.useFolderNameItem.Click += new System.EventHandler(this.OnOptionItemClick);
@@ -286,7 +286,7 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
         this.useFolderNameItem.CheckOnClick = true;
         this.useFolderNameItem.Name = "mmu_Type_Folder_Rename";
         this.useFolderNameItem.Size = new System.Drawing.Size(270, 22);
-        this.useFolderNameItem.Text = "Avoid rename first after resheching";
+        this.useFolderNameItem.Text = "Unknown tags: use the folder name";
         this.useFolderNameItem.ToolTipText = "Check: avoid renaming first item to name folder after rescheching";
         // 
         // fileMenuSeparator
@@ -303,39 +303,39 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
                 this.otherMenu});
         this.profileMenuItem.Name = "mnu_Type_Folder_URLs_RenameByTitle";
         this.profileMenuItem.Size = new System.Drawing.Size(229, 22);
-        this.profileMenuItem.Text = "Rename links from titles";
+        this.profileMenuItem.Text = "Profiles";
         this.profileMenuItem.Visible = false;
         // 
         // musicMenu
         // 
         this.musicMenu.Name = "mmu_Layout_Vertical";
         this.musicMenu.Size = new System.Drawing.Size(107, 22);
-        this.musicMenu.Text = "mmu_New";
+        this.musicMenu.Text = "Music";
         // 
         // imageMenu
         // 
         this.imageMenu.Name = "mmu_Layout_Horizontal";
         this.imageMenu.Size = new System.Drawing.Size(107, 22);
-        this.imageMenu.Text = "mmu_Layout_Horizontal";
+        this.imageMenu.Text = "Images";
         // 
         // undoMenuItem
         // 
         this.undoMenuItem.Name = "mmu_Layout_Other";
         this.undoMenuItem.Size = new System.Drawing.Size(107, 22);
-        this.undoMenuItem.Text = "mmu_Layout_Vertical";
+        this.undoMenuItem.Text = "Video";
         // 
         // otherMenu
         // 
         this.otherMenu.Name = "mmu_Layout_Full";
         this.otherMenu.Size = new System.Drawing.Size(107, 22);
-        this.otherMenu.Text = "Full screen";
+        this.otherMenu.Text = "Other";
         // 
         // showResultItem
         // 
         this.showResultItem.CheckOnClick = true;
         this.showResultItem.Name = "mmu_Type_Folder_Delete";
         this.showResultItem.Size = new System.Drawing.Size(229, 22);
-        this.showResultItem.Text = "Permanently delete items";
+        this.showResultItem.Text = "Show the result";
         this.showResultItem.ToolTipText = "Check: delete items permanently";
         this.showResultItem.Click += new System.EventHandler(this.OnOptionItemClick);
         // 
@@ -344,7 +344,7 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
         this.toolboxMenuItem.CheckOnClick = true;
         this.toolboxMenuItem.Name = "mmu_Type_Folder_Refresh";
         this.toolboxMenuItem.Size = new System.Drawing.Size(229, 22);
-        this.toolboxMenuItem.Text = "Auto rename while refreshing";
+        this.toolboxMenuItem.Text = "Show the toolbox";
         this.toolboxMenuItem.Click += new System.EventHandler(this.OnToolboxClick);
         // 
         // autoSaveItem
@@ -529,14 +529,14 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
         // 
         this.contextRemoveItem.Name = "mmu_CM_Files_Add";
         this.contextRemoveItem.Size = new System.Drawing.Size(196, 22);
-        this.contextRemoveItem.Text = "New";
+        this.contextRemoveItem.Text = "Remove";
         this.contextRemoveItem.Click += new System.EventHandler(this.OnRemoveClick);
         // 
         // contextClearItem
         // 
         this.contextClearItem.Name = "mmu_CM_Files_Rename";
         this.contextClearItem.Size = new System.Drawing.Size(196, 22);
-        this.contextClearItem.Text = "Rename";
+        this.contextClearItem.Text = "Clear";
         this.contextClearItem.Click += new System.EventHandler(this.OnClearListClick);
         // 
         // importMenuItem
@@ -573,7 +573,7 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
         // 
         this.contextPropertiesItem.Name = "mmu_CM_Files_Delete";
         this.contextPropertiesItem.Size = new System.Drawing.Size(196, 22);
-        this.contextPropertiesItem.Text = "Delete";
+        this.contextPropertiesItem.Text = "Count";
         this.contextPropertiesItem.Visible = false;
         this.contextPropertiesItem.Click += new System.EventHandler(this.OnShowCountClick);
         // 
@@ -865,7 +865,7 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
         this.scanButton.Name = "btn_MenuLocked";
         this.scanButton.Size = new System.Drawing.Size(255, 70);
         this.scanButton.TabIndex = 4;
-        this.scanButton.Text = "Locked";
+        this.scanButton.Text = "Start";
         this.scanButton.Click += new System.EventHandler(this.OnStartClicked);
         // 
         // optionsGroup
@@ -902,7 +902,7 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
         this.browseButton.Name = "btn_ResetRandom";
         this.browseButton.Size = new System.Drawing.Size(64, 23);
         this.browseButton.TabIndex = 3;
-        this.browseButton.Text = "Set";
+        this.browseButton.Text = "Browse";
         this.browseButton.Click += new System.EventHandler(this.OnBrowseMasterPathClick);
         // 
         // masterPathBox
@@ -921,7 +921,7 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
         this.masterPathCheck.Name = "chkEnableFilter";
         this.masterPathCheck.Properties.Appearance.BackColor = System.Drawing.Color.Transparent;
         this.masterPathCheck.Properties.Appearance.Options.UseBackColor = true;
-        this.masterPathCheck.Properties.Caption = "";
+        this.masterPathCheck.Properties.Caption = "Master path";
         this.masterPathCheck.Size = new System.Drawing.Size(117, 18);
         this.masterPathCheck.TabIndex = 2;
         this.masterPathCheck.CheckedChanged += new System.EventHandler(this.OnMasterPathCheckChanged);
@@ -1010,7 +1010,7 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
         this.firstActionButton.Name = "btn_OpenDirs";
         this.firstActionButton.Size = new System.Drawing.Size(118, 38);
         this.firstActionButton.TabIndex = 7;
-        this.firstActionButton.Text = "Folders";
+        this.firstActionButton.Text = "Music";
         this.firstActionButton.Click += new System.EventHandler(this.OnPlaceholderClick);
         this.firstActionButton.MouseClick += new System.Windows.Forms.MouseEventHandler(this.OnMusicProfileClick);
         // 
@@ -1022,7 +1022,7 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
         this.secondActionButton.Name = "btn_OpenFiles";
         this.secondActionButton.Size = new System.Drawing.Size(118, 38);
         this.secondActionButton.TabIndex = 8;
-        this.secondActionButton.Text = "Files";
+        this.secondActionButton.Text = "Video";
         this.secondActionButton.Click += new System.EventHandler(this.OnStoreSettingsClick);
         // 
         // imageProfileButton
@@ -1033,7 +1033,7 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
         this.imageProfileButton.Name = "btn_OpenNetwork";
         this.imageProfileButton.Size = new System.Drawing.Size(118, 38);
         this.imageProfileButton.TabIndex = 9;
-        this.imageProfileButton.Text = "Network";
+        this.imageProfileButton.Text = "Images";
         this.toolTipHelper.SetToolTip(this.imageProfileButton, "Open network list");
         this.imageProfileButton.Click += new System.EventHandler(this.OnImageSourceClick);
         // 
@@ -1045,7 +1045,7 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
         this.otherProfileButton.Name = "btn_OpenURLs";
         this.otherProfileButton.Size = new System.Drawing.Size(118, 38);
         this.otherProfileButton.TabIndex = 10;
-        this.otherProfileButton.Text = "URLs";
+        this.otherProfileButton.Text = "Other";
         this.otherProfileButton.Click += new System.EventHandler(this.OnOtherProfileClick);
         this.otherProfileButton.MouseDown += new System.Windows.Forms.MouseEventHandler(this.ShowLayoutMenu);
         // 
@@ -1098,7 +1098,7 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
         this.copyModeRadio.Size = new System.Drawing.Size(76, 17);
         this.copyModeRadio.TabIndex = 1;
         this.copyModeRadio.TabStop = true;
-        this.copyModeRadio.Text = "Automatic";
+        this.copyModeRadio.Text = "Copy";
         this.copyModeRadio.UseVisualStyleBackColor = true;
         this.copyModeRadio.CheckedChanged += new System.EventHandler(this.OnCopyModeChanged);
         // 
@@ -1111,7 +1111,7 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
         this.moveModeRadio.Size = new System.Drawing.Size(73, 17);
         this.moveModeRadio.TabIndex = 0;
         this.moveModeRadio.TabStop = true;
-        this.moveModeRadio.Text = "Manual";
+        this.moveModeRadio.Text = "Move";
         this.moveModeRadio.UseVisualStyleBackColor = true;
         this.moveModeRadio.CheckedChanged += new System.EventHandler(this.OnCopyModeChanged);
         // 
@@ -1169,7 +1169,7 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
         this.removeButton.Name = "btn_CancelIdle";
         this.removeButton.Size = new System.Drawing.Size(93, 23);
         this.removeButton.TabIndex = 1;
-        this.removeButton.Text = "Cancel";
+        this.removeButton.Text = "Remove";
         this.removeButton.Click += new System.EventHandler(this.OnRemoveClick);
         // 
         // detailLabel
@@ -1333,7 +1333,7 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
         this.profilesGroup.Size = new System.Drawing.Size(255, 112);
         this.profilesGroup.TabIndex = 56;
         this.profilesGroup.TabStop = false;
-        this.profilesGroup.Text = "Locator Options";
+        this.profilesGroup.Text = "Profiles";
         // 
         // openFolderButton
         // 
@@ -1445,7 +1445,7 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
         this.MaximizeBox = false;
         this.MinimumSize = new System.Drawing.Size(787, 594);
         this.Name = "MainForm";
-        this.Text = "UpNext";
+        this.Text = "Ultra File Manager";
         this.Load += new System.EventHandler(this.OnFormLoad);
         this.mainMenu.ResumeLayout(false);
         this.mainMenu.PerformLayout();
