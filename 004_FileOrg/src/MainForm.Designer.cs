@@ -475,21 +475,21 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
         // 
         // titleColumn
         // 
-        this.titleColumn.Text = "Type";
+        this.titleColumn.Text = "Artist";
         this.titleColumn.Width = 70;
         // 
         // lengthColumn
         // 
-        this.lengthColumn.Text = "Size";
+        this.lengthColumn.Text = "Album";
         this.lengthColumn.Width = 74;
         // 
         // bitrateColumn
         // 
-        this.bitrateColumn.Text = "Modified";
+        this.bitrateColumn.Text = "Genre";
         // 
         // formatColumn
         // 
-        this.formatColumn.Text = "Created";
+        this.formatColumn.Text = "Duration";
         // 
         // pathColumnTwo
         // 
@@ -636,17 +636,17 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
         // 
         // musicArtistColumn
         // 
-        this.musicArtistColumn.Text = "Dim.";
+        this.musicArtistColumn.Text = "Width";
         this.musicArtistColumn.Width = 70;
         // 
         // musicAlbumColumn
         // 
-        this.musicAlbumColumn.Text = "Size";
+        this.musicAlbumColumn.Text = "Height";
         this.musicAlbumColumn.Width = 74;
         // 
         // musicLengthColumn
         // 
-        this.musicLengthColumn.Text = "Modified";
+        this.musicLengthColumn.Text = "Camera";
         // 
         // musicPathColumn
         // 
@@ -714,17 +714,17 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
         // 
         // videoSizeColumn
         // 
-        this.videoSizeColumn.Text = "Type";
+        this.videoSizeColumn.Text = "Format";
         this.videoSizeColumn.Width = 49;
         // 
         // videoDurationColumn
         // 
-        this.videoDurationColumn.Text = "Created";
+        this.videoDurationColumn.Text = "Duration";
         this.videoDurationColumn.Width = 49;
         // 
         // videoCodecColumn
         // 
-        this.videoCodecColumn.Text = "Date";
+        this.videoCodecColumn.Text = "Bitrate";
         this.videoCodecColumn.Width = 43;
         // 
         // videoPathColumn
@@ -792,12 +792,12 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
         // 
         // otherSizeColumn
         // 
-        this.otherSizeColumn.Text = "Type";
+        this.otherSizeColumn.Text = "Format";
         this.otherSizeColumn.Width = 70;
         // 
         // otherTypeColumn
         // 
-        this.otherTypeColumn.Text = "Date";
+        this.otherTypeColumn.Text = "Type";
         this.otherTypeColumn.Width = 74;
         // 
         // otherPathColumn

@@ -112,6 +112,12 @@ public sealed class TemplateEditor<T, K> : DevExpress.XtraEditors.XtraForm
         saveButton.Enabled = false;
     }
 
+    // the folder of this kind's profiles under UFM\Profile, as FirstIntstall and the shell extension name it
+    private string KindFolder
+    {
+        get { return kind == "get01" ? "Musics" : kind == "get02" ? "Videos" : kind == "get04" ? "Images" : "Other"; }
+    }
+
     private string GetKindName()
     {
         try
@@ -723,7 +729,7 @@ public sealed class TemplateEditor<T, K> : DevExpress.XtraEditors.XtraForm
         ImageList images = new ImageList();
         images.ColorDepth = ColorDepth.Depth16Bit;
         images.ImageSize = new Size(40, 40);
-        images.Images.Add(Image.FromFile(Path.GetDirectoryName(Application.ExecutablePath) + @"\folder.png"));
+        images.Images.Add(Image.FromFile(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "folder.png")));
         entryListView.LargeImageList = images;
         ListViewItem item = new ListViewItem();
         item.Text = entry;
@@ -741,7 +747,7 @@ public sealed class TemplateEditor<T, K> : DevExpress.XtraEditors.XtraForm
             ImageList images = new ImageList();
             images.ColorDepth = ColorDepth.Depth16Bit;
             images.ImageSize = new Size(40, 40);
-            images.Images.Add(Image.FromFile(Path.GetDirectoryName(Application.ExecutablePath) + @"\folder.png"));
+            images.Images.Add(Image.FromFile(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "folder.png")));
             entryListView.LargeImageList = images;
             ListViewItem item = new ListViewItem();
             item.Text = entryListBox.Items[myI].ToString();
@@ -766,11 +772,11 @@ public sealed class TemplateEditor<T, K> : DevExpress.XtraEditors.XtraForm
         string[] file_ = new string[6];
 
         file_[0] = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
-        file_[1] = @"\UFM3\";
-        file_[2] = kind;
+        file_[1] = @"\UFM\Profile\";
+        file_[2] = KindFolder;
         file_[3] = @"\";
         file_[4] = nameTextBox.Text;
-        file_[5] = ".ini";
+        file_[5] = ".txt";
 
         string[] singleline;
 
@@ -791,6 +797,7 @@ public sealed class TemplateEditor<T, K> : DevExpress.XtraEditors.XtraForm
 
         descriptionTextBox.Text = sTemp_options4;
         folderTextBox.Text = sTemp_options3;
+        outputFolder = sTemp_options3;
 
 
         for (int item = 0; item < items2.Length; item++)
@@ -816,11 +823,11 @@ public sealed class TemplateEditor<T, K> : DevExpress.XtraEditors.XtraForm
                     string[] file_2 = new string[6];
 
                     file_2[0] = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
-                    file_2[1] = @"\UFM3\";
-                    file_2[2] = kind;
+                    file_2[1] = @"\UFM\Profile\";
+                    file_2[2] = KindFolder;
                     file_2[3] = @"\";
                     file_2[4] = nameTextBox.Text;
-                    file_2[5] = ".ini";
+                    file_2[5] = ".txt";
 
                     NumberFilterControl mt1 = new NumberFilterControl(value, new AppState.Criteria.FilterSettings(string.Concat(file_2), fi1.Name));
                     fd.Controls.Add(mt1);
@@ -832,11 +839,11 @@ public sealed class TemplateEditor<T, K> : DevExpress.XtraEditors.XtraForm
                     string[] file_3 = new string[6];
 
                     file_3[0] = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
-                    file_3[1] = @"\UFM3\";
-                    file_3[2] = kind;
+                    file_3[1] = @"\UFM\Profile\";
+                    file_3[2] = KindFolder;
                     file_3[3] = @"\";
                     file_3[4] = nameTextBox.Text;
-                    file_3[5] = ".ini";
+                    file_3[5] = ".txt";
 
                     FilterControl mt1 = new FilterControl(value, new AppState.Criteria._String(string.Concat(file_3), fi1.Name));
                     fd.Controls.Add(mt1);
@@ -848,11 +855,11 @@ public sealed class TemplateEditor<T, K> : DevExpress.XtraEditors.XtraForm
                     string[] file_4 = new string[6];
 
                     file_4[0] = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
-                    file_4[1] = @"\UFM3\";
-                    file_4[2] = kind;
+                    file_4[1] = @"\UFM\Profile\";
+                    file_4[2] = KindFolder;
                     file_4[3] = @"\";
                     file_4[4] = nameTextBox.Text;
-                    file_4[5] = ".ini";
+                    file_4[5] = ".txt";
 
                     BooleanFieldEditor mt1 = new BooleanFieldEditor(value, new AppState.Criteria._Bool(string.Concat(file_4), fi1.Name));
                     fd.Controls.Add(mt1);
@@ -864,11 +871,11 @@ public sealed class TemplateEditor<T, K> : DevExpress.XtraEditors.XtraForm
                     string[] file_5 = new string[6];
 
                     file_5[0] = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
-                    file_5[1] = @"\UFM3\";
-                    file_5[2] = kind;
+                    file_5[1] = @"\UFM\Profile\";
+                    file_5[2] = KindFolder;
                     file_5[3] = @"\";
                     file_5[4] = nameTextBox.Text;
-                    file_5[5] = ".ini";
+                    file_5[5] = ".txt";
 
                     DateFilterControl mt1 = new DateFilterControl(value, new AppState.Criteria._DateTime(string.Concat(file_5), fi1.Name));
                     fd.Controls.Add(mt1);
@@ -974,11 +981,11 @@ public sealed class TemplateEditor<T, K> : DevExpress.XtraEditors.XtraForm
             string[] file_ = new string[6];
 
             file_[0] = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
-            file_[1] = @"\UFM3\";
-            file_[2] = kind;
+            file_[1] = @"\UFM\Profile\";
+            file_[2] = KindFolder;
             file_[3] = @"\";
             file_[4] = nameTextBox.Text;
-            file_[5] = ".ini";
+            file_[5] = ".txt";
 
             System.IO.File.Delete(string.Concat(file_));
         }
@@ -989,11 +996,11 @@ public sealed class TemplateEditor<T, K> : DevExpress.XtraEditors.XtraForm
         string[] file_1 = new string[6];
 
         file_1[0] = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
-        file_1[1] = @"\UFM3\";
-        file_1[2] = kind;
+        file_1[1] = @"\UFM\Profile\";
+        file_1[2] = KindFolder;
         file_1[3] = @"\";
         file_1[4] = nameTextBox.Text;
-        file_1[5] = ".ini";
+        file_1[5] = ".txt";
 
         ScriptBuilder builder = new ScriptBuilder(string.Concat(file_1), nameTextBox.Text, ScriptBuilder.ScriptKind.ReadWrite);
         string entries = string.Empty;
@@ -1003,8 +1010,8 @@ public sealed class TemplateEditor<T, K> : DevExpress.XtraEditors.XtraForm
             entries = string.Concat(entries, entryListBox.Items[x], ",");
         }
 
-        builder.UpdateSetting(StringLookup.Get(-259616035), typeof(System.Boolean), entries);
         builder.UpdateSetting(StringLookup.Get(-259616203), typeof(System.Boolean), fieldNames);
+        builder.UpdateSetting(StringLookup.Get(-259616035), typeof(System.Boolean), entries);
         builder.UpdateSetting(StringLookup.Get(-259616213), typeof(System.Boolean), folderTextBox.Text);
         builder.UpdateSetting(StringLookup.Get(-259592402), typeof(System.Boolean), descriptionTextBox.Text);
 
@@ -1084,7 +1091,7 @@ public sealed class TemplateEditor<T, K> : DevExpress.XtraEditors.XtraForm
     private void recentFilesButton_Click(object sender, EventArgs e)
     {
         recentFilesMenu.Items.Clear();
-        string[] files = Directory.GetFiles(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\UFM3\" + kind + @"\", "*.ini");
+        string[] files = Directory.GetFiles(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\UFM\Profile\" + KindFolder + @"\", "*.txt");
 
         for (int i = 0; i < files.Length; i++)
         {
@@ -1673,17 +1680,17 @@ public sealed class TemplateEditor<T, K> : DevExpress.XtraEditors.XtraForm
 
         if (MessageBox.Show("Delete " + nameTextBox.Text + "? This action is permanent and can't be undone!", string.Empty, MessageBoxButtons.YesNo) == DialogResult.Yes)
         {
-            Directory.GetFiles(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\UFM3\" + kind + @"\", "*.ini");
+            Directory.GetFiles(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\UFM\Profile\" + KindFolder + @"\", "*.txt");
 
             if (nameTextBox.Text != StringLookup.Get(-259594144))
             {
                 string[] singleline = new string[6];
                 singleline[0] = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
-                singleline[1] = @"\UFM3\";
-                singleline[2] = kind;
+                singleline[1] = @"\UFM\Profile\";
+                singleline[2] = KindFolder;
                 singleline[3] = @"\";
                 singleline[4] = nameTextBox.Text;
-                singleline[5] = ".ini";
+                singleline[5] = ".txt";
                 File.Delete(string.Concat(singleline));
             }
 
