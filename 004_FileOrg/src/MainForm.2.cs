@@ -91,7 +91,16 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
             aiForm = new FileProgressForm(FileOperations.CopyMoveMode.Move, aiType, null);
         }
         if (FileOrg.Properties.Settings.Default.MasterPath_use == true)
-            System.Diagnostics.Process.Start(FileOrg.Properties.Settings.Default.MasterPath);
+        {
+            // opening the folder is a courtesy: where the system can't (Mono opens no folders), organizing goes on
+            try
+            {
+                System.Diagnostics.Process.Start(FileOrg.Properties.Settings.Default.MasterPath);
+            }
+            catch (System.ComponentModel.Win32Exception)
+            {
+            }
+        }
         flashTimer.Stop();
         System.Media.SoundPlayer aiSound;
         if (aiForm.IsDisposed == false)

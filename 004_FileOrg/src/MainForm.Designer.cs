@@ -574,7 +574,6 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
         this.contextPropertiesItem.Name = "mmu_CM_Files_Delete";
         this.contextPropertiesItem.Size = new System.Drawing.Size(196, 22);
         this.contextPropertiesItem.Text = "Count";
-        this.contextPropertiesItem.Visible = false;
         this.contextPropertiesItem.Click += new System.EventHandler(this.OnShowCountClick);
         // 
         // resumeButton
