@@ -38,7 +38,7 @@ public sealed class FilterControl : UserControl
         this.SourceName = sourceName;
         this.Settings = new AppState.Criteria._String(settings);
         this.DefaultTag = "selectFile";
-        Tag = "selectFile";
+        Tag = "string";
         check_and.Text = "在当前目录下: " + sourceName + " 中查找";
         check_and.Tag = "namerr";
         check_and.Checked = settings.useFilter;

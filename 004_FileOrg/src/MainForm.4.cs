@@ -16,7 +16,7 @@ public sealed partial class MainForm : XtraForm
         if (e.Button == System.Windows.Forms.MouseButtons.Right)
         {
             layoutMenu.Items.Clear();
-            String[] files = Directory.GetFiles(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\FileOrganizer\Themes", "*.tmz");
+            String[] files = Directory.GetFiles(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\UFM\Profile\Other", "*.txt");
             for (int i = 0; i < files.Length; i++)
             {
                 System.Windows.Forms.ToolStripMenuItem mnuNew = new System.Windows.Forms.ToolStripMenuItem();
@@ -38,9 +38,9 @@ public sealed partial class MainForm : XtraForm
 
     void ToggleAutoSave(object sender, EventArgs e)
     {
-        if (File.Exists(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\FileOrganizer\Files.txt"))
+        if (File.Exists(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\UFM\installtion.txt"))
         {
-            String[] vars = File.ReadAllLines(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\FileOrganizer\Files.txt");
+            String[] vars = File.ReadAllLines(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\UFM\installtion.txt");
             bool value = Convert.ToBoolean(vars[2]);
             if (autoSaveItem.Checked)
             {
@@ -51,7 +51,7 @@ public sealed partial class MainForm : XtraForm
                 value = true;
             }
             vars[2] = value.ToString();
-            File.WriteAllLines(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\FileOrganizer\Files.txt", vars);
+            File.WriteAllLines(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\UFM\installtion.txt", vars);
         }
     }
 

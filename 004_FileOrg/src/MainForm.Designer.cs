@@ -304,7 +304,6 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
         this.profileMenuItem.Name = "mnu_Type_Folder_URLs_RenameByTitle";
         this.profileMenuItem.Size = new System.Drawing.Size(229, 22);
         this.profileMenuItem.Text = "Profiles";
-        this.profileMenuItem.Visible = false;
         // 
         // musicMenu
         // 

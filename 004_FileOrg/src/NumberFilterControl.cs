@@ -36,7 +36,7 @@ public sealed class NumberFilterControl : UserControl
         this.title = fileName;
         this.settings = new AppState.Criteria.FilterSettings(filter);
         this.filterKey = "FilterControl-Filter";
-        this.Tag = "FilterControl-Filter";
+        this.Tag = "int";
         this.checkUseFilter.Text = "Filter " + fileName + " size";
         this.checkUseFilter.Tag = "check Use Filter Master";
         this.checkUseFilter.Checked = filter.useFilter;
