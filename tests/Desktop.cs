@@ -104,8 +104,8 @@ namespace Tests
             Thread.Sleep(1000);
         }
 
-        // answers the program's message box: a dialog without a title, newer than the main window
-        public void ConfirmMessage()
+        // the program's message boxes and prompts have no title: the newest untitled window
+        public string Untitled()
         {
             long main = long.Parse(Main);
             for (DateTime end = DateTime.Now.AddSeconds(30); DateTime.Now < end; Thread.Sleep(300))
@@ -114,13 +114,25 @@ namespace Tests
                 {
                     if (id != string.Empty && long.Parse(id) > main)
                     {
-                        Xdotool("key --window " + id + " Return");
-                        Thread.Sleep(1000);
-                        return;
+                        Thread.Sleep(500);
+                        return id;
                     }
                 }
             }
-            throw new Exception("no message");
+            throw new Exception("no untitled window");
+        }
+
+        public void ConfirmMessage()
+        {
+            Xdotool("key --window " + Untitled() + " Return");
+            Thread.Sleep(1000);
+        }
+
+        // the text of a visible control matching the pattern; null if none
+        public static string Text(string pattern)
+        {
+            string id = Xdotool("search --onlyvisible --name \"" + pattern + "\"");
+            return id == string.Empty ? null : Xdotool("getwindowname " + id.Split('\n')[0]);
         }
 
         public void Dispose()

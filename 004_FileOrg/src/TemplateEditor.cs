@@ -767,6 +767,7 @@ public sealed class TemplateEditor<T, K> : DevExpress.XtraEditors.XtraForm
         entryListBox.Items.Clear();
         entryListView.Items.Clear();
         entryNames.Clear();
+        fieldNames = string.Empty;
         nameTextBox.Text = name;
 
         string[] file_ = new string[6];
