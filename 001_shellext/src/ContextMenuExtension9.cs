@@ -109,13 +109,13 @@ namespace shellext
             var qsm = e.Menu.AddItem("Quick Organize");
             qsm.HasSubMenu = false;
 
-            qsm.SetBitmap((Bitmap)Image.FromFile(Folder + "\\ShellIcon.png"));
+            qsm.SetBitmap((Bitmap)Image.FromFile(Path.Combine(Folder, "ShellIcon.png")));
             qsm.Verb = "QuickSort";
             qsm.Tag = Paths;
 
             var ffm = e.Menu.AddItem("File Manager");
             ffm.HasSubMenu = true;
-            ffm.SetBitmap((Bitmap)Image.FromFile(Folder + "\\ShellIcon.png"));
+            ffm.SetBitmap((Bitmap)Image.FromFile(Path.Combine(Folder, "ShellIcon.png")));
 
             var fa = ffm.SubMenu.AddItem("Orginize All Files");
             var s = ffm.SubMenu.AddItem("");
@@ -150,7 +150,7 @@ namespace shellext
 
                 var exc = e.Menu.AddItem("Create Profile for this folder");
                 exc.HasSubMenu = true;
-                exc.SetBitmap((Bitmap)Image.FromFile(Folder + "\\ShellIcon.png"));
+                exc.SetBitmap((Bitmap)Image.FromFile(Path.Combine(Folder, "ShellIcon.png")));
                 var cnm = exc.SubMenu.AddItem("Create Music Profile");
                 cnm.Verb = "CreateProfileM";
                 cnm.Tag = Paths;
@@ -362,7 +362,7 @@ namespace shellext
             }
             if (e.MenuItem.Verb == "ClearEmpteryFolders")
             {
-                FileOrg.DirectoryCleaner DirCleaner = new FileOrg.DirectoryCleaner(e.MenuItem.Tag as List<string>);
+                DirectoryScanForm DirCleaner = new DirectoryScanForm(e.MenuItem.Tag as List<string>);
                 DirCleaner.Show();
             }
 
@@ -457,7 +457,7 @@ namespace shellext
                 return;
             }
             Process p = new Process();
-            ProcessStartInfo pinfo = new ProcessStartInfo(Folder + "\\Ultra File Manager.exe");
+            ProcessStartInfo pinfo = new ProcessStartInfo(Path.Combine(Folder, "Ultra File Manager.exe"));
 
             pinfo.UseShellExecute = false;
             p.StartInfo = pinfo;

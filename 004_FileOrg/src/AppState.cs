@@ -13,10 +13,10 @@ public static class AppState
     public delegate void ChangeHandler();
 
     public static bool IsRunning;
-    public static bool IsBusy;
     public static bool IsRemoteRequest;
     public static bool IsRequestPending;
     public static bool CreateNew;
+    public static bool IsBusy { get { return CreateNew; } set { CreateNew = value; } }
     public static bool OptionsShown;
     public static bool SilentMode;
     public static bool NotificationsEnabled;

@@ -414,9 +414,9 @@ public sealed partial class MainForm : XtraForm
 		FileOrg.Properties.Settings.Default.UseCopyOrMove = true;
 		FileOrg.Properties.Settings.Default.Save();
 		if ((item.QuickSort == true)) {
-			item.ImageProfileName = string.Empty;
-			item.MusicProfileName = string.Empty;
-			item.VideoProfileName = string.Empty;
+			item.ImageProfileName = ImageStore.nameTextBox.Text;
+			item.MusicProfileName = MusicStore.nameTextBox.Text;
+			item.VideoProfileName = VideoStore.nameTextBox.Text;
 			TagProfileDialog quick = new TagProfileDialog();
 			if (quick.ShowDialog() == DialogResult.OK) {
 				item.IncludeSubDirectory = true;

@@ -13,6 +13,7 @@ static class Program
         // started by the shell extension: a hidden server for its requests
         AppState.IsRunning = Array.IndexOf(args, "RunAsShell") >= 0;
         AppState.IsRemoteRequest = AppState.IsRunning;
+        AppState.SilentMode = AppState.IsRunning;
         Application.EnableVisualStyles();
         Application.SetCompatibleTextRenderingDefault(false);
         appState = new TrayNotifierForm();

@@ -178,7 +178,7 @@ public sealed class ScanProgressForm : DevExpress.XtraEditors.XtraForm
     /// </returns>
     public static bool ShouldDescend(string s)
     {
-        if (s.Length == 3)
+        if (Path.GetPathRoot(s) == s)
         {
             return true;
         }

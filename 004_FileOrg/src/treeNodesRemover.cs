@@ -346,7 +346,8 @@ public sealed class DirectoryScanForm : DevExpress.XtraEditors.XtraForm
     }
     void Cancel_Click(object sender, EventArgs e)
     {
-        for (int x = 0; x < userListView.Items.Count; x++)
+        // a folder is listed before the folders in it: those go first
+        for (int x = userListView.Items.Count - 1; x >= 0; x--)
         {
             System.Windows.Forms.ListViewItem item = userListView.Items[x];
             if (System.IO.Directory.Exists(item.Text))
@@ -406,7 +407,7 @@ public sealed class DirectoryScanForm : DevExpress.XtraEditors.XtraForm
         userListView.Size = new System.Drawing.Size(398, 314);
         userListView.TabIndex = 4;
         userListView.UseCompatibleStateImageBehavior = false;
-        userListView.View = System.Windows.Forms.View.Details;
+        userListView.View = System.Windows.Forms.View.List;
         // CancelButtonControl
         CancelButtonControl.Location = new System.Drawing.Point(343, 372);
         CancelButtonControl.Name = StringLookup.Get(-259602612);
