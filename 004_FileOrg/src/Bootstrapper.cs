@@ -18,6 +18,7 @@ public sealed class Bootstrapper
         listener.Start();
     }
 
+    // after each request: the hidden form's timer (OnScanTick) takes it from the queue, so nothing waits to be woken
     public void WakeUp()
     {
     }

@@ -76,6 +76,13 @@ public sealed class TrayNotifierForm : XtraForm
 
 	public void ShowNotice(string message, string title, string notType, string path)
 	{
+		this.Message.Text = message;
+		this.DetailMessage.Text = title;
+		this.detailLink.Text = path;
+		this.NotifiMessage = notType;
+		base.Opacity = 1.0;
+		base.Visible = true;
+		this.fadeTimer.Start();
 	}
 
 	private void TrayIcon_MouseClick(object sender, MouseEventArgs e)
