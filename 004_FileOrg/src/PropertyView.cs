@@ -29,24 +29,4 @@ public sealed class PropertyView : PropertyGrid
     {
         this.SelectedObject = tag;
     }
-
-    public void are(string[] names)
-    {
-        this.SetBrowsableProperties(names);
-    }
-
-    public void are(object tag)
-    {
-        this.ShowTag(tag);
-    }
-
-    public void arf(AttributeCollection attributes)
-    {
-        this.SetHiddenAttributes(attributes);
-    }
-
-    public void arf(string[] names)
-    {
-        this.SetHiddenProperties(names);
-    }
 }

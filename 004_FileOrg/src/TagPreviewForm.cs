@@ -35,7 +35,7 @@ public sealed partial class TagPreviewForm : DevExpress.XtraEditors.XtraForm {
             } else {
                 PreviewBox.Text = Program.mainForm.BuildTargetPath(Program.mainForm.MusicStore.outputFolder + StringLookup.Get(-259604116), file, names);
             }
-            TagPropertyGrid.are((object)music.aks);
+            TagPropertyGrid.ShowTag((object)music.aks);
             int searchStart = 0;
             for (int i = 0; i < names.Length; i++) {
                 string raw = music.aks.GetType().GetField(names[i]).GetValue(music.aks).ToString();
@@ -66,7 +66,7 @@ public sealed partial class TagPreviewForm : DevExpress.XtraEditors.XtraForm {
             } else {
                 PreviewBox.Text = Program.mainForm.BuildTargetPath(Program.mainForm.ImageStore.outputFolder + StringLookup.Get(-259604116), file, names);
             }
-            TagPropertyGrid.are((object)image.Tag);
+            TagPropertyGrid.ShowTag((object)image.Tag);
             int searchStart = 0;
             for (int i = 0; i < names.Length; i++) {
                 string raw = image.Tag.GetType().GetField(names[i]).GetValue(image.Tag).ToString();
@@ -97,7 +97,7 @@ public sealed partial class TagPreviewForm : DevExpress.XtraEditors.XtraForm {
             } else {
                 PreviewBox.Text = Program.mainForm.BuildTargetPath(Program.mainForm.VideoStore.outputFolder + StringLookup.Get(-259604116), file, names);
             }
-            TagPropertyGrid.are((object)video.akn);
+            TagPropertyGrid.ShowTag((object)video.akn);
             int searchStart = 0;
             for (int i = 0; i < names.Length; i++) {
                 string raw = video.akn.GetType().GetField(names[i]).GetValue(video.akn).ToString();
@@ -128,7 +128,7 @@ public sealed partial class TagPreviewForm : DevExpress.XtraEditors.XtraForm {
             } else {
                 PreviewBox.Text = Program.mainForm.BuildTargetPath(Program.mainForm.Layouts.outputFolder + StringLookup.Get(-259604116), file, names);
             }
-            TagPropertyGrid.are((object)other.Tag);
+            TagPropertyGrid.ShowTag((object)other.Tag);
             int searchStart = 0;
             for (int i = 0; i < names.Length; i++) {
                 string raw = other.Tag.GetType().GetField(names[i]).GetValue(other.Tag).ToString();
