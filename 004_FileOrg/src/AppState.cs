@@ -134,7 +134,10 @@ public static class AppState
             int read;
             while ((read = a.Read(bufferA, 0, bufferA.Length)) > 0)
             {
-                b.Read(bufferB, 0, read);
+                // a read may return less than asked: fill the second buffer to the same length
+                for (int got = 0, n; got < read; got += n)
+                    if ((n = b.Read(bufferB, got, read - got)) == 0)
+                        return false;
                 for (int i = 0; i < read; i++)
                     if (bufferA[i] != bufferB[i])
                         return false;
