@@ -119,10 +119,14 @@ namespace Tests
                 string main = desktop.Main;
                 Desktop.Click(main, Desktop.TabImages, 47);
                 string reasons = string.Empty;
+                int passing = -1;
                 for (int row = 0; row < 5; row++)
                 {
                     Desktop.Click(main, 100, 87 + 16 * row);
-                    reasons += Desktop.Text("^The file ") + "\n";
+                    string reason = Desktop.Text("^The file ");
+                    if (reason == null)
+                        passing = row;
+                    reasons += reason + "\n";
                 }
                 Assert.Contains("\"flash.jpg\" is not organized because it does not pass a filter of its profile:\r\nThe field \"flash\"", reasons);
                 Assert.Contains("\"plain.jpg\" is not organized because it does not pass a filter of its profile:\r\nThe field \"imageWidth\"", reasons);
@@ -130,10 +134,16 @@ namespace Tests
                 Assert.Contains("\"old.jpg\" is not organized because it does not pass a filter of its profile:\r\nThe field \"takenDate\"", reasons);
                 Assert.DoesNotContain("camera.jpg", reasons);
 
-                Desktop.Xdotool("mousemove --window " + main + " 100 87 click --repeat 2 1");
-                string preview = Desktop.Window("Where Does This File Go\\?", 20);
-                Assert.NotNull(preview);
-                Desktop.Click(preview, 975, 420);
+                // the preview opens for a rejected file and for the one that passes, and the program goes on after it
+                foreach (int row in new[] { 0, passing })
+                {
+                    Desktop.Xdotool("mousemove --window " + main + " 100 " + (87 + 16 * row) + " click --repeat 2 1");
+                    string preview = Desktop.Window("Where Does This File Go\\?", 20);
+                    Assert.NotNull(preview);
+                    Desktop.Click(preview, 975, 420);
+                    Assert.Null(Desktop.Window("Where Does This File Go\\?", 1));
+                    Assert.False(desktop.Program.HasExited);
+                }
 
                 Desktop.Click(main, 750, 530);
                 Desktop.Confirm("Trial version");

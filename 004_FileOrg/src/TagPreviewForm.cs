@@ -868,7 +868,8 @@ public sealed partial class TagPreviewForm : DevExpress.XtraEditors.XtraForm {
         int firstPosition = 0;
         bool firstFound = false;
         while (true) {
-            position = LogBox.Find(link, position, LogBox.Text.Length, System.Windows.Forms.RichTextBoxFinds.WholeWord) + link.Length + 1;
+            int found = link == string.Empty ? -1 : LogBox.Find(link, position, LogBox.Text.Length, System.Windows.Forms.RichTextBoxFinds.WholeWord);
+            position = found + link.Length + 1;
             if (position == firstPosition) {
                 return;
             }
@@ -876,6 +877,10 @@ public sealed partial class TagPreviewForm : DevExpress.XtraEditors.XtraForm {
                 firstPosition = position;
                 firstFound = true;
             }
+            if (found == -1) {
+                continue;
+            }
+            LogBox.Select(found, link.Length);
             LogBox.SelectionColor = System.Drawing.Color.Blue;
             LogBox.SelectionFont = new System.Drawing.Font(LogBox.SelectionFont, System.Drawing.FontStyle.Underline);
         }
