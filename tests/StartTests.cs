@@ -39,6 +39,8 @@ namespace Tests
                 Assert.Null(Desktop.Window("Ultra File Manager", 0));
                 Desktop.Xdotool("key --window " + trial + " Return");
                 Assert.True(desktop.Program.WaitForExit(15000));
+                // an expired trial also takes the shell menu away
+                Assert.Equal(missing, File.Exists(install.Ufm("installtion.txt")));
             }
         }
     }

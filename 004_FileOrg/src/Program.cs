@@ -18,6 +18,8 @@ static class Program
         Application.SetCompatibleTextRenderingDefault(false);
         appState = new TrayNotifierForm();
         mainForm = new MainForm();
+        if (TrialDialog.Expired)
+            Environment.Exit(0);
         Application.Run(mainForm);
     }
 }

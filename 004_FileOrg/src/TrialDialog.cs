@@ -12,6 +12,9 @@ public sealed class TrialDialog : XtraForm
     private LabelControl lblMessage;
     private SimpleButton btnOk;
 
+    // set by the dialog below: Program.Main then ends the program instead of showing the main window
+    public static bool Expired;
+
     // shown by MainForm.InitializeForm when info.txt is missing, names another install folder or the 7 days are over
     public TrialDialog(bool expired)
     {
@@ -19,7 +22,7 @@ public sealed class TrialDialog : XtraForm
         this.Text = "Trial expired";
         this.lblMessage.Text = "The 7-day trial of Ultra File Manager is over, or no valid licence was found on this computer."
             + Environment.NewLine + "The program can no longer be used.";
-        this.FormClosed += delegate { Environment.Exit(0); };
+        Expired = expired;
     }
 
     // shown by MainForm.StartOrganize before each organize run
