@@ -36,12 +36,13 @@ namespace Tests
                 Assert.Null(Desktop.Control("Nothing yet", 0));
                 foreach (int tab in new[] { Desktop.TabMusic, Desktop.TabImages, Desktop.TabVideo, Desktop.TabOther })
                 {
-                    // the tab lists its file (the Remove button shows for a selection), and only once
+                    // the tab lists its file (the Remove button shows for a selection), and only once: a click on its second row selects nothing
                     desktop.ListMenu(tab, 1);
                     Assert.NotNull(Desktop.Control("Remove", 2));
-                    desktop.ListMenu(tab, 2);
-                    desktop.ListMenu(tab, 1);
+                    Desktop.Click(desktop.Main, 100, 87 + 16);
                     Assert.Null(Desktop.Control("Remove", 0));
+                    desktop.ListMenu(tab, 1);
+                    desktop.ListMenu(tab, 2);
                 }
                 Assert.NotNull(Desktop.Control("Nothing yet", 5));
             }
