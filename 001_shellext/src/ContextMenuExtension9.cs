@@ -470,6 +470,7 @@ namespace shellext
             {
                 System.Windows.Forms.MessageBox.Show(Ex.Message);
                 WrteText("Problem = " + Ex.Message);
+                return;
             }
             WrteText("Process Id is " + p.Id);
             if (!Directory.Exists(Folder))

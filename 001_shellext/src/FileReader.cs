@@ -49,7 +49,7 @@ namespace shellext
             var lineslist = new List<string>();
             lineslist.AddRange(lines);
             int ln = lineslist.Count - 1;
-            ContextMenuExtension9.WrteText("OK 2 " + lines[0]);
+            ContextMenuExtension9.WrteText("OK 2 " + (lines.Length > 0 ? lines[0] : ""));
             for (int i = ln; i >= 0; i--)
             {
                 if (lineslist[i] == string.Empty)

@@ -44,20 +44,33 @@ namespace ContextMenua
             // each try waits some seconds for the pipe: about a minute in all
             for (int attempt = 0; attempt < 12; attempt++)
             {
+                IInterProcessConnection pipe = new ClientPipeConnection("FileOrgNizer" + shellext.ContextMenuExtension9.ProcessId, ".");
                 try
                 {
-                    IInterProcessConnection pipe = new ClientPipeConnection("FileOrgNizer" + shellext.ContextMenuExtension9.ProcessId, ".");
                     pipe.Connect();
                     pipe.WriteBytes(request);
                     pipe.Close();
-                    BeginInvoke(new MethodInvoker(Close));
+                    Report(new MethodInvoker(Close));
                     return;
                 }
                 catch (Exception)
                 {
+                    pipe.Close();
                 }
             }
-            BeginInvoke(new MethodInvoker(delegate { message.Text = "Ultra File Manager did not answer."; }));
+            Report(new MethodInvoker(delegate { message.Text = "Ultra File Manager did not answer."; }));
+        }
+
+        // the user may have closed the dialog meanwhile: then there is nothing to show
+        private void Report(MethodInvoker action)
+        {
+            try
+            {
+                BeginInvoke(action);
+            }
+            catch (InvalidOperationException)
+            {
+            }
         }
     }
 }
