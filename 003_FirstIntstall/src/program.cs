@@ -88,9 +88,9 @@ namespace FirstIntstall
 
 
             }
-            catch (Exception)
+            catch (Exception e)
             {
-
+                Errors = Errors + "Registering _" + e.Message + "_____";
             }
             try
             {
@@ -341,6 +341,11 @@ namespace FirstIntstall
             catch (Exception e)
             {
                 Errors = Errors + "Crateing P _" + e.Message + "__";
+            }
+            if (Errors != "")
+            {
+                Console.WriteLine(Errors);
+                Environment.ExitCode = 1;
             }
         }
 

@@ -14,7 +14,7 @@ namespace uninstall
                 Process[] ps = Process.GetProcesses();
                 foreach (Process i in ps)
                     if (i.ProcessName == "Ultra File Manager")
-                        i.Kill();
+                        try { i.Kill(); } catch (Exception) { }
             }
             catch (Exception) { }
             try
@@ -46,6 +46,8 @@ namespace uninstall
             }
             catch (Exception exc) 
             {
+                Console.WriteLine(exc.Message);
+                Environment.ExitCode = 1;
             }
         }
     }
