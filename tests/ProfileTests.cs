@@ -101,18 +101,19 @@ namespace Tests
             new System.Drawing.Bitmap(8, 8).Save(Path.Combine(pics, "plain.jpg"), System.Drawing.Imaging.ImageFormat.Jpeg);
             string filtered = Path.Combine(install.Home, "filtered");
             Directory.CreateDirectory(filtered);
-            // a profile as the editor saves it: no flash, at least 10 pixels wide, an EOS camera, taken from 2015 on
+            // a profile as the editor saves it: no flash, at least 10 pixels wide, an EOS camera, taken from 2015 on;
+            // its name is the first word of the preview's text, which the preview marks as a link
             string[] profile =
             {
-                "[Filtered]", "Name=Filtered", "FilterFields=flash,imageWidth,camera,takenDate,", "FolderFields=cameraCompany,",
+                "[This]", "Name=This", "FilterFields=flash,imageWidth,camera,takenDate,", "FolderFields=cameraCompany,",
                 "SavePathFolder=" + filtered, "Description=",
                 "flash_propertName=flash", "flash_useFilter=True", "flash_value=False",
                 "imageWidth_useFilter=True", "imageWidth_useBetween=False", "imageWidth_betweenStart=0", "imageWidth_betweenEnd=0", "imageWidth_of=10", "imageWidth_alamat=2",
                 "camera_useFilter=True", "camera_contain=True", "camera_contain_String=EOS", "camera_unknow=False",
                 "takenDate_useFilter=True", "takenDate_useBetween=False", "takenDate_of=" + new DateTime(2015, 1, 1), "takenDate_alamat=2"
             };
-            File.WriteAllText(install.Ufm("Profile/Images/Filtered.txt"), Crypto.EncryptStringAES(string.Join("\r\n", profile), install.Folder));
-            MakeActive(install, 2, "Filtered");
+            File.WriteAllText(install.Ufm("Profile/Images/This.txt"), Crypto.EncryptStringAES(string.Join("\r\n", profile), install.Folder));
+            MakeActive(install, 2, "This");
             using (var desktop = new Desktop(install))
             {
                 desktop.ImportFolder(pics);

@@ -83,6 +83,46 @@ namespace Tests
         }
 
         [Fact]
+        public void PipeTakesAnItemAndRefusesACollectionOfOtherTypes()
+        {
+            var listener = (PipeListener)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(PipeListener));
+            var item = new TransferObject.Item();
+            item.files.Add("/tmp/a.mp3");
+            Assert.Equal("/tmp/a.mp3", listener.Deserialize(Serialize(item)).files[0]);
+            var other = new System.Collections.Generic.Dictionary<string, Version>();
+            Assert.Throws<System.Runtime.Serialization.SerializationException>(() => listener.Deserialize(Serialize(other)));
+        }
+
+        [Fact]
+        public void ScanEndsOnAMissingFolderAndMeasuresFilesOver2GB()
+        {
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Path.GetTempPath(), "ufm-" + Guid.NewGuid().ToString("N")));
+            string home = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "ufm-" + Guid.NewGuid().ToString("N"))).FullName;
+            using (var scan = new ScanProgressForm(new[] { Path.Combine(home, "gone") }, false, new[] { FileOperations.MediaKind.Music }))
+            {
+                for (DateTime end = DateTime.Now.AddSeconds(10); !scan.IsComplete && DateTime.Now < end; Thread.Sleep(100)) { }
+                Assert.True(scan.IsComplete);
+            }
+
+            string big = Path.Combine(home, "big.mp4");
+            using (var file = File.Create(big))
+                file.SetLength(3L << 30);
+            FileOrg.Properties.Settings.Default.Add_Folder_SizeVid = true;
+            FileOrg.Properties.Settings.Default.Add_Folder_SizeVal = 1;
+            Assert.True(ScanProgressForm.PassesSizeFilter(new BaseFileItem(big, FileOperations.MediaKind.Video), FileOperations.MediaKind.Video));
+            File.Delete(big);
+        }
+
+        static byte[] Serialize(object graph)
+        {
+            using (var stream = new MemoryStream())
+            {
+                new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(stream, graph);
+                return stream.ToArray();
+            }
+        }
+
+        [Fact]
         public void ClearEmptyFoldersRemovesNestedEmptyFoldersOnly()
         {
             var install = new Install();
@@ -90,7 +130,8 @@ namespace Tests
             Directory.CreateDirectory(Path.Combine(folder, "empty", "inner"));
             Directory.CreateDirectory(Path.Combine(folder, "full"));
             File.WriteAllText(Path.Combine(folder, "full", "keep.txt"), "keep");
-            using (Process explorer = Explorer(install, "-verb ClearEmpteryFolders \"" + folder + "\""))
+            // a selected folder that is gone by now comes first: the folders after it are still scanned
+            using (Process explorer = Explorer(install, "-verb ClearEmpteryFolders \"" + Path.Combine(install.Home, "gone") + "\" \"" + folder + "\""))
             {
                 try
                 {

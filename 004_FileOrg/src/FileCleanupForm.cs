@@ -44,7 +44,7 @@ public sealed class FileCleanupForm : XtraForm
         }
         catch (Exception ex)
         {
-
+            lv1.Items.Clear();
         }          
     }
     /// <summary>

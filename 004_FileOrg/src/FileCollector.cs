@@ -103,6 +103,7 @@ internal sealed class FileCollector
                 if (allFilesList[i].EndsWith(filters[j], StringComparison.OrdinalIgnoreCase))
                 {
                     FoundPaths.Add(allFilesList[i]);
+                    break;
                 }
             }
         }

@@ -140,10 +140,10 @@ public sealed partial class FileProgressForm : DevExpress.XtraEditors.XtraForm
                     string destination2 = file_path + "\\" + file_name + StringLookup.Get(-259601888) + i + file_name_extension;
                     if (!File.Exists(destination2))
                     {
-                        AppState.BytesDone += AppState.FileInfos[source].Length;
                         AppState.CopyStopwatch.Start();
                         FileCopier.CopyFile(AppState.FileInfos[source], new FileInfo(destination2), CopyFileOptions.None, new CopyProgressCallback(CopyProgressChanged));
                         AppState.CopyStopwatch.Stop();
+                        AppState.BytesDone += AppState.FileInfos[source].Length;
                         AppState.Session.CopiedCount++;
                         break;
                     }
@@ -165,8 +165,10 @@ public sealed partial class FileProgressForm : DevExpress.XtraEditors.XtraForm
                 AddLogEntry(StringLookup.Get(-259617588), source + StringLookup.Get(-259617749) + destination + StringLookup.Get(-259617769));
             }
         }
-        catch (System.Exception)
+        catch (System.Exception ex)
         {
+            AppState.CopyStopwatch.Stop();
+            AddLogEntry(StringLookup.Get(-259616273), source + ": " + ex.Message);
         }
     }
 
@@ -188,10 +190,10 @@ public sealed partial class FileProgressForm : DevExpress.XtraEditors.XtraForm
                     string destination2 = file_path + "\\" + file_name + StringLookup.Get(-259601888) + i + file_name_extension;
                     if (!File.Exists(destination2))
                     {
-                        AppState.BytesDone += AppState.FileInfos[source].Length;
                         AppState.CopyStopwatch.Start();
                         System.IO.File.Move(source, destination2);
                         AppState.CopyStopwatch.Stop();
+                        AppState.BytesDone += AppState.FileInfos[source].Length;
                         AppState.Session.MovedCount++;
                         break;
                     }
@@ -217,8 +219,10 @@ public sealed partial class FileProgressForm : DevExpress.XtraEditors.XtraForm
                 AddLogEntry(StringLookup.Get(-259617588), source + StringLookup.Get(-259617749) + destination + StringLookup.Get(-259617769));
             }
         }
-        catch (System.Exception)
+        catch (System.Exception ex)
         {
+            AppState.CopyStopwatch.Stop();
+            AddLogEntry(StringLookup.Get(-259616273), source + ": " + ex.Message);
         }
     }
 
@@ -462,15 +466,15 @@ public sealed partial class FileProgressForm : DevExpress.XtraEditors.XtraForm
                 if (mysecond == 0)
                 {
                     int erg_Bytes_all = (int)((AppState.Session.TotalBytes - AppState.BytesDone) / 1024L / 1024L);
-                    long su3 = AppState.BytesDone / AppState.CopyStopwatch.ElapsedMilliseconds / 1024L;
-                    int durchschnitt_mb = erg_Bytes_all / (int)su3;
+                    double su3 = AppState.BytesDone / (double)Math.Max(AppState.CopyStopwatch.ElapsedMilliseconds, 1L) / 1024.0;
+                    int durchschnitt_mb = su3 > 0 ? (int)(erg_Bytes_all / su3) : 0;
                     int abc = durchschnitt_mb / 3600;
                     int a, b, c;
                     a = durchschnitt_mb % 3600;
                     b = a / 60;
                     c = a % 60;
                     string time_Rest = abc + StringLookup.Get(-259598756) + b + StringLookup.Get(-259598756) + c;
-                    lblSize.Text = (StringLookup.Get(-259617505) + su3 + StringLookup.Get(-259617418) + time_Rest);
+                    lblSize.Text = (StringLookup.Get(-259617505) + su3.ToString("0.0") + StringLookup.Get(-259617418) + time_Rest);
                     mysecond = 40;
                 }
                 else
@@ -481,7 +485,7 @@ public sealed partial class FileProgressForm : DevExpress.XtraEditors.XtraForm
 
                 string doinfo = string.Empty;
                 doinfo = doinfo + StringLookup.Get(-259617450) + (int)(fin_pos) + StringLookup.Get(-259617457);
-                doinfo = doinfo + StringLookup.Get(-259617611) + dsatz.Destination + StringLookup.Get(-259617621) + dsatz.Destination;
+                doinfo = doinfo + StringLookup.Get(-259617611) + dsatz.Source + StringLookup.Get(-259617621) + dsatz.Destination;
                 if (AppState.NotificationsEnabled)
                 {
                     Program.appState.ShowNotice(StringLookup.Get(-259617297), doinfo, string.Empty, string.Empty);
@@ -591,24 +595,24 @@ public sealed partial class FileProgressForm : DevExpress.XtraEditors.XtraForm
     {
         try
         {
-            if (!FileOrg.Properties.Settings.Default.MasterPath_use && !calc_folder1 && dsatz.Destination.Contains(Program.mainForm.MusicStore.folderTextBox.Text))
+            if (!FileOrg.Properties.Settings.Default.MasterPath_use && !calc_folder1 && dsatz.Destination.Contains(AppState.Session.MusicFolder))
             {
-                System.Diagnostics.Process.Start(Program.mainForm.MusicStore.folderTextBox.Text);
+                System.Diagnostics.Process.Start(AppState.Session.MusicFolder);
                 calc_folder1 = true;
             }
-            if (!FileOrg.Properties.Settings.Default.MasterPath_use && !calc_folder2 && dsatz.Destination.Contains(Program.mainForm.ImageStore.folderTextBox.Text))
+            if (!FileOrg.Properties.Settings.Default.MasterPath_use && !calc_folder2 && dsatz.Destination.Contains(AppState.Session.ImageFolder))
             {
-                System.Diagnostics.Process.Start(Program.mainForm.ImageStore.folderTextBox.Text);
+                System.Diagnostics.Process.Start(AppState.Session.ImageFolder);
                 calc_folder2 = true;
             }
-            if (!FileOrg.Properties.Settings.Default.MasterPath_use && !calc_folder4 && dsatz.Destination.Contains(Program.mainForm.VideoStore.folderTextBox.Text))
+            if (!FileOrg.Properties.Settings.Default.MasterPath_use && !calc_folder4 && dsatz.Destination.Contains(AppState.Session.VideoFolder))
             {
-                System.Diagnostics.Process.Start(Program.mainForm.VideoStore.folderTextBox.Text);
+                System.Diagnostics.Process.Start(AppState.Session.VideoFolder);
                 calc_folder4 = true;
             }
-            if (!FileOrg.Properties.Settings.Default.MasterPath_use && !calc_folder3 && dsatz.Destination.Contains(Program.mainForm.Layouts.folderTextBox.Text))
+            if (!FileOrg.Properties.Settings.Default.MasterPath_use && !calc_folder3 && dsatz.Destination.Contains(AppState.Session.OtherFolder))
             {
-                System.Diagnostics.Process.Start(Program.mainForm.Layouts.folderTextBox.Text);
+                System.Diagnostics.Process.Start(AppState.Session.OtherFolder);
                 calc_folder3 = true;
             }
         }
@@ -628,10 +632,10 @@ public sealed partial class FileProgressForm : DevExpress.XtraEditors.XtraForm
             }
             if (!File.Exists(dsatz.Destination))
             {
-                AppState.BytesDone += AppState.FileInfos[dsatz.Source].Length;
                 AppState.CopyStopwatch.Start();
                 FileCopier.CopyFile(AppState.FileInfos[dsatz.Source], new FileInfo(dsatz.Destination), CopyFileOptions.None, new CopyProgressCallback(CopyProgressChanged));
                 AppState.CopyStopwatch.Stop();
+                AppState.BytesDone += AppState.FileInfos[dsatz.Source].Length;
                 SetMyFullName(myFullName + StringLookup.Get(-259617600) + dsatz.Source + StringLookup.Get(-259620532) + dsatz.Destination + StringLookup.Get(-259603712));
                 AppState.Session.CopiedCount++;
             }
@@ -664,10 +668,10 @@ public sealed partial class FileProgressForm : DevExpress.XtraEditors.XtraForm
             }
             if (!File.Exists(dsatz.Destination))
             {
-                AppState.BytesDone += AppState.FileInfos[dsatz.Source].Length;
                 AppState.CopyStopwatch.Start();
                 System.IO.File.Move(dsatz.Source, dsatz.Destination);
                 AppState.CopyStopwatch.Stop();
+                AppState.BytesDone += AppState.FileInfos[dsatz.Source].Length;
                 SetMyFullName(myFullName + StringLookup.Get(-259617781) + dsatz.Source + StringLookup.Get(-259620532) + dsatz.Destination + StringLookup.Get(-259603712));
                 AppState.Session.MovedCount++;
             }
@@ -678,6 +682,7 @@ public sealed partial class FileProgressForm : DevExpress.XtraEditors.XtraForm
         }
         catch (System.Exception)
         {
+            AppState.CopyStopwatch.Stop();
             try
             {
                 MoveFileWithRetry(dsatz.Source, dsatz.Destination, 0);
@@ -690,8 +695,15 @@ public sealed partial class FileProgressForm : DevExpress.XtraEditors.XtraForm
 
     private void DeleteCurrentFile()
     {
-        System.IO.File.Delete(file_path_comp);
-        AppState.Session.DeletedCount++;
+        try
+        {
+            System.IO.File.Delete(file_path_comp);
+            AppState.Session.DeletedCount++;
+        }
+        catch (System.Exception ex)
+        {
+            AddLogEntry(StringLookup.Get(-259616273), file_path_comp + ": " + ex.Message);
+        }
     }
 
     private void FileProgressForm_Load(object sender, EventArgs e)

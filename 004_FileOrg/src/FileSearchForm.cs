@@ -136,6 +136,10 @@ public sealed class FileSearchForm : XtraForm
         {
             return;
         }
+        foreach (Control old in this.listFlow.Controls.Cast<Control>().ToArray())
+        {
+            old.Dispose();
+        }
         this.listFlow.Controls.Clear();
         this.listEntry.Clear();
         this.listFlow.Hide();
@@ -148,7 +152,7 @@ public sealed class FileSearchForm : XtraForm
             double secondsSearch;
             for (c = 0; c < this.dbLines.Count; c++)
             {
-                if (this.dbLines[c].Contains(this.emergencyTxt.Text))
+                if (this.dbLines[c].ToLower().Contains(this.emergencyTxt.Text.ToLower()))
                 {
                     path = string.Empty;
                     name = string.Empty;
@@ -183,6 +187,7 @@ public sealed class FileSearchForm : XtraForm
         // The database changed, so reload its lines.
         this.dbLines.AddRange(File.ReadAllLines(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\FileDB.db"));
         this.filelengthDB = newlength;
+        this.emergencyTxt_TextChanged(sender, e);
     }
 
     private void callFindScreen()
@@ -193,6 +198,10 @@ public sealed class FileSearchForm : XtraForm
 
     private void EmergencySearch_FormClosing(object sender, FormClosingEventArgs e)
     {
+        if (e.CloseReason == CloseReason.UserClosing)
+        {
+            e.Cancel = true;
+        }
         this.Hide();
     }
 

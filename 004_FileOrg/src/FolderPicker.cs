@@ -29,6 +29,7 @@ public sealed class FolderPicker : UserControl
             txtb_path.Text = fold.SelectedPath;
             this.SelectedFolder = txtb_path.Text;
         }
+        fold.Dispose();
     }
 
     private void txtb_path_TextChanged(object sender, EventArgs e)

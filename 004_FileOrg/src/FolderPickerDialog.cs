@@ -201,6 +201,8 @@ public sealed class FolderPickerDialog : DevExpress.XtraEditors.XtraForm
     private void SearchDriverDatalvUpdate()
     {
         this.lvDirectoryPanel.Items.Clear();
+        this.lvDirectoryPanel.Groups.Clear();
+        this.btnFinishSearch.Enabled = false;
         //フォルダーのパスを登録しているファイルのデータを取得する。
         string[] lv_tempdata = AppState.ExclusionLoader.aut(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + StringLookup.Get(-259592886));
         //lv_tempdataの中にあるドライバーグループ数を手懸かるための文字列

@@ -35,6 +35,7 @@ public sealed class FolderPickerForm : XtraForm
         {
             this.txtFolder.Text = open.SelectedPath;
         }
+        open.Dispose();
     }
 
     private void btnOk_Click(object sender, EventArgs e)

@@ -17,7 +17,7 @@ public static class HighlightHelper
     /// <param name="cButtons"></param>
     /// <param name="dwExtraInfo"></param>
     [DllImport("user32.dll", EntryPoint = "mouse_event", CharSet = CharSet.Auto, CallingConvention = CallingConvention.StdCall)]
-    public static extern void mouse_event(long dwFlags, long dx, long dy, long cButtons, long dwExtraInfo);
+    public static extern void mouse_event(uint dwFlags, int dx, int dy, uint cButtons, UIntPtr dwExtraInfo);
     //特定の対象を飛ばして次へ進めるか否か
     public static bool IsReady = false;
     //targets = 判定に用いるもの。
@@ -74,9 +74,12 @@ public static class HighlightHelper
                         {
                             check_list.RemoveAt(0);
                             BeginHighlightQueue(check_list);
+                            return;
                         }
                     }
+                    check_list.RemoveAt(0);
                     BeginHighlightQueue(check_list);
+                    return;
                 }
             }
             catch (System.Exception e)
@@ -84,6 +87,10 @@ public static class HighlightHelper
             }
             //マウスがボタン上に来たときの処理
             is_target_here = true;
+            if (test_mouse_timer != null)
+            {
+                test_mouse_timer.Dispose();
+            }
             test_mouse_timer = new Timer();
             test_mouse_timer.Interval = 5;
             test_mouse_timer.Tick += new EventHandler(TestButtonTimerEvent);
@@ -100,7 +107,7 @@ public static class HighlightHelper
 
             //マウスイベントを登録する。
             check_list[0].GetType().GetEvent("MouseMove").AddEventHandler(check_list[0], new MouseEventHandler(EventGetJunk));
-            check_list[0].GetType().GetEvent("MouseClick").AddEventHandler(check_list[0], new EventHandler(EventGetJunk));
+            check_list[0].GetType().GetEvent("Click").AddEventHandler(check_list[0], new EventHandler(EventGetJunk));
 
             //測定対象のフォントを取得し保存
             PropertyInfo lv_propertyInfo = check_list[0].GetType().GetProperty("Font");
@@ -140,6 +147,7 @@ public static class HighlightHelper
             //テスト前の型を取り出す
             lv_pinfo.SetValue(targets[0], original_font, null);
 
+            targets[0].GetType().GetEvent("MouseMove").RemoveEventHandler(targets[0], new MouseEventHandler(EventGetJunk));
             targets.RemoveAt(0);
             //次の対象の処理を開始するメソッドを実行
             BeginHighlightQueue(targets);
@@ -271,7 +279,7 @@ public static class HighlightHelper
             Cursor.Position = test_Mouse_Point;
             if (Math.Abs(test_Mouse_Point.X - button_X) < 3 && Math.Abs(test_Mouse_Point.Y - button_Y) < 3)
             {
-                mouse_event(0x0002 | 0X0004, button_X, button_Y, 0, 0);
+                mouse_event(0x0002 | 0X0004, button_X, button_Y, 0, UIntPtr.Zero);
             }
         }
     }
@@ -283,6 +291,7 @@ public static class HighlightHelper
         try
         {
             //先頭の対象を削除
+            targets[0].GetType().GetEvent("MouseMove").RemoveEventHandler(targets[0], new MouseEventHandler(EventGetJunk));
             targets.RemoveAt(0);
             //次の対象の処理を開始するメソッドを再開
             BeginHighlightQueue(targets);

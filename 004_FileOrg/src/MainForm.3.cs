@@ -290,11 +290,11 @@ public sealed partial class MainForm : XtraForm
     {
         if (ts.Hours > 0)
         {
-            return ts.Hours.ToString() + ":" + ts.Minutes.ToString() + ":" + ts.Seconds.ToString();
+            return ts.Hours.ToString() + ":" + ts.Minutes.ToString("00") + ":" + ts.Seconds.ToString("00");
         }
         else
         {
-            return ts.Minutes.ToString() + ":" + ts.Seconds.ToString();
+            return ts.Minutes.ToString() + ":" + ts.Seconds.ToString("00");
         }
     }
 
@@ -322,8 +322,9 @@ public sealed partial class MainForm : XtraForm
                 AppState.PictureCount = 0;
                 QueueFiles(a, true, true);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
     }
@@ -671,6 +672,7 @@ public sealed partial class MainForm : XtraForm
                         catch (Exception ex)
                         {
                             MessageBox.Show(ex.Message);
+                            break;
                         }
 
                         FieldInfo[] fs = typeof(MusicFile.MusicTag).GetFields();
@@ -711,6 +713,7 @@ public sealed partial class MainForm : XtraForm
                         }
                         catch (Exception)
                         {
+                            break;
                         }
                         pendingItem.Tag = img;
                         pendingItem.ToolTipText = BuildTooltip(img);
@@ -740,6 +743,7 @@ public sealed partial class MainForm : XtraForm
                     }
                     catch (Exception)
                     {
+                        break;
                     }
                     pendingItem.Tag = video;
                     pendingItem.ToolTipText = BuildTooltip(video);
@@ -760,6 +764,7 @@ public sealed partial class MainForm : XtraForm
                     }
                     catch (Exception)
                     {
+                        break;
                     }
                     pendingItem.Tag = other;
                     pendingItem.ToolTipText = BuildTooltip(other);

@@ -131,6 +131,7 @@ public sealed partial class MainForm : XtraForm
         {
             masterPathBox.Text = dialog.SelectedPath;
         }
+        dialog.Dispose();
     }
 
     private void OnMusicProfileClick(object sender, MouseEventArgs e)
@@ -202,7 +203,10 @@ public sealed partial class MainForm : XtraForm
             VideoFile video = (VideoFile)videoList.SelectedItems[0].Tag;
             if (VideoStore.ValidateFields(video) == false)
             {
-                detailLabel.Text = new TagPreviewForm(video, FileOperations.MediaKind.Video).BuildDetailText(video);
+                using (TagPreviewForm preview = new TagPreviewForm(video, FileOperations.MediaKind.Video))
+                {
+                    detailLabel.Text = preview.BuildDetailText(video);
+                }
             }
             tagPanel.ShowTag(video.Tag);
         }
@@ -214,7 +218,10 @@ public sealed partial class MainForm : XtraForm
         if (list.SelectedItems.Count == 1)
         {
             FileOperations.MediaKind kind = list == imageList ? FileOperations.MediaKind.Image : list == videoList ? FileOperations.MediaKind.Video : FileOperations.MediaKind.Other;
-            new TagPreviewForm(list.SelectedItems[0].Tag, kind).ShowDialog();
+            using (TagPreviewForm preview = new TagPreviewForm(list.SelectedItems[0].Tag, kind))
+            {
+                preview.ShowDialog();
+            }
         }
     }
 }

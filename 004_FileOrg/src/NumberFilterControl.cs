@@ -121,9 +121,9 @@ public sealed class NumberFilterControl : UserControl
         this.combo_Add_To_Msc.Enabled = false;
         this.combo_Add_To_Msc.FormattingEnabled = true;
         this.combo_Add_To_Msc.Items.AddRange(new object[] {
-        "Between",
+        "Min",
         "Max",
-        "Min"});
+        "Equal"});
         this.combo_Add_To_Msc.Location = new System.Drawing.Point(285, 69);
         this.combo_Add_To_Msc.Name = "combo_Add_To_Msc";
         this.combo_Add_To_Msc.Size = new System.Drawing.Size(45, 21);
@@ -417,14 +417,7 @@ public sealed class NumberFilterControl : UserControl
             this.filterExt_Min.Enabled = true;
             this.txtExt1.Enabled = true;
         }
-        try
-        {
-            this.filterChanged();
-        }
-        catch (Exception ex)
-        {
-            ex.ToString();
-        }
+        this.OnChanged();
     }
 
     private void checkUseFilter_CheckedChanged(object sender, EventArgs e)

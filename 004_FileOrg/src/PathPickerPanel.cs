@@ -109,6 +109,7 @@ public sealed class PathPickerPanel : System.Windows.Forms.UserControl
         {
             dirPathtxtBox.Text = open.SelectedPath;
         }
+        open.Dispose();
     }
 
     //追加ボタンが押された時に動作するメソッド
@@ -134,5 +135,6 @@ public sealed class PathPickerPanel : System.Windows.Forms.UserControl
                 fileListtxtBox.Text = fileListtxtBox.Text + dialog.aiv[i].ToString() + StringLookup.Get(-259599255);
             }
         }
+        dialog.Dispose();
     }
 }

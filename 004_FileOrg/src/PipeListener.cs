@@ -39,16 +39,29 @@ public sealed class PipeListener : IDisposable
         public override Type BindToType(string assemblyName, string typeName)
         {
             Type type = Type.GetType(typeName + ", " + assemblyName, false);
-            Type core = (type != null && type.IsArray) ? type.GetElementType() : type;
-            if (core != null && (core.Assembly == typeof(TransferObject.Item).Assembly
-                || (core.Assembly == typeof(object).Assembly
-                    && (core.IsPrimitive || core.IsEnum || core == typeof(string) || core == typeof(DateTime)
-                        || core == typeof(decimal) || core == typeof(TimeSpan) || core == typeof(Guid)
-                        || core.Namespace == "System.Collections" || core.Namespace == "System.Collections.Generic"))))
+            if (type != null && IsAllowed(type))
             {
                 return type;
             }
             throw new SerializationException("不允许的数据类型: " + typeName);
+        }
+
+        // a generic collection is allowed only with allowed type arguments, and no nested type of the runtime is
+        private static bool IsAllowed(Type type)
+        {
+            Type core = type.IsArray ? type.GetElementType() : type;
+            foreach (Type argument in core.GetGenericArguments())
+            {
+                if (!IsAllowed(argument))
+                {
+                    return false;
+                }
+            }
+            return core.Assembly == typeof(TransferObject.Item).Assembly
+                || (core.Assembly == typeof(object).Assembly && !core.IsNested
+                    && (core.IsPrimitive || core.IsEnum || core == typeof(string) || core == typeof(DateTime)
+                        || core == typeof(decimal) || core == typeof(TimeSpan) || core == typeof(Guid)
+                        || core.Namespace == "System.Collections" || core.Namespace == "System.Collections.Generic"));
         }
     }
 

@@ -82,7 +82,7 @@ public sealed class ScanProgressForm : DevExpress.XtraEditors.XtraForm
     {
         InitializeComponent();
         TopLevel = true;
-        if (p.Length < 60)
+        if (string.Join(", ", p).Length < 60)
         {
             Text = Language.Strings.ADD_FOLDER + string.Join(", ", p) + Language.Strings.CLOSE_BRACKET;
         }
@@ -214,7 +214,7 @@ public sealed class ScanProgressForm : DevExpress.XtraEditors.XtraForm
     public void RunSingleScan()
     {
         LoadExclusions();
-        bSubFDone = true;
+        bSubFDone = bAll;
         IsComplete = false;
 
         try
@@ -307,13 +307,14 @@ public sealed class ScanProgressForm : DevExpress.XtraEditors.XtraForm
         }
         catch (Exception)
         {
+            IsComplete = true;
         }
     }
 
     public void RunMultiScan()
     {
         LoadExclusions();
-        bSubFDone = true;
+        bSubFDone = bAll;
         IsComplete = false;
         List<string> f = new List<string>();
 
@@ -410,6 +411,7 @@ public sealed class ScanProgressForm : DevExpress.XtraEditors.XtraForm
         }
         catch (Exception)
         {
+            IsComplete = true;
         }
     }
 
@@ -420,7 +422,7 @@ public sealed class ScanProgressForm : DevExpress.XtraEditors.XtraForm
             case FileOperations.MediaKind.Audio:
                 if (FileOrg.Properties.Settings.Default.Add_Folder_SizeMusic)
                 {
-                    if ((Convert.ToInt32(m.Music.Length)) >
+                    if (m.Music.Length >
                         FileOrg.Properties.Settings.Default.Add_Folder_SizeVal * 1024)
                         return true;
                     return false;
@@ -430,7 +432,7 @@ public sealed class ScanProgressForm : DevExpress.XtraEditors.XtraForm
             case FileOperations.MediaKind.Image:
                 if (FileOrg.Properties.Settings.Default.Add_Folder_SizeImg)
                 {
-                    if ((Convert.ToInt32(m.Music.Length)) >
+                    if (m.Music.Length >
                         FileOrg.Properties.Settings.Default.Add_Folder_SizeVal * 1024)
                         return true;
                     return false;
@@ -439,7 +441,7 @@ public sealed class ScanProgressForm : DevExpress.XtraEditors.XtraForm
             case FileOperations.MediaKind.Video:
                 if (FileOrg.Properties.Settings.Default.Add_Folder_SizeVid)
                 {
-                    if ((Convert.ToInt32(m.Music.Length)) >
+                    if (m.Music.Length >
                         FileOrg.Properties.Settings.Default.Add_Folder_SizeVal * 1024)
                         return true;
                     return false;
@@ -448,7 +450,7 @@ public sealed class ScanProgressForm : DevExpress.XtraEditors.XtraForm
             case FileOperations.MediaKind.Other:
                 if (FileOrg.Properties.Settings.Default.Add_Folder_SizeOther)
                 {
-                    if ((Convert.ToInt32(m.Music.Length)) >
+                    if (m.Music.Length >
                         FileOrg.Properties.Settings.Default.Add_Folder_SizeVal * 1024)
                         return true;
                     return false;
@@ -573,6 +575,7 @@ public sealed class ScanProgressForm : DevExpress.XtraEditors.XtraForm
     /// <param name="e">The e.</param>
     private void OnCancelClick(object sender, EventArgs e)
     {
+        tmrtThread.Stop();
         thProc.Abort();
         DialogResult = DialogResult.Abort;
     }

@@ -51,6 +51,7 @@ public sealed class SetupDialog : XtraForm
             this.AcceptButton = this.btnOk;
         }
         this.Show();
+        form.Dispose();
     }
 
     private void btnSerchFor_Click(object sender, EventArgs e)
@@ -58,7 +59,7 @@ public sealed class SetupDialog : XtraForm
         List<string> lter = new List<string>();
         for (int c = 0; c < AppState.Directories.Count; c++)
         {
-            string[] files = Directory.GetFiles(AppState.Directories[c], "*ltter", SearchOption.TopDirectoryOnly);
+            string[] files = Directory.GetFiles(AppState.Directories[c], "*", SearchOption.TopDirectoryOnly);
             if (files.Length == 0)
             {
                 lter.Add(AppState.Directories[c]);
@@ -79,6 +80,7 @@ public sealed class SetupDialog : XtraForm
         lter.CopyTo(name);
         DirectoryScanForm setting = new DirectoryScanForm(name);
         setting.ShowDialog();
+        setting.Dispose();
     }
 
     protected override void Dispose(bool disposing)

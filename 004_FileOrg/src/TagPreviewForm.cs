@@ -589,6 +589,9 @@ public sealed partial class TagPreviewForm : DevExpress.XtraEditors.XtraForm {
                         }
                         System.Drawing.Bitmap snapshot = new System.Drawing.Bitmap(Program.mainForm.MusicStore.entryListView.Width, Program.mainForm.MusicStore.entryListView.Height);
                         Program.mainForm.MusicStore.entryListView.DrawToBitmap(snapshot, new System.Drawing.Rectangle(0, 0, Program.mainForm.MusicStore.entryListView.Width, Program.mainForm.MusicStore.entryListView.Height));
+                        if (listSnapshotBox.Image != null) {
+                            listSnapshotBox.Image.Dispose();
+                        }
                         listSnapshotBox.Image = snapshot;
                         listSnapshotBox.Height = snapshot.Height;
                     }
@@ -617,6 +620,9 @@ public sealed partial class TagPreviewForm : DevExpress.XtraEditors.XtraForm {
                         }
                         System.Drawing.Bitmap snapshot = new System.Drawing.Bitmap(Program.mainForm.ImageStore.entryListView.Width, Program.mainForm.ImageStore.entryListView.Height);
                         Program.mainForm.ImageStore.entryListView.DrawToBitmap(snapshot, new System.Drawing.Rectangle(0, 0, Program.mainForm.ImageStore.entryListView.Width, Program.mainForm.ImageStore.entryListView.Height));
+                        if (listSnapshotBox.Image != null) {
+                            listSnapshotBox.Image.Dispose();
+                        }
                         listSnapshotBox.Image = snapshot;
                         listSnapshotBox.Height = snapshot.Height;
                     }
@@ -645,6 +651,9 @@ public sealed partial class TagPreviewForm : DevExpress.XtraEditors.XtraForm {
                         }
                         System.Drawing.Bitmap snapshot = new System.Drawing.Bitmap(Program.mainForm.VideoStore.entryListView.Width, Program.mainForm.VideoStore.entryListView.Height);
                         Program.mainForm.VideoStore.entryListView.DrawToBitmap(snapshot, new System.Drawing.Rectangle(0, 0, Program.mainForm.VideoStore.entryListView.Width, Program.mainForm.VideoStore.entryListView.Height));
+                        if (listSnapshotBox.Image != null) {
+                            listSnapshotBox.Image.Dispose();
+                        }
                         listSnapshotBox.Image = snapshot;
                         listSnapshotBox.Height = snapshot.Height;
                     }
@@ -673,6 +682,9 @@ public sealed partial class TagPreviewForm : DevExpress.XtraEditors.XtraForm {
                         }
                         System.Drawing.Bitmap snapshot = new System.Drawing.Bitmap(Program.mainForm.Layouts.entryListView.Width, Program.mainForm.Layouts.entryListView.Height);
                         Program.mainForm.Layouts.entryListView.DrawToBitmap(snapshot, new System.Drawing.Rectangle(0, 0, Program.mainForm.Layouts.entryListView.Width, Program.mainForm.Layouts.entryListView.Height));
+                        if (listSnapshotBox.Image != null) {
+                            listSnapshotBox.Image.Dispose();
+                        }
                         listSnapshotBox.Image = snapshot;
                         listSnapshotBox.Height = snapshot.Height;
                     }
@@ -869,7 +881,7 @@ public sealed partial class TagPreviewForm : DevExpress.XtraEditors.XtraForm {
         bool firstFound = false;
         while (true) {
             int found = link == string.Empty ? -1 : LogBox.Find(link, position, LogBox.Text.Length, System.Windows.Forms.RichTextBoxFinds.WholeWord);
-            position = found + link.Length + 1;
+            position = found == -1 ? 0 : found + link.Length + 1;
             if (position == firstPosition) {
                 return;
             }
@@ -908,7 +920,7 @@ public sealed partial class TagPreviewForm : DevExpress.XtraEditors.XtraForm {
                 hoveredLink = string.Empty;
             }
         }
-        previewHoverTimer.Enabled = true;
+        logClickTimer.Enabled = true;
     }
     private void previewHoverTimer_Tick(object sender, System.EventArgs e) {
         previewHoverTimer.Enabled = false;

@@ -730,6 +730,8 @@ public sealed class TemplateEditor<T, K> : DevExpress.XtraEditors.XtraForm
         images.ColorDepth = ColorDepth.Depth16Bit;
         images.ImageSize = new Size(40, 40);
         images.Images.Add(Image.FromFile(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "folder.png")));
+        if (entryListView.LargeImageList != null)
+            entryListView.LargeImageList.Dispose();
         entryListView.LargeImageList = images;
         ListViewItem item = new ListViewItem();
         item.Text = entry;
@@ -748,6 +750,8 @@ public sealed class TemplateEditor<T, K> : DevExpress.XtraEditors.XtraForm
             images.ColorDepth = ColorDepth.Depth16Bit;
             images.ImageSize = new Size(40, 40);
             images.Images.Add(Image.FromFile(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "folder.png")));
+            if (entryListView.LargeImageList != null)
+                entryListView.LargeImageList.Dispose();
             entryListView.LargeImageList = images;
             ListViewItem item = new ListViewItem();
             item.Text = entryListBox.Items[myI].ToString();
@@ -1294,6 +1298,7 @@ public sealed class TemplateEditor<T, K> : DevExpress.XtraEditors.XtraForm
         fieldTabs.TabPages.Clear();
         entryListView.Items.Clear();
         addedFields.Clear();
+        fieldNames = string.Empty;
     }
 
     public void CreateTemplate()
@@ -1319,11 +1324,13 @@ public sealed class TemplateEditor<T, K> : DevExpress.XtraEditors.XtraForm
         fieldTabs.TabPages.Clear();
         entryListView.Items.Clear();
         addedFields.Clear();
+        fieldNames = string.Empty;
 
         if (asdfgt.SelectedFolder != string.Empty && _new_scheme != string.Empty)
         {
             EnableSaveButton();
         }
+        asdfgt.Dispose();
     }
 
     public static DialogResult PromptText(string title, string promptText, ref string value)
@@ -1365,6 +1372,7 @@ public sealed class TemplateEditor<T, K> : DevExpress.XtraEditors.XtraForm
 
         DialogResult dialogResult = form.ShowDialog();
         value = textBox.Text;
+        form.Dispose();
 
 
         return dialogResult;
@@ -1448,7 +1456,7 @@ public sealed class TemplateEditor<T, K> : DevExpress.XtraEditors.XtraForm
         {
             string value = fieldTabs.SelectedTab.Tag.ToString();
             fieldTabs.TabPages.RemoveAt(fieldTabs.SelectedIndex);
-            fieldNames = fieldNames.Remove(fieldNames.IndexOf(value), value.Length + 1);
+            fieldNames = fieldNames.Remove(("," + fieldNames).IndexOf("," + value + ","), value.Length + 1);
             addedFields.Remove(value);
             EnableSaveButton();
         }

@@ -153,6 +153,10 @@ public sealed class CountdownForm : DevExpress.XtraEditors.XtraForm
         {
             components.Dispose();
         }
+        if (disposing && MainTimer != null)
+        {
+            MainTimer.Dispose();
+        }
         base.Dispose(disposing);
     }
 
@@ -306,7 +310,7 @@ public sealed class DirectoryScanForm : DevExpress.XtraEditors.XtraForm
     }
     void OK_Click(object sender, EventArgs e)
     {
-        if (System.IO.Directory.Exists(folderUserInput.Text))
+        if (System.IO.Directory.Exists(folderUserInput.Text) && !paths.IsBusy)
         {
             _Source = folderUserInput.Text; paths.RunWorkerAsync();
         }
@@ -322,7 +326,7 @@ public sealed class DirectoryScanForm : DevExpress.XtraEditors.XtraForm
         {
             userListView.Items.Add(new System.Windows.Forms.ListViewItem(listUserInput[x]));
         }
-        lblUserInput.Text = string.Empty;
+        lblUserInput.Text = e.Error == null ? string.Empty : e.Error.Message;
         if (toBeProcessed != null && toBeProcessed.Count > 0)
         {
             toBeProcessed.RemoveAt(0);
@@ -340,6 +344,11 @@ public sealed class DirectoryScanForm : DevExpress.XtraEditors.XtraForm
                 {
                     _Source = toBeProcessed[0]; 
                     paths.RunWorkerAsync();
+                }
+                else
+                {
+                    toBeProcessed.RemoveAt(0);
+                    isApplicationRunning = false;
                 }
             }
         }
@@ -363,6 +372,10 @@ public sealed class DirectoryScanForm : DevExpress.XtraEditors.XtraForm
         if (disposing && components != null)
         {
             components.Dispose();
+        }
+        if (disposing && timer1 != null)
+        {
+            timer1.Dispose();
         }
         base.Dispose(disposing);
     }

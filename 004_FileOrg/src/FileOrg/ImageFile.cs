@@ -311,8 +311,10 @@ namespace FileOrg
             {
                 try
                 {
-                    Image im = Image.FromFile(realname);
-                    Tag.Height = im.Height;
+                    using (Image im = Image.FromFile(realname))
+                    {
+                        Tag.Height = im.Height;
+                    }
                 }
                 catch(Exception exd)
                 {}
@@ -325,8 +327,10 @@ namespace FileOrg
             {
                 try
                 {
-                    Image im = Image.FromFile(realname);
-                    Tag.Width = im.Width;
+                    using (Image im = Image.FromFile(realname))
+                    {
+                        Tag.Width = im.Width;
+                    }
                 }
                 catch (Exception exd)
                 { }
