@@ -101,14 +101,15 @@ namespace Tests
             new System.Drawing.Bitmap(8, 8).Save(Path.Combine(pics, "plain.jpg"), System.Drawing.Imaging.ImageFormat.Jpeg);
             string filtered = Path.Combine(install.Home, "filtered");
             Directory.CreateDirectory(filtered);
-            // a profile as the editor saves it: no flash, at least 10 pixels wide, an EOS camera, taken from 2015 on;
+            // a profile as the editor saves it: no flash, at least 10 pixels wide, an EOS camera (after an unticked cameraCompany filter), taken from 2015 on;
             // its name is the first word of the preview's text, which the preview marks as a link
             string[] profile =
             {
-                "[This]", "Name=This", "FilterFields=flash,imageWidth,camera,takenDate,", "FolderFields=cameraCompany,",
+                "[This]", "Name=This", "FilterFields=flash,imageWidth,cameraCompany,camera,takenDate,", "FolderFields=cameraCompany,",
                 "SavePathFolder=" + filtered, "Description=",
                 "flash_propertName=flash", "flash_useFilter=True", "flash_value=False",
                 "imageWidth_useFilter=True", "imageWidth_useBetween=False", "imageWidth_betweenStart=0", "imageWidth_betweenEnd=0", "imageWidth_of=10", "imageWidth_alamat=2",
+                "cameraCompany_useFilter=False", "cameraCompany_contain=True", "cameraCompany_contain_String=", "cameraCompany_unknow=False",
                 "camera_useFilter=True", "camera_contain=True", "camera_contain_String=EOS", "camera_unknow=False",
                 "takenDate_useFilter=True", "takenDate_useBetween=False", "takenDate_of=" + new DateTime(2015, 1, 1), "takenDate_alamat=2"
             };
@@ -151,6 +152,16 @@ namespace Tests
                 Desktop.Confirm("Organize Finished");
                 Assert.True(File.Exists(Path.Combine(filtered, "Canon", "camera.jpg")));
                 Assert.Equal(4, Directory.GetFiles(pics).Length);
+
+                // the editor removes the filter of the camera tab, not the start of "cameraCompany"
+                desktop.ImportFolder(pics);
+                Desktop.Click(main, 825, 153);
+                string editor = Desktop.Window("get0 Editor", 20);
+                Desktop.Click(editor, 100, 248);
+                Desktop.Click(editor, 317, 407);
+                Desktop.Click(editor, 481, 527);
+                string saved = Crypto.DecryptStringAES(File.ReadAllText(install.Ufm("Profile/Images/This.txt")), install.Folder);
+                Assert.Contains("FilterFields=flash,imageWidth,cameraCompany,takenDate,\r\n", saved);
             }
         }
     }
