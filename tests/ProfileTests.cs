@@ -162,6 +162,9 @@ namespace Tests
                 Desktop.Click(editor, 481, 527);
                 string saved = Crypto.DecryptStringAES(File.ReadAllText(install.Ufm("Profile/Images/This.txt")), install.Folder);
                 Assert.Contains("FilterFields=flash,imageWidth,cameraCompany,takenDate,\r\n", saved);
+                // imageWidth's "at least" mode shows as Min
+                Desktop.Click(editor, 138, 407);
+                Assert.NotNull(Desktop.Control("Min", 5));
             }
         }
     }
