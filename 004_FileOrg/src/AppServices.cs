@@ -39,20 +39,10 @@ public sealed class AppServices : XtraForm
         this.UpdateStatus(status, level);
     }
 
-    public void SetupProcessCommand(string status, AccessLevel level)
-    {
-        this.SetAccess(status, level);
-    }
-
     public void UpdateStatus(string status, AccessLevel level)
     {
         this.lblStatus.Text = status;
         this.lblAccess.Text = level.ToString();
-    }
-
-    public void UpdateStatusLabel(string status, AccessLevel level)
-    {
-        this.UpdateStatus(status, level);
     }
 
     // the menus show and hide the toolbox; closing it only hides it

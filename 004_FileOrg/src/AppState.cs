@@ -15,8 +15,7 @@ public static class AppState
     public static bool IsRunning;
     public static bool IsRemoteRequest;
     public static bool IsRequestPending;
-    public static bool CreateNew;
-    public static bool IsBusy { get { return CreateNew; } set { CreateNew = value; } }
+    public static bool IsBusy;
     public static bool OptionsShown;
     public static bool SilentMode;
     public static bool NotificationsEnabled;
@@ -31,11 +30,6 @@ public static class AppState
     // the files met by the last import or scan, and how many of each kind
     public static List<BaseFileItem> Files = new List<BaseFileItem>();
     public static int MusicCount, VideoCount, PictureCount, OtherCount;
-    public static List<BaseFileItem> StatList { get { return Files; } }
-    public static int StatAudio { get { return MusicCount; } set { MusicCount = value; } }
-    public static int StatVideo { get { return VideoCount; } set { VideoCount = value; } }
-    public static int StatImage { get { return PictureCount; } set { PictureCount = value; } }
-    public static int StatOthers { get { return OtherCount; } set { OtherCount = value; } }
 
     // the files an organize run takes, each kind after its profile's filters
     public static List<MusicFile> MusicFiles = new List<MusicFile>();
@@ -52,19 +46,13 @@ public static class AppState
     public static List<string> DirectoryOrFiles = new List<string>();
 
     public static Stopwatch CopyStopwatch = new Stopwatch();
-    public static Stopwatch Watch { get { return CopyStopwatch; } }
     public static Stopwatch StartupWatch = new Stopwatch();
     public static RunStats Stats = new RunStats();
-    public static RunStats Session { get { return Stats; } }
-    public static FileInfoTable FileInfos = new FileInfoTable();
 
     // the field, settings and value type of the filter that rejected the last file
     public static string FailedField;
     public static object FailedSettings;
     public static Type FailedType;
-    public static string aqb { get { return FailedField; } }
-    public static object aqc { get { return FailedSettings; } }
-    public static Type aqd { get { return FailedType; } }
 
     public static Form Core { get { return Program.mainForm; } }
 
@@ -88,14 +76,6 @@ public static class AppState
         }
     }
 
-    public sealed class FileInfoTable
-    {
-        public FileInfo this[string path]
-        {
-            get { return new FileInfo(path); }
-        }
-    }
-
     static readonly string[] MusicExtensions = { ".mp3", ".wma", ".ogg", ".flac", ".m4a", ".aac", ".wav", ".ape", ".mpc", ".aiff" };
     static readonly string[] VideoExtensions = { ".avi", ".mp4", ".mkv", ".wmv", ".mpg", ".mpeg", ".mov", ".flv", ".m4v", ".3gp", ".ogv", ".webm" };
     static readonly string[] ImageExtensions = { ".jpg", ".jpeg", ".png", ".gif", ".bmp", ".tif", ".tiff" };
@@ -115,11 +95,6 @@ public static class AppState
                 return !IsSupported(path, FileOperations.MediaKind.Music) && !IsSupported(path, FileOperations.MediaKind.Video) && !IsSupported(path, FileOperations.MediaKind.Image);
         }
         return false;
-    }
-
-    public static bool IsOfKind(string path, FileOperations.MediaKind kind)
-    {
-        return IsSupported(path, kind);
     }
 
     // true when both files exist with the same bytes
@@ -157,21 +132,11 @@ public static class AppState
         }
     }
 
-    public static void aqu(FileTagLoader.OtherTag tag)
-    {
-        SetData(tag);
-    }
-
     // the file type's description, as the file's extension names it
-    public static string aqu(string path)
+    public static string GetTypeDescription(string path)
     {
         string extension = Path.GetExtension(path).TrimStart('.').ToUpper();
         return extension == string.Empty ? "File" : extension + " File";
-    }
-
-    public static string[] aqu()
-    {
-        return Environment.GetLogicalDrives();
     }
 
     public static class ImageSizer
@@ -199,19 +164,14 @@ public static class AppState
             return FirstIntstall.FileReader.LoadFilesLines(path);
         }
 
-        public static string[] aut(string path)
+        public static string[] ReadRowsIfExists(string path)
         {
             return File.Exists(path) ? FirstIntstall.FileReader.LoadFilesLines(path) : new string[0];
         }
 
-        public static void asv(string path, string[] lines)
+        public static void SaveRows(string path, string[] lines)
         {
             FirstIntstall.FileReader.SaveFile(path, lines);
-        }
-
-        public static string[] DeSerializeObject(string path)
-        {
-            return aut(path);
         }
     }
 

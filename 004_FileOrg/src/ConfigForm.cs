@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 
-// The result of the last organize run (AppState.Session): how many files of each kind, what was done
+// The result of the last organize run (AppState.Stats): how many files of each kind, what was done
 // with them, the time taken, the output folders and the log of the run.
 public sealed class ConfigForm : XtraForm
 {
@@ -23,7 +23,7 @@ public sealed class ConfigForm : XtraForm
     public ConfigForm()
     {
         this.InitializeComponent();
-        AppState.RunStats stats = AppState.Session;
+        AppState.RunStats stats = AppState.Stats;
         TimeSpan taken = stats.EndTime - stats.StartTime;
         if (taken < TimeSpan.Zero)
         {

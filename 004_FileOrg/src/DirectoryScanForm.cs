@@ -205,7 +205,7 @@ public sealed class CountdownForm : DevExpress.XtraEditors.XtraForm
         chkBox_DontShow.UseVisualStyleBackColor = true;
         chkBox_DontShow.CheckedChanged += new System.EventHandler(Dont_Show);
         // LogoPicture
-        LogoPicture.Image = (System.Drawing.Image)bk.ajr();
+        LogoPicture.Image = ImageResources.Logo();
         LogoPicture.Location = new System.Drawing.Point(12, 9);
         LogoPicture.Name = StringLookup.Get(-259602769);
         LogoPicture.Size = new System.Drawing.Size(153, 157);

@@ -8,11 +8,7 @@ public static class FileOperations
         Music,
         Video,
         Image,
-        Other,
-        Audio = Music,
-        Picture = Image,
-        OTHER = Other,
-        File = Other
+        Other
     }
 
     public enum CopyMoveMode
@@ -33,11 +29,6 @@ public static class FileOperations
             Destination = destination;
         }
 
-        public string SourcePath
-        {
-            get { return Source; }
-        }
-
         public override bool Equals(object obj)
         {
             FileItem item = obj as FileItem;
@@ -52,8 +43,8 @@ public static class FileOperations
 
     public sealed class PathPair
     {
-        public string asw;
-        public string asx;
+        public string Folder;
+        public string FileList;
     }
 }
 

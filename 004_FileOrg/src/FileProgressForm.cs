@@ -141,10 +141,10 @@ public sealed partial class FileProgressForm : DevExpress.XtraEditors.XtraForm
                     if (!File.Exists(destination2))
                     {
                         AppState.CopyStopwatch.Start();
-                        FileCopier.CopyFile(AppState.FileInfos[source], new FileInfo(destination2), CopyFileOptions.None, new CopyProgressCallback(CopyProgressChanged));
+                        FileCopier.CopyFile(new FileInfo(source), new FileInfo(destination2), CopyFileOptions.None, new CopyProgressCallback(CopyProgressChanged));
                         AppState.CopyStopwatch.Stop();
-                        AppState.BytesDone += AppState.FileInfos[source].Length;
-                        AppState.Session.CopiedCount++;
+                        AppState.BytesDone += new FileInfo(source).Length;
+                        AppState.Stats.CopiedCount++;
                         break;
                     }
                     if (!AppState.FilesEqual(source, destination2))
@@ -152,16 +152,16 @@ public sealed partial class FileProgressForm : DevExpress.XtraEditors.XtraForm
                         CopyFileWithRetry(source, destination, eceptioncounter);
                         break;
                     }
-                    AppState.Session.SkippedCount++;
-                    AppState.Session.TotalBytes -= AppState.FileInfos[source].Length;
+                    AppState.Stats.SkippedCount++;
+                    AppState.Stats.TotalBytes -= new FileInfo(source).Length;
                     AddLogEntry(StringLookup.Get(-259617588), source + StringLookup.Get(-259617749) + destination + StringLookup.Get(-259617769));
                     break;
                 }
             }
             else
             {
-                AppState.Session.SkippedCount++;
-                AppState.Session.TotalBytes -= AppState.FileInfos[source].Length;
+                AppState.Stats.SkippedCount++;
+                AppState.Stats.TotalBytes -= new FileInfo(source).Length;
                 AddLogEntry(StringLookup.Get(-259617588), source + StringLookup.Get(-259617749) + destination + StringLookup.Get(-259617769));
             }
         }
@@ -193,8 +193,8 @@ public sealed partial class FileProgressForm : DevExpress.XtraEditors.XtraForm
                         AppState.CopyStopwatch.Start();
                         System.IO.File.Move(source, destination2);
                         AppState.CopyStopwatch.Stop();
-                        AppState.BytesDone += AppState.FileInfos[source].Length;
-                        AppState.Session.MovedCount++;
+                        AppState.BytesDone += new FileInfo(source).Length;
+                        AppState.Stats.MovedCount++;
                         break;
                     }
                     if (!AppState.FilesEqual(source, destination2))
@@ -202,8 +202,8 @@ public sealed partial class FileProgressForm : DevExpress.XtraEditors.XtraForm
                         MoveFileWithRetry(source, destination, eceptioncounter);
                         break;
                     }
-                    AppState.Session.SkippedCount++;
-                    AppState.Session.TotalBytes -= AppState.FileInfos[source].Length;
+                    AppState.Stats.SkippedCount++;
+                    AppState.Stats.TotalBytes -= new FileInfo(source).Length;
                     file_path_comp = source;
                     DeleteCurrentFile();
                     AddLogEntry(StringLookup.Get(-259617588), source + StringLookup.Get(-259617749) + destination + StringLookup.Get(-259617769));
@@ -212,8 +212,8 @@ public sealed partial class FileProgressForm : DevExpress.XtraEditors.XtraForm
             }
             else
             {
-                AppState.Session.SkippedCount++;
-                AppState.Session.TotalBytes -= AppState.FileInfos[source].Length;
+                AppState.Stats.SkippedCount++;
+                AppState.Stats.TotalBytes -= new FileInfo(source).Length;
                 file_path_comp = source;
                 DeleteCurrentFile();
                 AddLogEntry(StringLookup.Get(-259617588), source + StringLookup.Get(-259617749) + destination + StringLookup.Get(-259617769));
@@ -425,7 +425,7 @@ public sealed partial class FileProgressForm : DevExpress.XtraEditors.XtraForm
 
         if (isfine)
         {
-            AppState.Session.EndTime = DateTime.Now.TimeOfDay;
+            AppState.Stats.EndTime = DateTime.Now.TimeOfDay;
             thrimpag.Abort();
             do
             {
@@ -435,7 +435,7 @@ public sealed partial class FileProgressForm : DevExpress.XtraEditors.XtraForm
                 Program.appState.ShowNotice(StringLookup.Get(-259617297), StringLookup.Get(-259617341), string.Empty, string.Empty);
             }
             percent.Text = StringLookup.Get(-259617475);
-            Program.appService.UpdateStatusLabel(string.Empty, AppServices.AccessLevel.Idle);
+            Program.appService.UpdateStatus(string.Empty, AppServices.AccessLevel.Idle);
             DialogResult = DialogResult.OK;
             tmr_r.Stop();
             Close();
@@ -449,7 +449,7 @@ public sealed partial class FileProgressForm : DevExpress.XtraEditors.XtraForm
             {
                 sw2.Start();
                 percent.Text = fin_pos + StringLookup.Get(-259599403); //Gesamt
-                Program.appService.UpdateStatusLabel(fin_pos + StringLookup.Get(-259617494) + dat_count + StringLookup.Get(-259599384) + dat_count_ges + StringLookup.Get(-259617520), AppServices.AccessLevel.Busy);
+                Program.appService.UpdateStatus(fin_pos + StringLookup.Get(-259617494) + dat_count + StringLookup.Get(-259599384) + dat_count_ges + StringLookup.Get(-259617520), AppServices.AccessLevel.Busy);
                 progressBar1.Position = (int)(fin_pos); //Gesamt
                 StringBuilder buffer = new StringBuilder(60);
                 PathCompactPathEx(buffer, dsatz.Source, 60, 0);
@@ -465,7 +465,7 @@ public sealed partial class FileProgressForm : DevExpress.XtraEditors.XtraForm
 
                 if (mysecond == 0)
                 {
-                    int erg_Bytes_all = (int)((AppState.Session.TotalBytes - AppState.BytesDone) / 1024L / 1024L);
+                    int erg_Bytes_all = (int)((AppState.Stats.TotalBytes - AppState.BytesDone) / 1024L / 1024L);
                     double su3 = AppState.BytesDone / (double)Math.Max(AppState.CopyStopwatch.ElapsedMilliseconds, 1L) / 1024.0;
                     int durchschnitt_mb = su3 > 0 ? (int)(erg_Bytes_all / su3) : 0;
                     int abc = durchschnitt_mb / 3600;
@@ -511,7 +511,7 @@ public sealed partial class FileProgressForm : DevExpress.XtraEditors.XtraForm
 
     public void AddLogEntry(string typ, string value)
     {
-        AppState.Session.LogEntries.Add(new ListViewItem(new string[] { typ, value, DateTime.Now.ToString() }));
+        AppState.Stats.LogEntries.Add(new ListViewItem(new string[] { typ, value, DateTime.Now.ToString() }));
     }
 
     public void RunWorker()
@@ -595,24 +595,24 @@ public sealed partial class FileProgressForm : DevExpress.XtraEditors.XtraForm
     {
         try
         {
-            if (!FileOrg.Properties.Settings.Default.MasterPath_use && !calc_folder1 && dsatz.Destination.Contains(AppState.Session.MusicFolder))
+            if (!FileOrg.Properties.Settings.Default.MasterPath_use && !calc_folder1 && dsatz.Destination.Contains(AppState.Stats.MusicFolder))
             {
-                System.Diagnostics.Process.Start(AppState.Session.MusicFolder);
+                System.Diagnostics.Process.Start(AppState.Stats.MusicFolder);
                 calc_folder1 = true;
             }
-            if (!FileOrg.Properties.Settings.Default.MasterPath_use && !calc_folder2 && dsatz.Destination.Contains(AppState.Session.ImageFolder))
+            if (!FileOrg.Properties.Settings.Default.MasterPath_use && !calc_folder2 && dsatz.Destination.Contains(AppState.Stats.ImageFolder))
             {
-                System.Diagnostics.Process.Start(AppState.Session.ImageFolder);
+                System.Diagnostics.Process.Start(AppState.Stats.ImageFolder);
                 calc_folder2 = true;
             }
-            if (!FileOrg.Properties.Settings.Default.MasterPath_use && !calc_folder4 && dsatz.Destination.Contains(AppState.Session.VideoFolder))
+            if (!FileOrg.Properties.Settings.Default.MasterPath_use && !calc_folder4 && dsatz.Destination.Contains(AppState.Stats.VideoFolder))
             {
-                System.Diagnostics.Process.Start(AppState.Session.VideoFolder);
+                System.Diagnostics.Process.Start(AppState.Stats.VideoFolder);
                 calc_folder4 = true;
             }
-            if (!FileOrg.Properties.Settings.Default.MasterPath_use && !calc_folder3 && dsatz.Destination.Contains(AppState.Session.OtherFolder))
+            if (!FileOrg.Properties.Settings.Default.MasterPath_use && !calc_folder3 && dsatz.Destination.Contains(AppState.Stats.OtherFolder))
             {
-                System.Diagnostics.Process.Start(AppState.Session.OtherFolder);
+                System.Diagnostics.Process.Start(AppState.Stats.OtherFolder);
                 calc_folder3 = true;
             }
         }
@@ -633,11 +633,11 @@ public sealed partial class FileProgressForm : DevExpress.XtraEditors.XtraForm
             if (!File.Exists(dsatz.Destination))
             {
                 AppState.CopyStopwatch.Start();
-                FileCopier.CopyFile(AppState.FileInfos[dsatz.Source], new FileInfo(dsatz.Destination), CopyFileOptions.None, new CopyProgressCallback(CopyProgressChanged));
+                FileCopier.CopyFile(new FileInfo(dsatz.Source), new FileInfo(dsatz.Destination), CopyFileOptions.None, new CopyProgressCallback(CopyProgressChanged));
                 AppState.CopyStopwatch.Stop();
-                AppState.BytesDone += AppState.FileInfos[dsatz.Source].Length;
+                AppState.BytesDone += new FileInfo(dsatz.Source).Length;
                 SetMyFullName(myFullName + StringLookup.Get(-259617600) + dsatz.Source + StringLookup.Get(-259620532) + dsatz.Destination + StringLookup.Get(-259603712));
-                AppState.Session.CopiedCount++;
+                AppState.Stats.CopiedCount++;
             }
             else
             {
@@ -671,9 +671,9 @@ public sealed partial class FileProgressForm : DevExpress.XtraEditors.XtraForm
                 AppState.CopyStopwatch.Start();
                 System.IO.File.Move(dsatz.Source, dsatz.Destination);
                 AppState.CopyStopwatch.Stop();
-                AppState.BytesDone += AppState.FileInfos[dsatz.Source].Length;
+                AppState.BytesDone += new FileInfo(dsatz.Source).Length;
                 SetMyFullName(myFullName + StringLookup.Get(-259617781) + dsatz.Source + StringLookup.Get(-259620532) + dsatz.Destination + StringLookup.Get(-259603712));
-                AppState.Session.MovedCount++;
+                AppState.Stats.MovedCount++;
             }
             else
             {
@@ -698,7 +698,7 @@ public sealed partial class FileProgressForm : DevExpress.XtraEditors.XtraForm
         try
         {
             System.IO.File.Delete(file_path_comp);
-            AppState.Session.DeletedCount++;
+            AppState.Stats.DeletedCount++;
         }
         catch (System.Exception ex)
         {
@@ -760,7 +760,7 @@ public sealed partial class FileProgressForm : DevExpress.XtraEditors.XtraForm
         {
         } while (thrimpag.ThreadState == System.Threading.ThreadState.StopRequested);
         tmr_r.Stop();
-        AppState.Session.EndTime = DateTime.Now.TimeOfDay;
+        AppState.Stats.EndTime = DateTime.Now.TimeOfDay;
         thrimpag.Abort();
         DialogResult = DialogResult.Abort;
         percent.Text = StringLookup.Get(-259617683);

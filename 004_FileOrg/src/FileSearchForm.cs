@@ -164,14 +164,14 @@ public sealed class FileSearchForm : XtraForm
                     // Match on the file name first.
                     if (ext.ToLower().Contains(this.emergencyTxt.Text.ToLower()) && !this.listEntry.Contains(path) && File.Exists(path))
                     {
-                        this.listFlow.Controls.Add(new PathLabelControl(path, FileOperations.MediaKind.File));
+                        this.listFlow.Controls.Add(new PathLabelControl(path, FileOperations.MediaKind.Other));
                         this.listEntry.Add(path);
                         totalcount++;
                     }
                     // Then match on the second field.
                     if (name.ToLower().Contains(this.emergencyTxt.Text.ToLower()) && !this.listEntry.Contains(path) && File.Exists(path))
                     {
-                        this.listFlow.Controls.Add(new PathLabelControl(path, FileOperations.MediaKind.File));
+                        this.listFlow.Controls.Add(new PathLabelControl(path, FileOperations.MediaKind.Other));
                         this.listEntry.Add(path);
                         totalcount++;
                     }

@@ -9,7 +9,7 @@ public sealed class FileTagLoader : BaseFileItem
     public OtherTag Tag;
     public bool IsLoaded;
     public FileTagLoader(string path)
-        : base(path, FileOperations.MediaKind.OTHER)
+        : base(path, FileOperations.MediaKind.Other)
     {
         IsLoaded = true;
 
@@ -23,7 +23,7 @@ public sealed class FileTagLoader : BaseFileItem
             if (!nullError)
             {
                 Tag = SetData(path);
-                AppState.aqu(Tag);
+                AppState.SetData(Tag);
             }
         }
         catch (Exception e)
@@ -63,7 +63,7 @@ public sealed class FileTagLoader : BaseFileItem
         //Type
         try
         {
-            data.type = AppState.aqu(uri);
+            data.type = AppState.GetTypeDescription(uri);
         }
         catch (Exception e)
         {

@@ -204,7 +204,7 @@ public sealed class FolderPickerDialog : DevExpress.XtraEditors.XtraForm
         this.lvDirectoryPanel.Groups.Clear();
         this.btnFinishSearch.Enabled = false;
         //フォルダーのパスを登録しているファイルのデータを取得する。
-        string[] lv_tempdata = AppState.ExclusionLoader.aut(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + StringLookup.Get(-259592886));
+        string[] lv_tempdata = AppState.ExclusionLoader.ReadRowsIfExists(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + StringLookup.Get(-259592886));
         //lv_tempdataの中にあるドライバーグループ数を手懸かるための文字列
         List<string> lv_text_group = new List<string>();
         //データからドライブを抽出し、ドライブの内容によって列を作る。
@@ -268,7 +268,7 @@ public sealed class FolderPickerDialog : DevExpress.XtraEditors.XtraForm
     {
         //これまでに保存したディレクトリのパスを取得する
         List<string> lv_driver_data = new List<string>();
-        lv_driver_data.AddRange(AppState.ExclusionLoader.aut(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + StringLookup.Get(-259592886)));
+        lv_driver_data.AddRange(AppState.ExclusionLoader.ReadRowsIfExists(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + StringLookup.Get(-259592886)));
         if (System.IO.Directory.Exists(dir_path) && !lv_driver_data.Contains(dir_path))
         {
             //フォルダ追加してもよいと、判断できた場合に、フォルダのデータを記録する。
@@ -281,7 +281,7 @@ public sealed class FolderPickerDialog : DevExpress.XtraEditors.XtraForm
         }
         string[] lv_new_driver_datas = new string[lv_driver_data.Count];
         lv_driver_data.CopyTo(lv_new_driver_datas);
-        AppState.ExclusionLoader.asv(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + StringLookup.Get(-259592886), lv_new_driver_datas);
+        AppState.ExclusionLoader.SaveRows(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + StringLookup.Get(-259592886), lv_new_driver_datas);
         this.lvDirectoryPanel.Items.Clear();
         this.lvDirectoryPanel.Groups.Clear();
         this.tbDirPath.Text = string.Empty;
@@ -297,7 +297,7 @@ public sealed class FolderPickerDialog : DevExpress.XtraEditors.XtraForm
         //解析を行えなかったディレクトリーの数
         this.dir_bad_number = 0;
         this.lvDirectoryPanel.Hide();
-        string[] lv_alldir = AppState.aqu();
+        string[] lv_alldir = Environment.GetLogicalDrives();
         int lv_return_data = 0;
         //ドライブを纏める
         for (int lv_index = 0; lv_index < lv_alldir.Length; lv_index++)
@@ -341,11 +341,11 @@ public sealed class FolderPickerDialog : DevExpress.XtraEditors.XtraForm
         string lv_selected_tag = this.lvDirectoryPanel.CheckedItems[0].Text;
         List<string> lv_driver_data = new List<string>();
         //これまで取得していたフォルダーのパスのデータを取得する
-        lv_driver_data.AddRange(AppState.ExclusionLoader.aut(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + StringLookup.Get(-259592886)));
+        lv_driver_data.AddRange(AppState.ExclusionLoader.ReadRowsIfExists(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + StringLookup.Get(-259592886)));
         //選択したタグを除く。
         lv_driver_data.Remove(lv_selected_tag);
         //これまでに範囲指定したドライブのファイルやフォルダーをデータから削除する。
-        AppState.ExclusionLoader.asv(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + StringLookup.Get(-259592886), lv_driver_data.ToArray());
+        AppState.ExclusionLoader.SaveRows(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + StringLookup.Get(-259592886), lv_driver_data.ToArray());
         //ドライブやドライバーに関する検索内容を更新する。
         this.SearchDriverDatalvUpdate();
     }

@@ -1,7 +1,7 @@
 // The program's image resources: the logo is a blank placeholder.
-internal static class bk
+internal static class ImageResources
 {
-    internal static object ajr()
+    internal static System.Drawing.Image Logo()
     {
         return new System.Drawing.Bitmap(153, 157);
     }

@@ -5,14 +5,14 @@ using System.IO;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 
-// Lists the files and folders of a folder; OK hands back the names ticked (aiv).
+// Lists the files and folders of a folder; OK hands back the names ticked (CheckedNames).
 public sealed class ItemPickerDialog : XtraForm
 {
     private IContainer components = null;
     private CheckedListBox lstItems;
     private SimpleButton btnOk;
     private SimpleButton btnCancel;
-    public string[] aiv = new string[0];
+    public string[] CheckedNames = new string[0];
 
     public ItemPickerDialog(string folder)
     {
@@ -36,8 +36,8 @@ public sealed class ItemPickerDialog : XtraForm
 
     private void btnOk_Click(object sender, EventArgs e)
     {
-        this.aiv = new string[this.lstItems.CheckedItems.Count];
-        this.lstItems.CheckedItems.CopyTo(this.aiv, 0);
+        this.CheckedNames = new string[this.lstItems.CheckedItems.Count];
+        this.lstItems.CheckedItems.CopyTo(this.CheckedNames, 0);
         this.DialogResult = DialogResult.OK;
         this.Close();
     }

@@ -23,10 +23,10 @@ public sealed partial class MainForm : XtraForm
             try
             {
                 tip = "名称：" + mfile.Name
-                + "\r\n" + "专辑：" + mfile.Tags.Album
-                + "\r\n" + "歌词家：" + mfile.Tags.Composer
-                + "\r\n" + "流派：" + mfile.Tags.Genre
-                + "\r\n" + "年份：" + mfile.Tags.year.ToString()
+                + "\r\n" + "专辑：" + mfile.Tag.Album
+                + "\r\n" + "歌词家：" + mfile.Tag.Composer
+                + "\r\n" + "流派：" + mfile.Tag.Genre
+                + "\r\n" + "年份：" + mfile.Tag.year.ToString()
                 + "\r\n" + "路径：" + mfile.Path
                 + "\r\n";
             }
@@ -34,9 +34,9 @@ public sealed partial class MainForm : XtraForm
             {
                 try
                 {
-                    if (mfile.Tags.Album != null && mfile.Tags.Album != string.Empty)
+                    if (mfile.Tag.Album != null && mfile.Tag.Album != string.Empty)
                     {
-                        tip += "\r\n" + "专辑：" + mfile.Tags.Album + "\r\n";
+                        tip += "\r\n" + "专辑：" + mfile.Tag.Album + "\r\n";
                     }
                 }
                 catch (Exception)
@@ -44,9 +44,9 @@ public sealed partial class MainForm : XtraForm
                 }
                 try
                 {
-                    if (mfile.Tags.Composer != null && mfile.Tags.Composer != string.Empty)
+                    if (mfile.Tag.Composer != null && mfile.Tag.Composer != string.Empty)
                     {
-                        tip += "\r\n" + "歌词家：" + mfile.Tags.Composer + "\r\n";
+                        tip += "\r\n" + "歌词家：" + mfile.Tag.Composer + "\r\n";
                     }
                 }
                 catch (Exception)
@@ -54,9 +54,9 @@ public sealed partial class MainForm : XtraForm
                 }
                 try
                 {
-                    if (mfile.Tags.Genre != null && mfile.Tags.Genre != string.Empty)
+                    if (mfile.Tag.Genre != null && mfile.Tag.Genre != string.Empty)
                     {
-                        tip += "\r\n" + "流派：" + mfile.Tags.Genre + "\r\n";
+                        tip += "\r\n" + "流派：" + mfile.Tag.Genre + "\r\n";
                     }
                 }
                 catch (Exception)
@@ -64,10 +64,10 @@ public sealed partial class MainForm : XtraForm
                 }
                 try
                 {
-                    string tt = mfile.Tags.Year.ToString();
+                    string tt = mfile.Tag.Year.ToString();
                     if (tt != "0")
                     {
-                        tip += "\r\n" + "年份：" + mfile.Tags.Year.ToString() + "\r\n";
+                        tip += "\r\n" + "年份：" + mfile.Tag.Year.ToString() + "\r\n";
                     }
                 }
                 catch (Exception)
@@ -88,10 +88,10 @@ public sealed partial class MainForm : XtraForm
                 try
                 {
                     tip = "名称：" + vfile.Name
-                    + "\r\n" + "宽：" + vfile.Info.Width
-                    + "\r\n" + "高：" + vfile.Info.Height
-                    + "\r\n" + "帧率：" + vfile.Info.FrameRate.ToString()
-                    + "\r\n" + "比特率：" + vfile.Info.Bitrate.ToString()
+                    + "\r\n" + "宽：" + vfile.Tag.Width
+                    + "\r\n" + "高：" + vfile.Tag.Height
+                    + "\r\n" + "帧率：" + vfile.Tag.FrameRate.ToString()
+                    + "\r\n" + "比特率：" + vfile.Tag.Bitrate.ToString()
                     + "\r\n" + "路径：" + vfile.Path
                     + "\r\n"
                     ;
@@ -100,9 +100,9 @@ public sealed partial class MainForm : XtraForm
                 {
                     try
                     {
-                        if (vfile.Info.Width != 0)
+                        if (vfile.Tag.Width != 0)
                         {
-                            tip += "\r\n" + "宽：" + vfile.Info.Width + "\r\n";
+                            tip += "\r\n" + "宽：" + vfile.Tag.Width + "\r\n";
                         }
                     }
                     catch (Exception)
@@ -110,9 +110,9 @@ public sealed partial class MainForm : XtraForm
                     }
                     try
                     {
-                        if (vfile.Info.Height != 0)
+                        if (vfile.Tag.Height != 0)
                         {
-                            tip += "\r\n" + "高：" + vfile.Info.Height + "\r\n";
+                            tip += "\r\n" + "高：" + vfile.Tag.Height + "\r\n";
                         }
                     }
                     catch (Exception)
@@ -120,9 +120,9 @@ public sealed partial class MainForm : XtraForm
                     }
                     try
                     {
-                        if (vfile.Info.FrameRate != 0)
+                        if (vfile.Tag.FrameRate != 0)
                         {
-                            tip += "\r\n" + "帧率：" + vfile.Info.FrameRate.ToString() + "\r\n";
+                            tip += "\r\n" + "帧率：" + vfile.Tag.FrameRate.ToString() + "\r\n";
                         }
                     }
                     catch (Exception)
@@ -130,9 +130,9 @@ public sealed partial class MainForm : XtraForm
                     }
                     try
                     {
-                        if (vfile.Info.Bitrate != 0)
+                        if (vfile.Tag.Bitrate != 0)
                         {
-                            tip += "\r\n" + "比特率：" + vfile.Info.Bitrate.ToString() + "\r\n";
+                            tip += "\r\n" + "比特率：" + vfile.Tag.Bitrate.ToString() + "\r\n";
                         }
                     }
                     catch (Exception)
@@ -351,9 +351,9 @@ public sealed partial class MainForm : XtraForm
                 AppState.Files.Add(new BaseFileItem(files[i], FileOperations.MediaKind.Other));
                 AppState.OtherCount++;
             }
-            else if (AppState.IsSupported(files[i], FileOperations.MediaKind.Picture))
+            else if (AppState.IsSupported(files[i], FileOperations.MediaKind.Image))
             {
-                AppState.Files.Add(new BaseFileItem(files[i], FileOperations.MediaKind.Picture));
+                AppState.Files.Add(new BaseFileItem(files[i], FileOperations.MediaKind.Image));
                 AppState.PictureCount++;
             }
         }
@@ -666,7 +666,7 @@ public sealed partial class MainForm : XtraForm
                     {
                         try
                         {
-                            string[] t = new string[] { music.Name, music.Tags.Artist, music.Tags.Album, music.Tags.Genre, FormatSeconds(music.Tags.durtion), music.Path };
+                            string[] t = new string[] { music.Name, music.Tag.Artist, music.Tag.Album, music.Tag.Genre, FormatSeconds(music.Tag.durtion), music.Path };
                             pendingItem = new ListViewItem(t);
                         }
                         catch (Exception ex)
@@ -679,7 +679,7 @@ public sealed partial class MainForm : XtraForm
                         string text = yy + StringLookup.Get(-259599263);
                         for (int j = 0; j < fs.Length; j++)
                         {
-                            string sl = typeof(MusicFile.MusicTag).GetField(fs[j].Name).GetValue(music.Tags).ToString();
+                            string sl = typeof(MusicFile.MusicTag).GetField(fs[j].Name).GetValue(music.Tag).ToString();
                             if (sl.ToLower() != StringLookup.Get(-259602422))
                             {
                                 text += sl + StringLookup.Get(-259599255);
@@ -702,7 +702,7 @@ public sealed partial class MainForm : XtraForm
                     }
                     break;
                 }
-            case FileOperations.MediaKind.Picture:
+            case FileOperations.MediaKind.Image:
                 {
                     ImageFile img = new ImageFile(yy);
                     if (img.Suppoerted)
@@ -717,7 +717,7 @@ public sealed partial class MainForm : XtraForm
                         }
                         pendingItem.Tag = img;
                         pendingItem.ToolTipText = BuildTooltip(img);
-                        pendingKind = FileOperations.MediaKind.Picture;
+                        pendingKind = FileOperations.MediaKind.Image;
                         Program.mainForm.isProcessing = false;
                         if (clear == false)
                         {
@@ -739,7 +739,7 @@ public sealed partial class MainForm : XtraForm
                     }
                     try
                     {
-                        pendingItem = new ListViewItem(new string[] { videoname, video.Info.format, FormatSeconds(video.Info.durtion), video.Info.bitrate.ToString(), video.Path });
+                        pendingItem = new ListViewItem(new string[] { videoname, video.Tag.format, FormatSeconds(video.Tag.durtion), video.Tag.bitrate.ToString(), video.Path });
                     }
                     catch (Exception)
                     {
@@ -791,8 +791,8 @@ public sealed partial class MainForm : XtraForm
                     {
                         musicList.Items.Add(lvi);
                     } break;
-                case FileOperations.MediaKind.Picture:
-                    if (IsUniqueItem(ref lvi, FileOperations.MediaKind.Picture))
+                case FileOperations.MediaKind.Image:
+                    if (IsUniqueItem(ref lvi, FileOperations.MediaKind.Image))
                     {
                         imageList.Items.Add(lvi);
                     } break;
@@ -830,7 +830,7 @@ public sealed partial class MainForm : XtraForm
                     }
                 }
                 break;
-            case FileOperations.MediaKind.Picture:
+            case FileOperations.MediaKind.Image:
                 for (int i = 0; i < imageList.Items.Count; i++)
                 {
                     ImageFile itemMain = lvi.Tag as ImageFile;

@@ -37,7 +37,7 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
                 return;
             }
         }
-        AppState.Watch.Reset();
+        AppState.CopyStopwatch.Reset();
         AppState.BytesDone = 0;
         AppState.SourceFolders = new List<string>();
         AppState.Stats.Reset();
@@ -79,7 +79,7 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
         }
         for (int aiInt = 0; aiInt < aiType.Length; aiInt++)
         {
-            AppState.SourceFolders.Add(Path.GetDirectoryName(aiType[aiInt].SourcePath));
+            AppState.SourceFolders.Add(Path.GetDirectoryName(aiType[aiInt].Source));
         }
         FileProgressForm aiForm;
         if (FileOrg.Properties.Settings.Default.UseCopyOrMove == true)
@@ -230,7 +230,7 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
             {
                 aiList.Add(aiIntItem);
                 AppState.Stats.OtherCount++;
-                AppState.Stats.TotalBytes += AppState.FileInfos[aiIntItem.SourcePath].Length;
+                AppState.Stats.TotalBytes += new FileInfo(aiIntItem.Source).Length;
             }
         }
     }
@@ -269,7 +269,7 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
             {
                 aiList.Add(aiIntItem);
                 AppState.Stats.MusicCount++;
-                AppState.Stats.TotalBytes += AppState.FileInfos[aiIntItem.SourcePath].Length;
+                AppState.Stats.TotalBytes += new FileInfo(aiIntItem.Source).Length;
             }
         }
     }
@@ -308,7 +308,7 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
             {
                 aiList.Add(aiIntItem);
                 AppState.Stats.ImageCount++;
-                AppState.Stats.TotalBytes += AppState.FileInfos[aiIntItem.SourcePath].Length;
+                AppState.Stats.TotalBytes += new FileInfo(aiIntItem.Source).Length;
             }
         }
     }
@@ -347,7 +347,7 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
             {
                 aiList.Add(aiIntItem);
                 AppState.Stats.VideoCount++;
-                AppState.Stats.TotalBytes += AppState.FileInfos[aiIntItem.SourcePath].Length;
+                AppState.Stats.TotalBytes += new FileInfo(aiIntItem.Source).Length;
             }
         }
     }

@@ -340,8 +340,8 @@ public sealed partial class MainForm : XtraForm
 			this.Hide();
 			this.ShowInTaskbar = false;
 			if ((PendingItems.Count > 0)) {
-				if ((AppState.CreateNew == false)) {
-					AppState.CreateNew = true;
+				if ((AppState.IsBusy == false)) {
+					AppState.IsBusy = true;
 					AppState.OptionsShown = false;
 					ProcessItem(PendingItems[0]);
 				} else {
@@ -397,7 +397,7 @@ public sealed partial class MainForm : XtraForm
 			if (text == "myMachine532532123156513v4c32c_2") {
 				File.WriteAllText(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + StringLookup.Get(-259603461), string.Empty);
 				AppState.OptionsShown = true;
-				Program.appService.SetupProcessCommand(string.Empty, AppServices.AccessLevel.Process);
+				Program.appService.SetAccess(string.Empty, AppServices.AccessLevel.Process);
 				Process.GetProcessById(Process.GetCurrentProcess().Id).Kill();
 			}
 		} catch (Exception ex) {
@@ -422,7 +422,7 @@ public sealed partial class MainForm : XtraForm
 				item.IncludeSubDirectory = true;
 			} else {
 				Program.mainForm.PendingItems.RemoveAt(0);
-				AppState.CreateNew = false;
+				AppState.IsBusy = false;
 				return;
 			}
 		}
@@ -446,7 +446,7 @@ public sealed partial class MainForm : XtraForm
 			}
 			
 			Program.mainForm.PendingItems.RemoveAt(0);
-			AppState.CreateNew = false;
+			AppState.IsBusy = false;
 			return;
 		}
 		

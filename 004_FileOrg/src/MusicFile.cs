@@ -33,16 +33,6 @@ public sealed class MusicFile : BaseFileItem
         }
     }
 
-    public MusicTag Tags
-    {
-        get { return Tag; }
-    }
-
-    public MusicTag aks
-    {
-        get { return Tag; }
-    }
-
     public class MusicTag
     {
         public string title;

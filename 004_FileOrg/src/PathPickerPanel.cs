@@ -17,12 +17,12 @@ public sealed class PathPickerPanel : System.Windows.Forms.UserControl
         InitializeComponent();
     }
     //コンストラクタ2
-    public PathPickerPanel(FileOperations.PathPair food)
+    public PathPickerPanel(FileOperations.PathPair paths)
     {
         InitializeComponent();
         //コントロールに"枠内のテキストの初期値"を設定
-        dirPathtxtBox.Text = food.asw;
-        fileListtxtBox.Text = food.asx;
+        dirPathtxtBox.Text = paths.Folder;
+        fileListtxtBox.Text = paths.FileList;
     }
     //componentを解放
     protected override void Dispose(bool disposing)
@@ -130,9 +130,9 @@ public sealed class PathPickerPanel : System.Windows.Forms.UserControl
         if (dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
         {
             fileListtxtBox.Text = string.Empty;
-            for (int i = 0; i < dialog.aiv.Length; i++)
+            for (int i = 0; i < dialog.CheckedNames.Length; i++)
             {
-                fileListtxtBox.Text = fileListtxtBox.Text + dialog.aiv[i].ToString() + StringLookup.Get(-259599255);
+                fileListtxtBox.Text = fileListtxtBox.Text + dialog.CheckedNames[i].ToString() + StringLookup.Get(-259599255);
             }
         }
         dialog.Dispose();

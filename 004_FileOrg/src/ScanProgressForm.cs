@@ -69,11 +69,11 @@ public sealed class ScanProgressForm : DevExpress.XtraEditors.XtraForm
         }
         iSleep = 50;
         iCount = 0;
-        AppState.StatAudio = 0;
-        AppState.StatVideo = 0;
-        AppState.StatImage = 0;
-        AppState.StatOthers = 0;
-        AppState.StatList.Clear();
+        AppState.MusicCount = 0;
+        AppState.VideoCount = 0;
+        AppState.PictureCount = 0;
+        AppState.OtherCount = 0;
+        AppState.Files.Clear();
         IsComplete = false;
         this.StartScan(p, All, FileTypes);
     }
@@ -89,11 +89,11 @@ public sealed class ScanProgressForm : DevExpress.XtraEditors.XtraForm
 
         progressBar.Properties.ShowTitle = true;
         iCount = 0;
-        AppState.StatAudio = 0;
-        AppState.StatVideo = 0;
-        AppState.StatImage = 0;
-        AppState.StatOthers = 0;
-        AppState.StatList.Clear();
+        AppState.MusicCount = 0;
+        AppState.VideoCount = 0;
+        AppState.PictureCount = 0;
+        AppState.OtherCount = 0;
+        AppState.Files.Clear();
         sPaths = p;
 
         _All = All;
@@ -114,11 +114,11 @@ public sealed class ScanProgressForm : DevExpress.XtraEditors.XtraForm
     {
         iSleep = 50;
         iCount = 0;
-        AppState.StatAudio = 0;
-        AppState.StatVideo = 0;
-        AppState.StatImage = 0;
-        AppState.StatOthers = 0;
-        AppState.StatList.Clear();
+        AppState.MusicCount = 0;
+        AppState.VideoCount = 0;
+        AppState.PictureCount = 0;
+        AppState.OtherCount = 0;
+        AppState.Files.Clear();
         IsComplete = false;
         bAll = _All;
         eType = _Type;
@@ -205,7 +205,7 @@ public sealed class ScanProgressForm : DevExpress.XtraEditors.XtraForm
     {
         slIgnoreDirs = new List<string>();
         slIgnoreDirs.AddRange(
-            AppState.ExclusionLoader.DeSerializeObject(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\" +
+            AppState.ExclusionLoader.ReadRowsIfExists(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\" +
                 Application.CompanyName + @"\" + ProductInfo.Title +
                                 @"\IgnoreDirectorys.dat"));
     }
@@ -237,22 +237,22 @@ public sealed class ScanProgressForm : DevExpress.XtraEditors.XtraForm
                 {
                     switch (eType[j])
                     {
-                        case FileOperations.MediaKind.Audio:
-                            if (AppState.IsOfKind(f[i], FileOperations.MediaKind.Audio))
+                        case FileOperations.MediaKind.Music:
+                            if (AppState.IsSupported(f[i], FileOperations.MediaKind.Music))
                             {
                                 BaseFileItem m = new BaseFileItem(f[i],
-                                    FileOperations.MediaKind.Audio);
-                                if (PassesSizeFilter(m, FileOperations.MediaKind.Audio))
+                                    FileOperations.MediaKind.Music);
+                                if (PassesSizeFilter(m, FileOperations.MediaKind.Music))
                                 {
                                     lstItems.Add(m);
                                     iCount++;
-                                    AppState.StatAudio++;
+                                    AppState.MusicCount++;
                                 }
                             }
 
                             break;
                         case FileOperations.MediaKind.Image:
-                            if (AppState.IsOfKind(f[i], FileOperations.MediaKind.Image))
+                            if (AppState.IsSupported(f[i], FileOperations.MediaKind.Image))
                             {
                                 BaseFileItem m = new BaseFileItem(f[i],
                                     FileOperations.MediaKind.Image);
@@ -260,13 +260,13 @@ public sealed class ScanProgressForm : DevExpress.XtraEditors.XtraForm
                                 {
                                     lstItems.Add(m);
                                     iCount++;
-                                    AppState.StatImage++;
+                                    AppState.PictureCount++;
                                 }
                             }
 
                             break;
                         case FileOperations.MediaKind.Video:
-                            if (AppState.IsOfKind(f[i], FileOperations.MediaKind.Video))
+                            if (AppState.IsSupported(f[i], FileOperations.MediaKind.Video))
                             {
                                 BaseFileItem m = new BaseFileItem(f[i],
                                     FileOperations.MediaKind.Video);
@@ -274,13 +274,13 @@ public sealed class ScanProgressForm : DevExpress.XtraEditors.XtraForm
                                 {
                                     lstItems.Add(m);
                                     iCount++;
-                                    AppState.StatVideo++;
+                                    AppState.VideoCount++;
                                 }
                             }
 
                             break;
                         case FileOperations.MediaKind.Other:
-                            if (AppState.IsOfKind(f[i], FileOperations.MediaKind.Other))
+                            if (AppState.IsSupported(f[i], FileOperations.MediaKind.Other))
                             {
                                 BaseFileItem m = new BaseFileItem(f[i],
                                     FileOperations.MediaKind.Other);
@@ -288,7 +288,7 @@ public sealed class ScanProgressForm : DevExpress.XtraEditors.XtraForm
                                 {
                                     lstItems.Add(m);
                                     iCount++;
-                                    AppState.StatOthers++;
+                                    AppState.OtherCount++;
                                 }
                             }
 
@@ -300,8 +300,8 @@ public sealed class ScanProgressForm : DevExpress.XtraEditors.XtraForm
             lstItems.CopyTo(Results);
             for (int i = 0; i < lstItems.Count; i++)
             {
-                if (!AppState.StatList.Contains(lstItems[i]))
-                    AppState.StatList.Add(lstItems[i]);
+                if (!AppState.Files.Contains(lstItems[i]))
+                    AppState.Files.Add(lstItems[i]);
             }
             IsComplete = true;
         }
@@ -341,22 +341,22 @@ public sealed class ScanProgressForm : DevExpress.XtraEditors.XtraForm
                 {
                     switch (eType[j])
                     {
-                        case FileOperations.MediaKind.Audio:
-                            if (AppState.IsOfKind(f[i], FileOperations.MediaKind.Audio))
+                        case FileOperations.MediaKind.Music:
+                            if (AppState.IsSupported(f[i], FileOperations.MediaKind.Music))
                             {
                                 BaseFileItem m = new BaseFileItem(f[i],
-                                    FileOperations.MediaKind.Audio);
-                                if (PassesSizeFilter(m, FileOperations.MediaKind.Audio))
+                                    FileOperations.MediaKind.Music);
+                                if (PassesSizeFilter(m, FileOperations.MediaKind.Music))
                                 {
                                     lstItems.Add(m);
                                     iCount++;
-                                    AppState.StatAudio++;
+                                    AppState.MusicCount++;
                                 }
                             }
 
                             break;
                         case FileOperations.MediaKind.Image:
-                            if (AppState.IsOfKind(f[i], FileOperations.MediaKind.Image))
+                            if (AppState.IsSupported(f[i], FileOperations.MediaKind.Image))
                             {
                                 BaseFileItem m = new BaseFileItem(f[i],
                                     FileOperations.MediaKind.Image);
@@ -364,13 +364,13 @@ public sealed class ScanProgressForm : DevExpress.XtraEditors.XtraForm
                                 {
                                     lstItems.Add(m);
                                     iCount++;
-                                    AppState.StatImage++;
+                                    AppState.PictureCount++;
                                 }
                             }
 
                             break;
                         case FileOperations.MediaKind.Video:
-                            if (AppState.IsOfKind(f[i], FileOperations.MediaKind.Video))
+                            if (AppState.IsSupported(f[i], FileOperations.MediaKind.Video))
                             {
                                 BaseFileItem m = new BaseFileItem(f[i],
                                     FileOperations.MediaKind.Video);
@@ -378,13 +378,13 @@ public sealed class ScanProgressForm : DevExpress.XtraEditors.XtraForm
                                 {
                                     lstItems.Add(m);
                                     iCount++;
-                                    AppState.StatVideo++;
+                                    AppState.VideoCount++;
                                 }
                             }
 
                             break;
                         case FileOperations.MediaKind.Other:
-                            if (AppState.IsOfKind(f[i], FileOperations.MediaKind.Other))
+                            if (AppState.IsSupported(f[i], FileOperations.MediaKind.Other))
                             {
                                 BaseFileItem m = new BaseFileItem(f[i],
                                     FileOperations.MediaKind.Other);
@@ -392,7 +392,7 @@ public sealed class ScanProgressForm : DevExpress.XtraEditors.XtraForm
                                 {
                                     lstItems.Add(m);
                                     iCount++;
-                                    AppState.StatOthers++;
+                                    AppState.OtherCount++;
                                 }
                             }
 
@@ -404,8 +404,8 @@ public sealed class ScanProgressForm : DevExpress.XtraEditors.XtraForm
             lstItems.CopyTo(Results);
             for (int i = 0; i < lstItems.Count; i++)
             {
-                if (!AppState.StatList.Contains(lstItems[i]))
-                    AppState.StatList.Add(lstItems[i]);
+                if (!AppState.Files.Contains(lstItems[i]))
+                    AppState.Files.Add(lstItems[i]);
             }
             IsComplete = true;
         }
@@ -419,7 +419,7 @@ public sealed class ScanProgressForm : DevExpress.XtraEditors.XtraForm
     {
         switch (e)
         {
-            case FileOperations.MediaKind.Audio:
+            case FileOperations.MediaKind.Music:
                 if (FileOrg.Properties.Settings.Default.Add_Folder_SizeMusic)
                 {
                     if (m.Music.Length >

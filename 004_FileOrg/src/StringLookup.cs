@@ -58,7 +58,7 @@ public static class StringLookup
         { -259603430, "Bitrate" },
         { -259603452, "Type" },
 
-        // Target paths (MainForm.2: CollectXxxFiles, BuildTargetPath, StartOrganize)
+        // Target paths (MainForm.Organize: CollectXxxFiles, BuildTargetPath, StartOrganize)
         { -259604116, "\\" },
         { -259604140, @"\Music\" },
         { -259604155, @"\Images\" },
@@ -73,7 +73,7 @@ public static class StringLookup
         { -259602392, "imageTag" },
         { -259602407, "DateTimeOriginal" },
 
-        // Name cleanup (MainForm.2 SanitizeName, TrimMatchingChar, ConsistsOnlyOfSymbols)
+        // Name cleanup (MainForm.Organize SanitizeName, TrimMatchingChar, ConsistsOnlyOfSymbols)
         { -259601888, "_" },
         { -259604337, "en-US" },
         { -259604313, "," },

@@ -35,11 +35,11 @@ public sealed partial class TagPreviewForm : DevExpress.XtraEditors.XtraForm {
             } else {
                 PreviewBox.Text = Program.mainForm.BuildTargetPath(Program.mainForm.MusicStore.outputFolder + StringLookup.Get(-259604116), file, names);
             }
-            TagPropertyGrid.ShowTag((object)music.aks);
+            TagPropertyGrid.ShowTag((object)music.Tag);
             int searchStart = 0;
             for (int i = 0; i < names.Length; i++) {
-                string raw = music.aks.GetType().GetField(names[i]).GetValue(music.aks).ToString();
-                string shown = Program.mainForm.SanitizeName(raw, 5, music.aks.GetType().GetField(names[i]).FieldType == typeof(int));
+                string raw = music.Tag.GetType().GetField(names[i]).GetValue(music.Tag).ToString();
+                string shown = Program.mainForm.SanitizeName(raw, 5, music.Tag.GetType().GetField(names[i]).FieldType == typeof(int));
                 if (shown == StringLookup.Get(-259602163) && Program.mainForm.useFolderNameItem.Checked) {
                     System.IO.DirectoryInfo folder = new System.IO.DirectoryInfo(music.FullPath);
                     shown = folder.Parent.Name;
@@ -97,11 +97,11 @@ public sealed partial class TagPreviewForm : DevExpress.XtraEditors.XtraForm {
             } else {
                 PreviewBox.Text = Program.mainForm.BuildTargetPath(Program.mainForm.VideoStore.outputFolder + StringLookup.Get(-259604116), file, names);
             }
-            TagPropertyGrid.ShowTag((object)video.akn);
+            TagPropertyGrid.ShowTag((object)video.Tag);
             int searchStart = 0;
             for (int i = 0; i < names.Length; i++) {
-                string raw = video.akn.GetType().GetField(names[i]).GetValue(video.akn).ToString();
-                string shown = Program.mainForm.SanitizeName(raw, 5, video.akn.GetType().GetField(names[i]).FieldType == typeof(int));
+                string raw = video.Tag.GetType().GetField(names[i]).GetValue(video.Tag).ToString();
+                string shown = Program.mainForm.SanitizeName(raw, 5, video.Tag.GetType().GetField(names[i]).FieldType == typeof(int));
                 if (shown == StringLookup.Get(-259602163) && Program.mainForm.useFolderNameItem.Checked) {
                     System.IO.DirectoryInfo folder = new System.IO.DirectoryInfo(video.FullPath);
                     shown = folder.Parent.Name;
@@ -155,11 +155,11 @@ public sealed partial class TagPreviewForm : DevExpress.XtraEditors.XtraForm {
     public string BuildDetailText(MusicFile file) {
         string text = string.Empty;
         text = text + StringLookup.Get(-259589957) + file.FileName + StringLookup.Get(-259589999);
-        System.Type criteriaType = AppState.aqd;
+        System.Type criteriaType = AppState.FailedType;
         if (criteriaType == typeof(int)) {
-            AppState.Criteria.FilterSettings intCriteria = AppState.aqc as AppState.Criteria.FilterSettings;
+            AppState.Criteria.FilterSettings intCriteria = AppState.FailedSettings as AppState.Criteria.FilterSettings;
             if (intCriteria.useBetween) {
-                text = text + StringLookup.Get(-259589920) + AppState.aqb + StringLookup.Get(-259589930) + typeof(MusicFile.MusicTag).GetField(AppState.aqb.ToString()).GetValue(file.aks).ToString() + StringLookup.Get(-259589924) + intCriteria.betweenStart + StringLookup.Get(-259590085) + intCriteria.betweenEnd;
+                text = text + StringLookup.Get(-259589920) + AppState.FailedField + StringLookup.Get(-259589930) + typeof(MusicFile.MusicTag).GetField(AppState.FailedField.ToString()).GetValue(file.Tag).ToString() + StringLookup.Get(-259589924) + intCriteria.betweenStart + StringLookup.Get(-259590085) + intCriteria.betweenEnd;
             } else {
                 string comparison = string.Empty;
                 switch (intCriteria.alamat) {
@@ -173,25 +173,25 @@ public sealed partial class TagPreviewForm : DevExpress.XtraEditors.XtraForm {
                     comparison = StringLookup.Get(-259590140);
                     break;
                 }
-                text = text + StringLookup.Get(-259589920) + AppState.aqb + StringLookup.Get(-259589930) + typeof(MusicFile.MusicTag).GetField(AppState.aqb.ToString()).GetValue(file.aks).ToString() + StringLookup.Get(-259590023) + comparison + StringLookup.Get(-259590039) + intCriteria.of + StringLookup.Get(-259590064);
+                text = text + StringLookup.Get(-259589920) + AppState.FailedField + StringLookup.Get(-259589930) + typeof(MusicFile.MusicTag).GetField(AppState.FailedField.ToString()).GetValue(file.Tag).ToString() + StringLookup.Get(-259590023) + comparison + StringLookup.Get(-259590039) + intCriteria.of + StringLookup.Get(-259590064);
             }
         }
         if (criteriaType == typeof(string)) {
-            AppState.Criteria._String stringCriteria = AppState.aqc as AppState.Criteria._String;
+            AppState.Criteria._String stringCriteria = AppState.FailedSettings as AppState.Criteria._String;
             if (stringCriteria.contain) {
-                text = text + StringLookup.Get(-259589920) + AppState.aqb + StringLookup.Get(-259589930) + typeof(MusicFile.MusicTag).GetField(AppState.aqb.ToString()).GetValue(file.aks).ToString() + StringLookup.Get(-259590056) + stringCriteria.contain_String + StringLookup.Get(-259590064);
+                text = text + StringLookup.Get(-259589920) + AppState.FailedField + StringLookup.Get(-259589930) + typeof(MusicFile.MusicTag).GetField(AppState.FailedField.ToString()).GetValue(file.Tag).ToString() + StringLookup.Get(-259590056) + stringCriteria.contain_String + StringLookup.Get(-259590064);
             } else if (stringCriteria.unknow) {
-                text = text + StringLookup.Get(-259589920) + AppState.aqb + StringLookup.Get(-259589930) + typeof(MusicFile.MusicTag).GetField(AppState.aqb.ToString()).GetValue(file.aks).ToString() + StringLookup.Get(-259618886);
+                text = text + StringLookup.Get(-259589920) + AppState.FailedField + StringLookup.Get(-259589930) + typeof(MusicFile.MusicTag).GetField(AppState.FailedField.ToString()).GetValue(file.Tag).ToString() + StringLookup.Get(-259618886);
             }
         }
         if (criteriaType == typeof(bool)) {
-            AppState.Criteria._Bool boolCriteria = AppState.aqc as AppState.Criteria._Bool;
-            text = text + StringLookup.Get(-259589920) + boolCriteria.propertName + StringLookup.Get(-259589930) + typeof(MusicFile.MusicTag).GetField(AppState.aqb.ToString()).GetValue(file.aks).ToString() + StringLookup.Get(-259618897);
+            AppState.Criteria._Bool boolCriteria = AppState.FailedSettings as AppState.Criteria._Bool;
+            text = text + StringLookup.Get(-259589920) + boolCriteria.propertName + StringLookup.Get(-259589930) + typeof(MusicFile.MusicTag).GetField(AppState.FailedField.ToString()).GetValue(file.Tag).ToString() + StringLookup.Get(-259618897);
         }
         if (criteriaType == typeof(System.DateTime)) {
-            AppState.Criteria._DateTime dateCriteria = AppState.aqc as AppState.Criteria._DateTime;
+            AppState.Criteria._DateTime dateCriteria = AppState.FailedSettings as AppState.Criteria._DateTime;
             if (dateCriteria.useBetween) {
-                text = text + StringLookup.Get(-259589920) + AppState.aqb + StringLookup.Get(-259589930) + typeof(MusicFile.MusicTag).GetField(AppState.aqb.ToString()).GetValue(file.aks).ToString() + StringLookup.Get(-259589924) + dateCriteria.betweenStart + StringLookup.Get(-259590085) + dateCriteria.betweenEnd;
+                text = text + StringLookup.Get(-259589920) + AppState.FailedField + StringLookup.Get(-259589930) + typeof(MusicFile.MusicTag).GetField(AppState.FailedField.ToString()).GetValue(file.Tag).ToString() + StringLookup.Get(-259589924) + dateCriteria.betweenStart + StringLookup.Get(-259590085) + dateCriteria.betweenEnd;
             } else {
                 string comparison = string.Empty;
                 switch (dateCriteria.alamat) {
@@ -205,7 +205,7 @@ public sealed partial class TagPreviewForm : DevExpress.XtraEditors.XtraForm {
                     comparison = StringLookup.Get(-259590140);
                     break;
                 }
-                text = text + StringLookup.Get(-259589920) + AppState.aqb + StringLookup.Get(-259589930) + typeof(MusicFile.MusicTag).GetField(AppState.aqb.ToString()).GetValue(file.aks).ToString() + StringLookup.Get(-259590023) + comparison + StringLookup.Get(-259590039) + dateCriteria.of + StringLookup.Get(-259590064);
+                text = text + StringLookup.Get(-259589920) + AppState.FailedField + StringLookup.Get(-259589930) + typeof(MusicFile.MusicTag).GetField(AppState.FailedField.ToString()).GetValue(file.Tag).ToString() + StringLookup.Get(-259590023) + comparison + StringLookup.Get(-259590039) + dateCriteria.of + StringLookup.Get(-259590064);
             }
         }
         LogBox.Text = text;
@@ -214,11 +214,11 @@ public sealed partial class TagPreviewForm : DevExpress.XtraEditors.XtraForm {
     public string BuildDetailText(FileOrg.ImageFile file) {
         string text = string.Empty;
         text = text + StringLookup.Get(-259589957) + file.FileName + StringLookup.Get(-259589999);
-        System.Type criteriaType = AppState.aqd;
+        System.Type criteriaType = AppState.FailedType;
         if (criteriaType == typeof(int)) {
-            AppState.Criteria.FilterSettings intCriteria = AppState.aqc as AppState.Criteria.FilterSettings;
+            AppState.Criteria.FilterSettings intCriteria = AppState.FailedSettings as AppState.Criteria.FilterSettings;
             if (intCriteria.useBetween) {
-                text = text + StringLookup.Get(-259589920) + AppState.aqb + StringLookup.Get(-259589930) + typeof(FileOrg.ImageFile.ImageTag).GetField(AppState.aqb.ToString()).GetValue(file.Tag).ToString() + StringLookup.Get(-259589924) + intCriteria.betweenStart + StringLookup.Get(-259590085) + intCriteria.betweenEnd;
+                text = text + StringLookup.Get(-259589920) + AppState.FailedField + StringLookup.Get(-259589930) + typeof(FileOrg.ImageFile.ImageTag).GetField(AppState.FailedField.ToString()).GetValue(file.Tag).ToString() + StringLookup.Get(-259589924) + intCriteria.betweenStart + StringLookup.Get(-259590085) + intCriteria.betweenEnd;
             } else {
                 string comparison = string.Empty;
                 switch (intCriteria.alamat) {
@@ -232,25 +232,25 @@ public sealed partial class TagPreviewForm : DevExpress.XtraEditors.XtraForm {
                     comparison = StringLookup.Get(-259590140);
                     break;
                 }
-                text = text + StringLookup.Get(-259589920) + AppState.aqb + StringLookup.Get(-259589930) + typeof(FileOrg.ImageFile.ImageTag).GetField(AppState.aqb.ToString()).GetValue(file.Tag).ToString() + StringLookup.Get(-259590023) + comparison + StringLookup.Get(-259590039) + intCriteria.of + StringLookup.Get(-259590064);
+                text = text + StringLookup.Get(-259589920) + AppState.FailedField + StringLookup.Get(-259589930) + typeof(FileOrg.ImageFile.ImageTag).GetField(AppState.FailedField.ToString()).GetValue(file.Tag).ToString() + StringLookup.Get(-259590023) + comparison + StringLookup.Get(-259590039) + intCriteria.of + StringLookup.Get(-259590064);
             }
         }
         if (criteriaType == typeof(string)) {
-            AppState.Criteria._String stringCriteria = AppState.aqc as AppState.Criteria._String;
+            AppState.Criteria._String stringCriteria = AppState.FailedSettings as AppState.Criteria._String;
             if (stringCriteria.contain) {
-                text = text + StringLookup.Get(-259589920) + AppState.aqb + StringLookup.Get(-259589930) + typeof(FileOrg.ImageFile.ImageTag).GetField(AppState.aqb.ToString()).GetValue(file.Tag).ToString() + StringLookup.Get(-259590056) + stringCriteria.contain_String + StringLookup.Get(-259590064);
+                text = text + StringLookup.Get(-259589920) + AppState.FailedField + StringLookup.Get(-259589930) + typeof(FileOrg.ImageFile.ImageTag).GetField(AppState.FailedField.ToString()).GetValue(file.Tag).ToString() + StringLookup.Get(-259590056) + stringCriteria.contain_String + StringLookup.Get(-259590064);
             } else if (stringCriteria.unknow) {
-                text = text + StringLookup.Get(-259589920) + AppState.aqb + StringLookup.Get(-259589930) + typeof(FileOrg.ImageFile.ImageTag).GetField(AppState.aqb.ToString()).GetValue(file.Tag).ToString() + StringLookup.Get(-259618886);
+                text = text + StringLookup.Get(-259589920) + AppState.FailedField + StringLookup.Get(-259589930) + typeof(FileOrg.ImageFile.ImageTag).GetField(AppState.FailedField.ToString()).GetValue(file.Tag).ToString() + StringLookup.Get(-259618886);
             }
         }
         if (criteriaType == typeof(bool)) {
-            AppState.Criteria._Bool boolCriteria = AppState.aqc as AppState.Criteria._Bool;
-            text = text + StringLookup.Get(-259589920) + boolCriteria.propertName + StringLookup.Get(-259589930) + typeof(FileOrg.ImageFile.ImageTag).GetField(AppState.aqb.ToString()).GetValue(file.Tag).ToString() + StringLookup.Get(-259618897);
+            AppState.Criteria._Bool boolCriteria = AppState.FailedSettings as AppState.Criteria._Bool;
+            text = text + StringLookup.Get(-259589920) + boolCriteria.propertName + StringLookup.Get(-259589930) + typeof(FileOrg.ImageFile.ImageTag).GetField(AppState.FailedField.ToString()).GetValue(file.Tag).ToString() + StringLookup.Get(-259618897);
         }
         if (criteriaType == typeof(System.DateTime)) {
-            AppState.Criteria._DateTime dateCriteria = AppState.aqc as AppState.Criteria._DateTime;
+            AppState.Criteria._DateTime dateCriteria = AppState.FailedSettings as AppState.Criteria._DateTime;
             if (dateCriteria.useBetween) {
-                text = text + StringLookup.Get(-259589920) + AppState.aqb + StringLookup.Get(-259589930) + typeof(FileOrg.ImageFile.ImageTag).GetField(AppState.aqb.ToString()).GetValue(file.Tag).ToString() + StringLookup.Get(-259589924) + dateCriteria.betweenStart + StringLookup.Get(-259590085) + dateCriteria.betweenEnd;
+                text = text + StringLookup.Get(-259589920) + AppState.FailedField + StringLookup.Get(-259589930) + typeof(FileOrg.ImageFile.ImageTag).GetField(AppState.FailedField.ToString()).GetValue(file.Tag).ToString() + StringLookup.Get(-259589924) + dateCriteria.betweenStart + StringLookup.Get(-259590085) + dateCriteria.betweenEnd;
             } else {
                 string comparison = string.Empty;
                 switch (dateCriteria.alamat) {
@@ -264,7 +264,7 @@ public sealed partial class TagPreviewForm : DevExpress.XtraEditors.XtraForm {
                     comparison = StringLookup.Get(-259590140);
                     break;
                 }
-                text = text + StringLookup.Get(-259589920) + AppState.aqb + StringLookup.Get(-259589930) + typeof(FileOrg.ImageFile.ImageTag).GetField(AppState.aqb.ToString()).GetValue(file.Tag).ToString() + StringLookup.Get(-259590023) + comparison + StringLookup.Get(-259590039) + dateCriteria.of + StringLookup.Get(-259590064);
+                text = text + StringLookup.Get(-259589920) + AppState.FailedField + StringLookup.Get(-259589930) + typeof(FileOrg.ImageFile.ImageTag).GetField(AppState.FailedField.ToString()).GetValue(file.Tag).ToString() + StringLookup.Get(-259590023) + comparison + StringLookup.Get(-259590039) + dateCriteria.of + StringLookup.Get(-259590064);
             }
         }
         LogBox.Text = text;
@@ -273,11 +273,11 @@ public sealed partial class TagPreviewForm : DevExpress.XtraEditors.XtraForm {
     public string BuildDetailText(FileTagLoader file) {
         string text = string.Empty;
         text = text + StringLookup.Get(-259589957) + file.FileName + StringLookup.Get(-259589999);
-        System.Type criteriaType = AppState.aqd;
+        System.Type criteriaType = AppState.FailedType;
         if (criteriaType == typeof(int)) {
-            AppState.Criteria.FilterSettings intCriteria = AppState.aqc as AppState.Criteria.FilterSettings;
+            AppState.Criteria.FilterSettings intCriteria = AppState.FailedSettings as AppState.Criteria.FilterSettings;
             if (intCriteria.useBetween) {
-                text = text + StringLookup.Get(-259589920) + AppState.aqb + StringLookup.Get(-259589930) + typeof(FileTagLoader.OtherTag).GetField(AppState.aqb.ToString()).GetValue(file.Tag).ToString() + StringLookup.Get(-259589924) + intCriteria.betweenStart + StringLookup.Get(-259590085) + intCriteria.betweenEnd;
+                text = text + StringLookup.Get(-259589920) + AppState.FailedField + StringLookup.Get(-259589930) + typeof(FileTagLoader.OtherTag).GetField(AppState.FailedField.ToString()).GetValue(file.Tag).ToString() + StringLookup.Get(-259589924) + intCriteria.betweenStart + StringLookup.Get(-259590085) + intCriteria.betweenEnd;
             } else {
                 string comparison = string.Empty;
                 switch (intCriteria.alamat) {
@@ -291,25 +291,25 @@ public sealed partial class TagPreviewForm : DevExpress.XtraEditors.XtraForm {
                     comparison = StringLookup.Get(-259590140);
                     break;
                 }
-                text = text + StringLookup.Get(-259589920) + AppState.aqb + StringLookup.Get(-259589930) + typeof(FileTagLoader.OtherTag).GetField(AppState.aqb.ToString()).GetValue(file.Tag).ToString() + StringLookup.Get(-259590023) + comparison + StringLookup.Get(-259590039) + intCriteria.of + StringLookup.Get(-259590064);
+                text = text + StringLookup.Get(-259589920) + AppState.FailedField + StringLookup.Get(-259589930) + typeof(FileTagLoader.OtherTag).GetField(AppState.FailedField.ToString()).GetValue(file.Tag).ToString() + StringLookup.Get(-259590023) + comparison + StringLookup.Get(-259590039) + intCriteria.of + StringLookup.Get(-259590064);
             }
         }
         if (criteriaType == typeof(string)) {
-            AppState.Criteria._String stringCriteria = AppState.aqc as AppState.Criteria._String;
+            AppState.Criteria._String stringCriteria = AppState.FailedSettings as AppState.Criteria._String;
             if (stringCriteria.contain) {
-                text = text + StringLookup.Get(-259589920) + AppState.aqb + StringLookup.Get(-259589930) + typeof(FileTagLoader.OtherTag).GetField(AppState.aqb.ToString()).GetValue(file.Tag).ToString() + StringLookup.Get(-259590056) + stringCriteria.contain_String + StringLookup.Get(-259590064);
+                text = text + StringLookup.Get(-259589920) + AppState.FailedField + StringLookup.Get(-259589930) + typeof(FileTagLoader.OtherTag).GetField(AppState.FailedField.ToString()).GetValue(file.Tag).ToString() + StringLookup.Get(-259590056) + stringCriteria.contain_String + StringLookup.Get(-259590064);
             } else if (stringCriteria.unknow) {
-                text = text + StringLookup.Get(-259589920) + AppState.aqb + StringLookup.Get(-259589930) + typeof(FileTagLoader.OtherTag).GetField(AppState.aqb.ToString()).GetValue(file.Tag).ToString() + StringLookup.Get(-259618886);
+                text = text + StringLookup.Get(-259589920) + AppState.FailedField + StringLookup.Get(-259589930) + typeof(FileTagLoader.OtherTag).GetField(AppState.FailedField.ToString()).GetValue(file.Tag).ToString() + StringLookup.Get(-259618886);
             }
         }
         if (criteriaType == typeof(bool)) {
-            AppState.Criteria._Bool boolCriteria = AppState.aqc as AppState.Criteria._Bool;
-            text = text + StringLookup.Get(-259589920) + boolCriteria.propertName + StringLookup.Get(-259589930) + typeof(FileTagLoader.OtherTag).GetField(AppState.aqb.ToString()).GetValue(file.Tag).ToString() + StringLookup.Get(-259618897);
+            AppState.Criteria._Bool boolCriteria = AppState.FailedSettings as AppState.Criteria._Bool;
+            text = text + StringLookup.Get(-259589920) + boolCriteria.propertName + StringLookup.Get(-259589930) + typeof(FileTagLoader.OtherTag).GetField(AppState.FailedField.ToString()).GetValue(file.Tag).ToString() + StringLookup.Get(-259618897);
         }
         if (criteriaType == typeof(System.DateTime)) {
-            AppState.Criteria._DateTime dateCriteria = AppState.aqc as AppState.Criteria._DateTime;
+            AppState.Criteria._DateTime dateCriteria = AppState.FailedSettings as AppState.Criteria._DateTime;
             if (dateCriteria.useBetween) {
-                text = text + StringLookup.Get(-259589920) + AppState.aqb + StringLookup.Get(-259589930) + typeof(FileTagLoader.OtherTag).GetField(AppState.aqb.ToString()).GetValue(file.Tag).ToString() + StringLookup.Get(-259589924) + dateCriteria.betweenStart + StringLookup.Get(-259590085) + dateCriteria.betweenEnd;
+                text = text + StringLookup.Get(-259589920) + AppState.FailedField + StringLookup.Get(-259589930) + typeof(FileTagLoader.OtherTag).GetField(AppState.FailedField.ToString()).GetValue(file.Tag).ToString() + StringLookup.Get(-259589924) + dateCriteria.betweenStart + StringLookup.Get(-259590085) + dateCriteria.betweenEnd;
             } else {
                 string comparison = string.Empty;
                 switch (dateCriteria.alamat) {
@@ -323,7 +323,7 @@ public sealed partial class TagPreviewForm : DevExpress.XtraEditors.XtraForm {
                     comparison = StringLookup.Get(-259590140);
                     break;
                 }
-                text = text + StringLookup.Get(-259589920) + AppState.aqb + StringLookup.Get(-259589930) + typeof(FileTagLoader.OtherTag).GetField(AppState.aqb.ToString()).GetValue(file.Tag).ToString() + StringLookup.Get(-259590023) + comparison + StringLookup.Get(-259590039) + dateCriteria.of + StringLookup.Get(-259590064);
+                text = text + StringLookup.Get(-259589920) + AppState.FailedField + StringLookup.Get(-259589930) + typeof(FileTagLoader.OtherTag).GetField(AppState.FailedField.ToString()).GetValue(file.Tag).ToString() + StringLookup.Get(-259590023) + comparison + StringLookup.Get(-259590039) + dateCriteria.of + StringLookup.Get(-259590064);
             }
         }
         LogBox.Text = text;
@@ -332,11 +332,11 @@ public sealed partial class TagPreviewForm : DevExpress.XtraEditors.XtraForm {
     public string BuildDetailText(VideoFile file) {
         string text = string.Empty;
         text = text + StringLookup.Get(-259589957) + file.FileName + StringLookup.Get(-259589999);
-        System.Type criteriaType = AppState.aqd;
+        System.Type criteriaType = AppState.FailedType;
         if (criteriaType == typeof(int)) {
-            AppState.Criteria.FilterSettings intCriteria = AppState.aqc as AppState.Criteria.FilterSettings;
+            AppState.Criteria.FilterSettings intCriteria = AppState.FailedSettings as AppState.Criteria.FilterSettings;
             if (intCriteria.useBetween) {
-                text = text + StringLookup.Get(-259589920) + AppState.aqb + StringLookup.Get(-259589930) + typeof(VideoFile.VideoTag).GetField(AppState.aqb.ToString()).GetValue(file.akn).ToString() + StringLookup.Get(-259589924) + intCriteria.betweenStart + StringLookup.Get(-259590085) + intCriteria.betweenEnd;
+                text = text + StringLookup.Get(-259589920) + AppState.FailedField + StringLookup.Get(-259589930) + typeof(VideoFile.VideoTag).GetField(AppState.FailedField.ToString()).GetValue(file.Tag).ToString() + StringLookup.Get(-259589924) + intCriteria.betweenStart + StringLookup.Get(-259590085) + intCriteria.betweenEnd;
             } else {
                 string comparison = string.Empty;
                 switch (intCriteria.alamat) {
@@ -350,25 +350,25 @@ public sealed partial class TagPreviewForm : DevExpress.XtraEditors.XtraForm {
                     comparison = StringLookup.Get(-259590140);
                     break;
                 }
-                text = text + StringLookup.Get(-259589920) + AppState.aqb + StringLookup.Get(-259589930) + typeof(VideoFile.VideoTag).GetField(AppState.aqb.ToString()).GetValue(file.akn).ToString() + StringLookup.Get(-259590023) + comparison + StringLookup.Get(-259590039) + intCriteria.of + StringLookup.Get(-259590064);
+                text = text + StringLookup.Get(-259589920) + AppState.FailedField + StringLookup.Get(-259589930) + typeof(VideoFile.VideoTag).GetField(AppState.FailedField.ToString()).GetValue(file.Tag).ToString() + StringLookup.Get(-259590023) + comparison + StringLookup.Get(-259590039) + intCriteria.of + StringLookup.Get(-259590064);
             }
         }
         if (criteriaType == typeof(string)) {
-            AppState.Criteria._String stringCriteria = AppState.aqc as AppState.Criteria._String;
+            AppState.Criteria._String stringCriteria = AppState.FailedSettings as AppState.Criteria._String;
             if (stringCriteria.contain) {
-                text = text + StringLookup.Get(-259589920) + AppState.aqb + StringLookup.Get(-259589930) + typeof(VideoFile.VideoTag).GetField(AppState.aqb.ToString()).GetValue(file.akn).ToString() + StringLookup.Get(-259590056) + stringCriteria.contain_String + StringLookup.Get(-259590064);
+                text = text + StringLookup.Get(-259589920) + AppState.FailedField + StringLookup.Get(-259589930) + typeof(VideoFile.VideoTag).GetField(AppState.FailedField.ToString()).GetValue(file.Tag).ToString() + StringLookup.Get(-259590056) + stringCriteria.contain_String + StringLookup.Get(-259590064);
             } else if (stringCriteria.unknow) {
-                text = text + StringLookup.Get(-259589920) + AppState.aqb + StringLookup.Get(-259589930) + typeof(VideoFile.VideoTag).GetField(AppState.aqb.ToString()).GetValue(file.akn).ToString() + StringLookup.Get(-259618886);
+                text = text + StringLookup.Get(-259589920) + AppState.FailedField + StringLookup.Get(-259589930) + typeof(VideoFile.VideoTag).GetField(AppState.FailedField.ToString()).GetValue(file.Tag).ToString() + StringLookup.Get(-259618886);
             }
         }
         if (criteriaType == typeof(bool)) {
-            AppState.Criteria._Bool boolCriteria = AppState.aqc as AppState.Criteria._Bool;
-            text = text + StringLookup.Get(-259589920) + boolCriteria.propertName + StringLookup.Get(-259589930) + typeof(VideoFile.VideoTag).GetField(AppState.aqb.ToString()).GetValue(file.akn).ToString() + StringLookup.Get(-259618897);
+            AppState.Criteria._Bool boolCriteria = AppState.FailedSettings as AppState.Criteria._Bool;
+            text = text + StringLookup.Get(-259589920) + boolCriteria.propertName + StringLookup.Get(-259589930) + typeof(VideoFile.VideoTag).GetField(AppState.FailedField.ToString()).GetValue(file.Tag).ToString() + StringLookup.Get(-259618897);
         }
         if (criteriaType == typeof(System.DateTime)) {
-            AppState.Criteria._DateTime dateCriteria = AppState.aqc as AppState.Criteria._DateTime;
+            AppState.Criteria._DateTime dateCriteria = AppState.FailedSettings as AppState.Criteria._DateTime;
             if (dateCriteria.useBetween) {
-                text = text + StringLookup.Get(-259589920) + AppState.aqb + StringLookup.Get(-259589930) + typeof(VideoFile.VideoTag).GetField(AppState.aqb.ToString()).GetValue(file.akn).ToString() + StringLookup.Get(-259589924) + dateCriteria.betweenStart + StringLookup.Get(-259590085) + dateCriteria.betweenEnd;
+                text = text + StringLookup.Get(-259589920) + AppState.FailedField + StringLookup.Get(-259589930) + typeof(VideoFile.VideoTag).GetField(AppState.FailedField.ToString()).GetValue(file.Tag).ToString() + StringLookup.Get(-259589924) + dateCriteria.betweenStart + StringLookup.Get(-259590085) + dateCriteria.betweenEnd;
             } else {
                 string comparison = string.Empty;
                 switch (dateCriteria.alamat) {
@@ -382,7 +382,7 @@ public sealed partial class TagPreviewForm : DevExpress.XtraEditors.XtraForm {
                     comparison = StringLookup.Get(-259590140);
                     break;
                 }
-                text = text + StringLookup.Get(-259589920) + AppState.aqb + StringLookup.Get(-259589930) + typeof(VideoFile.VideoTag).GetField(AppState.aqb.ToString()).GetValue(file.akn).ToString() + StringLookup.Get(-259590023) + comparison + StringLookup.Get(-259590039) + dateCriteria.of + StringLookup.Get(-259590064);
+                text = text + StringLookup.Get(-259589920) + AppState.FailedField + StringLookup.Get(-259589930) + typeof(VideoFile.VideoTag).GetField(AppState.FailedField.ToString()).GetValue(file.Tag).ToString() + StringLookup.Get(-259590023) + comparison + StringLookup.Get(-259590039) + dateCriteria.of + StringLookup.Get(-259590064);
             }
         }
         LogBox.Text = text;
@@ -417,8 +417,8 @@ public sealed partial class TagPreviewForm : DevExpress.XtraEditors.XtraForm {
         LogBox.Text += StringLookup.Get(-259619351);
         fieldListText = LogBox.Text.Substring(listStart, listEnd - listStart);
         for (int i = 0; i < Program.mainForm.MusicStore.entryNames.Count; i++) {
-            string raw = file.aks.GetType().GetField(names[i]).GetValue(file.aks).ToString();
-            string shown = Program.mainForm.SanitizeName(raw, 5, file.aks.GetType().GetField(names[i]).FieldType == typeof(int));
+            string raw = file.Tag.GetType().GetField(names[i]).GetValue(file.Tag).ToString();
+            string shown = Program.mainForm.SanitizeName(raw, 5, file.Tag.GetType().GetField(names[i]).FieldType == typeof(int));
             LogBox.Text += StringLookup.Get(-259602144) + (i + 1).ToString() + StringLookup.Get(-259619527) + shown + StringLookup.Get(-259619543) + Program.mainForm.MusicStore.entryNames[i].ToString() + StringLookup.Get(-259619468);
         }
         MarkLinks(mediaKind);
@@ -487,8 +487,8 @@ public sealed partial class TagPreviewForm : DevExpress.XtraEditors.XtraForm {
         LogBox.Text += StringLookup.Get(-259619351);
         fieldListText = LogBox.Text.Substring(listStart, listEnd - listStart);
         for (int i = 0; i < Program.mainForm.VideoStore.entryNames.Count; i++) {
-            string raw = file.akn.GetType().GetField(names[i]).GetValue(file.akn).ToString();
-            string shown = Program.mainForm.SanitizeName(raw, 5, file.akn.GetType().GetField(names[i]).FieldType == typeof(int));
+            string raw = file.Tag.GetType().GetField(names[i]).GetValue(file.Tag).ToString();
+            string shown = Program.mainForm.SanitizeName(raw, 5, file.Tag.GetType().GetField(names[i]).FieldType == typeof(int));
             LogBox.Text += StringLookup.Get(-259602144) + (i + 1).ToString() + StringLookup.Get(-259619527) + shown + StringLookup.Get(-259619907) + Program.mainForm.VideoStore.entryNames[i].ToString() + StringLookup.Get(-259619468);
         }
         MarkLinks(mediaKind);

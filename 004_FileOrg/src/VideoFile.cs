@@ -33,16 +33,6 @@ public sealed class VideoFile : BaseFileItem
         }
     }
 
-    public VideoTag Info
-    {
-        get { return Tag; }
-    }
-
-    public VideoTag akn
-    {
-        get { return Tag; }
-    }
-
     public class VideoTag
     {
         public string format;
