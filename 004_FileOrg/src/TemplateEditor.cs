@@ -153,7 +153,7 @@ public sealed class TemplateEditor<T, K> : DevExpress.XtraEditors.XtraForm
 
         if (kind == "get04")
         {
-            FileOrg.ImageFile awt = (object)info as FileOrg.ImageFile;
+            FileOrg.ImageFile myreg = (object)info as FileOrg.ImageFile;
 
             if (addedFields.Count > 0)
             {
@@ -173,7 +173,7 @@ public sealed class TemplateEditor<T, K> : DevExpress.XtraEditors.XtraForm
                                     if (mymin1.columnName == fields[d].Name)
                                     {
                                         FieldInfo fi1 = typeof(T).GetField(fields[d].Name);
-                                        var value1 = fi1.GetValue(awt.Tag);
+                                        var value1 = fi1.GetValue(myreg.Tag);
 
                                         if (value1 != null)
                                         {
@@ -203,7 +203,7 @@ public sealed class TemplateEditor<T, K> : DevExpress.XtraEditors.XtraForm
                                     {
 
                                         FieldInfo fi1 = typeof(T).GetField(fields[d].Name);
-                                        var value1 = fi1.GetValue(awt.Tag);
+                                        var value1 = fi1.GetValue(myreg.Tag);
 
                                         if (value1 != null)
                                         {
@@ -234,7 +234,7 @@ public sealed class TemplateEditor<T, K> : DevExpress.XtraEditors.XtraForm
                                     {
                                         FieldInfo fi1 = typeof(T).GetField(fields[d].Name);
 
-                                        var value1 = fi1.GetValue(awt.Tag);
+                                        var value1 = fi1.GetValue(myreg.Tag);
                                         if (value1 != null)
                                         {
                                             string strIs = Convert.ToString(value1);
@@ -263,7 +263,7 @@ public sealed class TemplateEditor<T, K> : DevExpress.XtraEditors.XtraForm
                                     {
 
                                         FieldInfo fi1 = typeof(T).GetField(fields[d].Name);
-                                        var value1 = fi1.GetValue(awt.Tag);
+                                        var value1 = fi1.GetValue(myreg.Tag);
                                         if (value1 != null)
                                         {
                                             bool blIs = Convert.ToBoolean(value1);
@@ -834,9 +834,9 @@ public sealed class TemplateEditor<T, K> : DevExpress.XtraEditors.XtraForm
                     file_2[4] = nameTextBox.Text;
                     file_2[5] = ".txt";
 
-                    NumberFilterControl mt1 = new NumberFilterControl(value, new AppState.Criteria.FilterSettings(string.Concat(file_2), fi1.Name));
-                    fd.Controls.Add(mt1);
-                    mt1.AddChangedHandler(new AppState.ChangeHandler(OnFilterChanged));
+                    NumberFilterControl control = new NumberFilterControl(value, new AppState.Criteria.FilterSettings(string.Concat(file_2), fi1.Name));
+                    fd.Controls.Add(control);
+                    control.AddChangedHandler(new AppState.ChangeHandler(OnFilterChanged));
                 }
                 if (fi1.FieldType == typeof(string))
                 {
@@ -850,9 +850,9 @@ public sealed class TemplateEditor<T, K> : DevExpress.XtraEditors.XtraForm
                     file_3[4] = nameTextBox.Text;
                     file_3[5] = ".txt";
 
-                    FilterControl mt1 = new FilterControl(value, new AppState.Criteria._String(string.Concat(file_3), fi1.Name));
-                    fd.Controls.Add(mt1);
-                    mt1.AddFilterChangedHandler(new AppState.ChangeHandler(OnFilterChanged));
+                    FilterControl control = new FilterControl(value, new AppState.Criteria._String(string.Concat(file_3), fi1.Name));
+                    fd.Controls.Add(control);
+                    control.AddFilterChangedHandler(new AppState.ChangeHandler(OnFilterChanged));
                 }
                 if (fi1.FieldType == typeof(bool))
                 {
@@ -866,9 +866,9 @@ public sealed class TemplateEditor<T, K> : DevExpress.XtraEditors.XtraForm
                     file_4[4] = nameTextBox.Text;
                     file_4[5] = ".txt";
 
-                    BooleanFieldEditor mt1 = new BooleanFieldEditor(value, new AppState.Criteria._Bool(string.Concat(file_4), fi1.Name));
-                    fd.Controls.Add(mt1);
-                    mt1.AddChangedHandler(new AppState.ChangeHandler(OnFilterChanged));
+                    BooleanFieldEditor control = new BooleanFieldEditor(value, new AppState.Criteria._Bool(string.Concat(file_4), fi1.Name));
+                    fd.Controls.Add(control);
+                    control.AddChangedHandler(new AppState.ChangeHandler(OnFilterChanged));
                 }
                 if (fi1.FieldType == typeof(DateTime))
                 {
@@ -882,9 +882,9 @@ public sealed class TemplateEditor<T, K> : DevExpress.XtraEditors.XtraForm
                     file_5[4] = nameTextBox.Text;
                     file_5[5] = ".txt";
 
-                    DateFilterControl mt1 = new DateFilterControl(value, new AppState.Criteria._DateTime(string.Concat(file_5), fi1.Name));
-                    fd.Controls.Add(mt1);
-                    mt1.AddFilterChanged(new AppState.ChangeHandler(OnFilterChanged));
+                    DateFilterControl control = new DateFilterControl(value, new AppState.Criteria._DateTime(string.Concat(file_5), fi1.Name));
+                    fd.Controls.Add(control);
+                    control.AddFilterChanged(new AppState.ChangeHandler(OnFilterChanged));
                 }
                 fieldTabs.TabPages.Add(fd);
 
@@ -1311,13 +1311,13 @@ public sealed class TemplateEditor<T, K> : DevExpress.XtraEditors.XtraForm
         }
 
         nameTextBox.Text = _new_scheme;
-        FolderPickerForm asdfgt = new FolderPickerForm(StringLookup.Get(-259616442), string.Empty);
-        if (asdfgt.ShowDialog() == DialogResult.OK)
+        FolderPickerForm picker = new FolderPickerForm(StringLookup.Get(-259616442), string.Empty);
+        if (picker.ShowDialog() == DialogResult.OK)
         {
             entryListBox.Items.Clear();
             fieldTabs.TabPages.Clear();
             descriptionTextBox.Text = string.Empty;
-            folderTextBox.Text = asdfgt.SelectedFolder;
+            folderTextBox.Text = picker.SelectedFolder;
         }
 
         entryListBox.Items.Clear();
@@ -1326,11 +1326,11 @@ public sealed class TemplateEditor<T, K> : DevExpress.XtraEditors.XtraForm
         addedFields.Clear();
         fieldNames = string.Empty;
 
-        if (asdfgt.SelectedFolder != string.Empty && _new_scheme != string.Empty)
+        if (picker.SelectedFolder != string.Empty && _new_scheme != string.Empty)
         {
             EnableSaveButton();
         }
-        asdfgt.Dispose();
+        picker.Dispose();
     }
 
     public static DialogResult PromptText(string title, string promptText, ref string value)
@@ -1516,7 +1516,7 @@ public sealed class TemplateEditor<T, K> : DevExpress.XtraEditors.XtraForm
 
     private void ImportSample(string[] _files)
     {
-        string _get_Name = string.Empty;
+        string targetPath = string.Empty;
 
 
         if (Directory.Exists(folderTextBox.Text) == false)
@@ -1525,95 +1525,95 @@ public sealed class TemplateEditor<T, K> : DevExpress.XtraEditors.XtraForm
             return;
         }
 
-        List<string> in1 = new List<string>();
+        List<string> entries = new List<string>();
 
         for (int item = 0; item < entryListBox.Items.Count; item++)
         {
-            in1.Add(entryListBox.Items[item].ToString());
+            entries.Add(entryListBox.Items[item].ToString());
         }
 
         try
         {
             if (kind == "get04")
             {
-                FileOrg.ImageFile op = new FileOrg.ImageFile(_files[0]);
+                FileOrg.ImageFile sample = new FileOrg.ImageFile(_files[0]);
 
-                if (Program.mainForm.ImageStore.ValidateFields(op) == false)
+                if (Program.mainForm.ImageStore.ValidateFields(sample) == false)
                 {
                     MessageBox.Show("Sample contains correct data pattern for previewing " + GetKindName() + "s");
                     return;
                 }
 
-                if (in1.Count > 0)
+                if (entries.Count > 0)
                 {
-                    string[] _folder = new string[in1.Count];
-                    in1.CopyTo(_folder);
-                    _get_Name = Program.mainForm.BuildTargetPath(folderTextBox.Text + @"\", op, _folder);
+                    string[] _folder = new string[entries.Count];
+                    entries.CopyTo(_folder);
+                    targetPath = Program.mainForm.BuildTargetPath(folderTextBox.Text + @"\", sample, _folder);
                 }
 
             }
             if (kind == "get01")
             {
-                MusicFile asd = new MusicFile(_files[0]);
+                MusicFile sample = new MusicFile(_files[0]);
 
-                if (Program.mainForm.MusicStore.ValidateFields(asd) == false)
+                if (Program.mainForm.MusicStore.ValidateFields(sample) == false)
                 {
                     MessageBox.Show("Sample contains correct data pattern for previewing " + GetKindName() + "s");
                     return;
                 }
 
-                if (in1.Count > 0)
+                if (entries.Count > 0)
                 {
-                    string[] _folder = new string[in1.Count];
-                    in1.CopyTo(_folder);
-                    _get_Name = Program.mainForm.BuildTargetPath(folderTextBox.Text + @"\", asd, _folder);
+                    string[] _folder = new string[entries.Count];
+                    entries.CopyTo(_folder);
+                    targetPath = Program.mainForm.BuildTargetPath(folderTextBox.Text + @"\", sample, _folder);
                 }
             }
             if (kind == "get02")
             {
-                VideoFile asd = new VideoFile(_files[0]);
+                VideoFile sample = new VideoFile(_files[0]);
 
-                if (Program.mainForm.VideoStore.ValidateFields(asd) == false)
+                if (Program.mainForm.VideoStore.ValidateFields(sample) == false)
                 {
                     MessageBox.Show("Sample contains correct data pattern for previewing " + GetKindName() + "s");
                     return;
                 }
 
-                if (in1.Count > 0)
+                if (entries.Count > 0)
                 {
-                    string[] _folder = new string[in1.Count];
-                    in1.CopyTo(_folder);
-                    _get_Name = Program.mainForm.BuildTargetPath(folderTextBox.Text + @"\", asd, _folder);
+                    string[] _folder = new string[entries.Count];
+                    entries.CopyTo(_folder);
+                    targetPath = Program.mainForm.BuildTargetPath(folderTextBox.Text + @"\", sample, _folder);
                 }
             }
             if (kind == "get03")
             {
-                FileTagLoader asd = new FileTagLoader(_files[0]);
+                FileTagLoader sample = new FileTagLoader(_files[0]);
 
-                if (Program.mainForm.Layouts.ValidateFields(asd) == false)
+                if (Program.mainForm.Layouts.ValidateFields(sample) == false)
                 {
                     MessageBox.Show("Sample contains correct data pattern for previewing " + GetKindName() + "s");
                     return;
                 }
 
-                if (in1.Count > 0)
+                if (entries.Count > 0)
                 {
-                    string[] _folder = new string[in1.Count];
-                    in1.CopyTo(_folder);
-                    _get_Name = Program.mainForm.BuildTargetPath(folderTextBox.Text + @"\", asd, _folder);
+                    string[] _folder = new string[entries.Count];
+                    entries.CopyTo(_folder);
+                    targetPath = Program.mainForm.BuildTargetPath(folderTextBox.Text + @"\", sample, _folder);
                 }
             }
 
-            if (Directory.Exists(Path.GetDirectoryName(_get_Name)) == false)
+            if (Directory.Exists(Path.GetDirectoryName(targetPath)) == false)
             {
-                Directory.CreateDirectory(Path.GetDirectoryName(_get_Name));
+                Directory.CreateDirectory(Path.GetDirectoryName(targetPath));
             }
 
-            File.Copy(_files[0], _get_Name);
+            File.Copy(_files[0], targetPath);
 
-            MessageBox.Show("Succesfully added " + _get_Name + ". Leh's take look of it!");
+            MessageBox.Show("Succesfully added " + targetPath + ". Leh's take look of it!");
 
-            Process.Start("explorer.exe", @"/e, /select, " + "\"" + _get_Name + "\"");
+            Process.Start("explorer.exe", @"/e, /select, " + "\"" + targetPath + "\"");
         }
         catch (Exception)
         {
@@ -1693,14 +1693,14 @@ public sealed class TemplateEditor<T, K> : DevExpress.XtraEditors.XtraForm
 
             if (nameTextBox.Text != StringLookup.Get(-259594144))
             {
-                string[] singleline = new string[6];
-                singleline[0] = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
-                singleline[1] = @"\UFM\Profile\";
-                singleline[2] = KindFolder;
-                singleline[3] = @"\";
-                singleline[4] = nameTextBox.Text;
-                singleline[5] = ".txt";
-                File.Delete(string.Concat(singleline));
+                string[] file_ = new string[6];
+                file_[0] = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
+                file_[1] = @"\UFM\Profile\";
+                file_[2] = KindFolder;
+                file_[3] = @"\";
+                file_[4] = nameTextBox.Text;
+                file_[5] = ".txt";
+                File.Delete(string.Concat(file_));
             }
 
             try
