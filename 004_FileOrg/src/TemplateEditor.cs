@@ -153,7 +153,7 @@ public sealed class TemplateEditor<T, K> : DevExpress.XtraEditors.XtraForm
 
         if (kind == "get04")
         {
-            FileOrg.ImageFile myreg = (object)info as FileOrg.ImageFile;
+            FileOrg.ImageFile myreg = info as FileOrg.ImageFile;
 
             if (addedFields.Count > 0)
             {
@@ -294,7 +294,7 @@ public sealed class TemplateEditor<T, K> : DevExpress.XtraEditors.XtraForm
 
         if (kind == "get01")
         {
-            MusicFile myreg = (object)info as MusicFile;
+            MusicFile myreg = info as MusicFile;
 
             if (addedFields.Count > 0)
             {
@@ -435,7 +435,7 @@ public sealed class TemplateEditor<T, K> : DevExpress.XtraEditors.XtraForm
         }
         if (kind == "get02")
         {
-            VideoFile myreg = (object)info as VideoFile;
+            VideoFile myreg = info as VideoFile;
 
 
             if (addedFields.Count > 0)
@@ -576,7 +576,7 @@ public sealed class TemplateEditor<T, K> : DevExpress.XtraEditors.XtraForm
         }
         if (kind == "get03")
         {
-            FileTagLoader myreg = (object)info as FileTagLoader;
+            FileTagLoader myreg = info as FileTagLoader;
 
 
             if (addedFields.Count > 0)
