@@ -78,11 +78,11 @@ partial class TagPreviewForm {
         LogBox.MouseMove += new System.Windows.Forms.MouseEventHandler(LogBox_MouseMove);
         logClickTimer.Interval = 1;
         logClickTimer.Tick += new System.EventHandler(logClickTimer_Tick);
-        TagPropertyGrid.SetBrowsableProperties((string[])null);
+        TagPropertyGrid.SetBrowsableProperties(null);
         TagPropertyGrid.Font = new System.Drawing.Font(StringLookup.Get(-259594328), 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)0);
         TagPropertyGrid.HelpVisible = false;
-        TagPropertyGrid.SetHiddenAttributes((System.ComponentModel.AttributeCollection)null);
-        TagPropertyGrid.SetHiddenProperties((string[])null);
+        TagPropertyGrid.SetHiddenAttributes(null);
+        TagPropertyGrid.SetHiddenProperties(null);
         TagPropertyGrid.Location = new System.Drawing.Point(1158, 55);
         TagPropertyGrid.Margin = new System.Windows.Forms.Padding(9, 8, 9, 8);
         TagPropertyGrid.Name = StringLookup.Get(-259595967);

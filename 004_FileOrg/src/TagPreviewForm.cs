@@ -35,7 +35,7 @@ public sealed partial class TagPreviewForm : DevExpress.XtraEditors.XtraForm {
             } else {
                 PreviewBox.Text = Program.mainForm.BuildTargetPath(Program.mainForm.MusicStore.outputFolder + StringLookup.Get(-259604116), file, names);
             }
-            TagPropertyGrid.ShowTag((object)music.Tag);
+            TagPropertyGrid.ShowTag(music.Tag);
             int searchStart = 0;
             for (int i = 0; i < names.Length; i++) {
                 string raw = music.Tag.GetType().GetField(names[i]).GetValue(music.Tag).ToString();
@@ -66,7 +66,7 @@ public sealed partial class TagPreviewForm : DevExpress.XtraEditors.XtraForm {
             } else {
                 PreviewBox.Text = Program.mainForm.BuildTargetPath(Program.mainForm.ImageStore.outputFolder + StringLookup.Get(-259604116), file, names);
             }
-            TagPropertyGrid.ShowTag((object)image.Tag);
+            TagPropertyGrid.ShowTag(image.Tag);
             int searchStart = 0;
             for (int i = 0; i < names.Length; i++) {
                 string raw = image.Tag.GetType().GetField(names[i]).GetValue(image.Tag).ToString();
@@ -97,7 +97,7 @@ public sealed partial class TagPreviewForm : DevExpress.XtraEditors.XtraForm {
             } else {
                 PreviewBox.Text = Program.mainForm.BuildTargetPath(Program.mainForm.VideoStore.outputFolder + StringLookup.Get(-259604116), file, names);
             }
-            TagPropertyGrid.ShowTag((object)video.Tag);
+            TagPropertyGrid.ShowTag(video.Tag);
             int searchStart = 0;
             for (int i = 0; i < names.Length; i++) {
                 string raw = video.Tag.GetType().GetField(names[i]).GetValue(video.Tag).ToString();
@@ -128,7 +128,7 @@ public sealed partial class TagPreviewForm : DevExpress.XtraEditors.XtraForm {
             } else {
                 PreviewBox.Text = Program.mainForm.BuildTargetPath(Program.mainForm.Layouts.outputFolder + StringLookup.Get(-259604116), file, names);
             }
-            TagPropertyGrid.ShowTag((object)other.Tag);
+            TagPropertyGrid.ShowTag(other.Tag);
             int searchStart = 0;
             for (int i = 0; i < names.Length; i++) {
                 string raw = other.Tag.GetType().GetField(names[i]).GetValue(other.Tag).ToString();
