@@ -43,7 +43,7 @@ public sealed partial class FileProgressForm : DevExpress.XtraEditors.XtraForm
     private bool calc_folder1, calc_folder2, calc_folder3, calc_folder4;
     private bool dfstop;
     private int gesamPrick;
-    private System.Diagnostics.Stopwatch sw2 = new System.Diagnostics.Stopwatch();
+    private System.Diagnostics.Stopwatch tickWatch = new System.Diagnostics.Stopwatch();
     private int mysecond = 200;
 
     [DllImport("shlwapi.dll", CharSet = CharSet.Auto)]
@@ -447,7 +447,7 @@ public sealed partial class FileProgressForm : DevExpress.XtraEditors.XtraForm
             #region MyRegion
             try
             {
-                sw2.Start();
+                tickWatch.Start();
                 percent.Text = fin_pos + StringLookup.Get(-259599403); //Gesamt
                 Program.appService.UpdateStatus(fin_pos + StringLookup.Get(-259617494) + dat_count + StringLookup.Get(-259599384) + dat_count_ges + StringLookup.Get(-259617520), AppServices.AccessLevel.Busy);
                 progressBar1.Position = (int)(fin_pos); //Gesamt
@@ -466,15 +466,15 @@ public sealed partial class FileProgressForm : DevExpress.XtraEditors.XtraForm
                 if (mysecond == 0)
                 {
                     int erg_Bytes_all = (int)((AppState.Stats.TotalBytes - AppState.BytesDone) / 1024L / 1024L);
-                    double su3 = AppState.BytesDone / (double)Math.Max(AppState.CopyStopwatch.ElapsedMilliseconds, 1L) / 1024.0;
-                    int durchschnitt_mb = su3 > 0 ? (int)(erg_Bytes_all / su3) : 0;
-                    int abc = durchschnitt_mb / 3600;
+                    double speed = AppState.BytesDone / (double)Math.Max(AppState.CopyStopwatch.ElapsedMilliseconds, 1L) / 1024.0;
+                    int durchschnitt_mb = speed > 0 ? (int)(erg_Bytes_all / speed) : 0;
+                    int hours = durchschnitt_mb / 3600;
                     int a, b, c;
                     a = durchschnitt_mb % 3600;
                     b = a / 60;
                     c = a % 60;
-                    string time_Rest = abc + StringLookup.Get(-259598756) + b + StringLookup.Get(-259598756) + c;
-                    lblSize.Text = (StringLookup.Get(-259617505) + su3.ToString("0.0") + StringLookup.Get(-259617418) + time_Rest);
+                    string time_Rest = hours + StringLookup.Get(-259598756) + b + StringLookup.Get(-259598756) + c;
+                    lblSize.Text = (StringLookup.Get(-259617505) + speed.ToString("0.0") + StringLookup.Get(-259617418) + time_Rest);
                     mysecond = 40;
                 }
                 else
@@ -491,7 +491,7 @@ public sealed partial class FileProgressForm : DevExpress.XtraEditors.XtraForm
                     Program.appState.ShowNotice(StringLookup.Get(-259617297), doinfo, string.Empty, string.Empty);
                 }
 
-                sw2.Stop();
+                tickWatch.Stop();
             }
             catch
             {
