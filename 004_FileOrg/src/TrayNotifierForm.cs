@@ -74,10 +74,10 @@ public sealed class TrayNotifierForm : XtraForm
 		}
 	}
 
-	public void ShowNotice(string message, string title, string notType, string path)
+	public void ShowNotice(string message, string detail, string notType, string path)
 	{
 		this.Message.Text = message;
-		this.DetailMessage.Text = title;
+		this.DetailMessage.Text = detail;
 		this.detailLink.Text = path;
 		this.NotifiMessage = notType;
 		base.Opacity = 1.0;
