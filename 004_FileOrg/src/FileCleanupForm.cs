@@ -29,15 +29,15 @@ public sealed class FileCleanupForm : XtraForm
     {
         cmb_time.Items.Clear();
         DateTime sysTimen = dtp.Value;
-        string vasj = sysTimen.Year.ToString() + "_" + sysTimen.Month.ToString() + "_" + sysTimen.Day.ToString();
+        string dateFolder = sysTimen.Year.ToString() + "_" + sysTimen.Month.ToString() + "_" + sysTimen.Day.ToString();
         try
         {
-            string[] dss = Directory.GetFiles(Path.GetDirectoryName(Application.ExecutablePath) + @"\history\" + vasj + @"\", "*.sum");
-            if (dss.Length != 0)
+            string[] sumFiles = Directory.GetFiles(Path.GetDirectoryName(Application.ExecutablePath) + @"\history\" + dateFolder + @"\", "*.sum");
+            if (sumFiles.Length != 0)
             {
-                for (int ii = 0; ii < dss.Length; ii++)
+                for (int i = 0; i < sumFiles.Length; i++)
                 {
-                    cmb_time.Items.Add(Path.GetFileNameWithoutExtension(dss[ii]));
+                    cmb_time.Items.Add(Path.GetFileNameWithoutExtension(sumFiles[i]));
                 }
             }
             cmb_time.SelectedIndex = 0;
@@ -79,46 +79,46 @@ public sealed class FileCleanupForm : XtraForm
     {
         lv1.Items.Clear();
         DateTime sysTimen = dtp.Value;
-        string vasj = sysTimen.Year.ToString() + "_" + sysTimen.Month.ToString() + "_" + sysTimen.Day.ToString();
-        string path = Path.GetDirectoryName(Application.ExecutablePath) + @"\history\" + vasj + @"\" + cmb_time.Text + @".sum";
+        string dateFolder = sysTimen.Year.ToString() + "_" + sysTimen.Month.ToString() + "_" + sysTimen.Day.ToString();
+        string path = Path.GetDirectoryName(Application.ExecutablePath) + @"\history\" + dateFolder + @"\" + cmb_time.Text + @".sum";
         string[] allcontent= File.ReadAllLines(path);       
         
-       for (int ff = 2; ff <allcontent.Length; ff++) 
+       for (int i = 2; i <allcontent.Length; i++) 
         {
-            string aa = string.Empty;
-            string bb=string.Empty;
-            string cc=string.Empty;
-            string sep=allcontent[ff].Substring(0,allcontent[ff].IndexOf("#"));
+            string record = string.Empty;
+            string fileName=string.Empty;
+            string filePath=string.Empty;
+            string sep=allcontent[i].Substring(0,allcontent[i].IndexOf("#"));
 
             if (sep == "<T>")
             {
-                aa = allcontent[ff].Substring(allcontent[ff].IndexOf("#"));
-                bb = aa.Substring(1, allcontent[ff].IndexOf(@"lx.") - 5);
-                cc = aa.Substring(allcontent[ff].IndexOf(@"lx.")); 
+                record = allcontent[i].Substring(allcontent[i].IndexOf("#"));
+                fileName = record.Substring(1, allcontent[i].IndexOf(@"lx.") - 5);
+                filePath = record.Substring(allcontent[i].IndexOf(@"lx.")); 
 
 
-                ListViewItem aa1 = new ListViewItem(new string[] { bb ,  cc}, lv1.Groups[0]);
-                lv1.Items.Add(aa1);
+                ListViewItem item = new ListViewItem(new string[] { fileName ,  filePath}, lv1.Groups[0]);
+                lv1.Items.Add(item);
                 
             }
             else if (sep == "b1")
             {
-                aa = allcontent[ff].Substring(allcontent[ff].IndexOf("#"));
-                bb = aa.Substring(1, allcontent[ff].IndexOf(@"lx.") - 4);
-                cc = aa.Substring(allcontent[ff].IndexOf(@"lx.")+1);
+                record = allcontent[i].Substring(allcontent[i].IndexOf("#"));
+                fileName = record.Substring(1, allcontent[i].IndexOf(@"lx.") - 4);
+                filePath = record.Substring(allcontent[i].IndexOf(@"lx.")+1);
 
-                ListViewItem aa2 = new ListViewItem(new string[] { bb, cc }, lv1.Groups[1]);   
+                ListViewItem item = new ListViewItem(new string[] { fileName, filePath }, lv1.Groups[1]);   
 
-               lv1.Items.Add(aa2);
+               lv1.Items.Add(item);
             }
             else
             {
-                aa = allcontent[ff].Substring(allcontent[ff].IndexOf("#"));
-                bb = aa.Substring(1);
+                record = allcontent[i].Substring(allcontent[i].IndexOf("#"));
+                fileName = record.Substring(1);
 
-                ListViewItem aa3 = new ListViewItem(new string[] { bb, string.Empty }, lv1.Groups[2]);   
+                ListViewItem item = new ListViewItem(new string[] { fileName, string.Empty }, lv1.Groups[2]);   
 
-                lv1.Items.Add(aa3);
+                lv1.Items.Add(item);
             }           
           
         }
@@ -133,37 +133,37 @@ public sealed class FileCleanupForm : XtraForm
     {
         for (int i = lv1.CheckedItems.Count - 1; i >= 0 ; i--) 
         {
-            string sbzt = lv1.CheckedItems[i].Group.Name;
-            switch (sbzt) 
+            string groupName = lv1.CheckedItems[i].Group.Name;
+            switch (groupName) 
             {
                 case "a1": 
-                    string leyx= lv1.CheckedItems[i].SubItems[0].Text;
-                    string oploi = lv1.CheckedItems[i].SubItems[1].Text;
-                    if (File.Exists(oploi))
+                    string fileName= lv1.CheckedItems[i].SubItems[0].Text;
+                    string filePath = lv1.CheckedItems[i].SubItems[1].Text;
+                    if (File.Exists(filePath))
                     {
                         try
                         {
-                            File.Delete(oploi);
+                            File.Delete(filePath);
                             lv1.CheckedItems[i].Checked = false;
                         }
                         catch (Exception)
                         {
-                            MessageBox.Show("删除文件出错" + oploi);
+                            MessageBox.Show("删除文件出错" + filePath);
                         }
                     }
                     break;                
                 case "b1":
-                    string poyi = lv1.CheckedItems[i].SubItems[0].Text;
-                    string cipou = lv1.CheckedItems[i].SubItems[1].Text;
-                    if (File.Exists(cipou))
+                    string originalPath = lv1.CheckedItems[i].SubItems[0].Text;
+                    string movedPath = lv1.CheckedItems[i].SubItems[1].Text;
+                    if (File.Exists(movedPath))
                     {
                         try
                         {
-                            File.Move(cipou, poyi);
+                            File.Move(movedPath, originalPath);
                         }
                         catch (Exception)
                         {
-                            MessageBox.Show("还原文件出错" + cipou);
+                            MessageBox.Show("还原文件出错" + movedPath);
                         }
                     }
                     break;
