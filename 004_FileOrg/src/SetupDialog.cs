@@ -56,13 +56,13 @@ public sealed class SetupDialog : XtraForm
 
     private void btnSerchFor_Click(object sender, EventArgs e)
     {
-        List<string> lter = new List<string>();
+        List<string> foundPaths = new List<string>();
         for (int c = 0; c < AppState.Directories.Count; c++)
         {
             string[] files = Directory.GetFiles(AppState.Directories[c], "*", SearchOption.TopDirectoryOnly);
             if (files.Length == 0)
             {
-                lter.Add(AppState.Directories[c]);
+                foundPaths.Add(AppState.Directories[c]);
             }
             if (files.Length == 1)
             {
@@ -71,14 +71,14 @@ public sealed class SetupDialog : XtraForm
                 {
                     if (Path.GetFileName(files1[0]) == "FileDB.db")
                     {
-                        lter.Add(files1[0]);
+                        foundPaths.Add(files1[0]);
                     }
                 }
             }
         }
-        string[] name = new string[lter.Count];
-        lter.CopyTo(name);
-        DirectoryScanForm setting = new DirectoryScanForm(name);
+        string[] paths = new string[foundPaths.Count];
+        foundPaths.CopyTo(paths);
+        DirectoryScanForm setting = new DirectoryScanForm(paths);
         setting.ShowDialog();
         setting.Dispose();
     }
