@@ -147,7 +147,7 @@ public sealed class FileSearchForm : XtraForm
         if (newlength == this.filelengthDB)
         {
             int c;
-            string path, name, ext;
+            string path, name, fileName;
             string[] lproperty;
             double secondsSearch;
             for (c = 0; c < this.dbLines.Count; c++)
@@ -156,13 +156,13 @@ public sealed class FileSearchForm : XtraForm
                 {
                     path = string.Empty;
                     name = string.Empty;
-                    ext = string.Empty;
+                    fileName = string.Empty;
                     lproperty = this.dbLines[c].Split(new string[] { @"#:" }, StringSplitOptions.RemoveEmptyEntries);
                     path = lproperty[0];
                     name = lproperty[1];
-                    ext = Path.GetFileName(path);
+                    fileName = Path.GetFileName(path);
                     // Match on the file name first.
-                    if (ext.ToLower().Contains(this.emergencyTxt.Text.ToLower()) && !this.listEntry.Contains(path) && File.Exists(path))
+                    if (fileName.ToLower().Contains(this.emergencyTxt.Text.ToLower()) && !this.listEntry.Contains(path) && File.Exists(path))
                     {
                         this.listFlow.Controls.Add(new PathLabelControl(path, FileOperations.MediaKind.Other));
                         this.listEntry.Add(path);
