@@ -106,63 +106,63 @@ namespace shellext
             WrteText(Folder);
             List<string> Paths = new List<string>();
             Paths.AddRange(TargetFiles);
-            var qsm = e.Menu.AddItem("Quick Organize");
-            qsm.HasSubMenu = false;
+            var quickOrganize = e.Menu.AddItem("Quick Organize");
+            quickOrganize.HasSubMenu = false;
 
-            qsm.SetBitmap((Bitmap)Image.FromFile(Path.Combine(Folder, "ShellIcon.png")));
-            qsm.Verb = "QuickSort";
-            qsm.Tag = Paths;
+            quickOrganize.SetBitmap((Bitmap)Image.FromFile(Path.Combine(Folder, "ShellIcon.png")));
+            quickOrganize.Verb = "QuickSort";
+            quickOrganize.Tag = Paths;
 
-            var ffm = e.Menu.AddItem("File Manager");
-            ffm.HasSubMenu = true;
-            ffm.SetBitmap((Bitmap)Image.FromFile(Path.Combine(Folder, "ShellIcon.png")));
+            var fileManager = e.Menu.AddItem("File Manager");
+            fileManager.HasSubMenu = true;
+            fileManager.SetBitmap((Bitmap)Image.FromFile(Path.Combine(Folder, "ShellIcon.png")));
 
-            var fa = ffm.SubMenu.AddItem("Orginize All Files");
-            var s = ffm.SubMenu.AddItem("");
+            var fa = fileManager.SubMenu.AddItem("Orginize All Files");
+            var s = fileManager.SubMenu.AddItem("");
             s.Separator = true;
-            var fm = ffm.SubMenu.AddItem("Orginize Music Files");
-            var fv = ffm.SubMenu.AddItem("Orginize Image Files");
-            var fp = ffm.SubMenu.AddItem("Orginize Video Files");
-            var fo = ffm.SubMenu.AddItem("Orginize Other Files");
+            var fm = fileManager.SubMenu.AddItem("Orginize Music Files");
+            var fi = fileManager.SubMenu.AddItem("Orginize Image Files");
+            var fv = fileManager.SubMenu.AddItem("Orginize Video Files");
+            var fo = fileManager.SubMenu.AddItem("Orginize Other Files");
 
 
             fm.Verb = "OrgNizeItemM";
-            fp.Verb = "OrgNizeItemV";
-            fv.Verb = "OrgNizeItemI";
+            fv.Verb = "OrgNizeItemV";
+            fi.Verb = "OrgNizeItemI";
             fo.Verb = "OrgNizeItemO";
             fa.Verb = "OrgNizeItemA";
 
             fa.Tag = Paths;
             CreateProfiles(ref fm, "Music", Paths);
-            CreateProfiles(ref fp, "Video", Paths);
-            CreateProfiles(ref fv, "Image", Paths);
+            CreateProfiles(ref fv, "Video", Paths);
+            CreateProfiles(ref fi, "Image", Paths);
             CreateProfiles(ref fo, "Other", Paths);
 
 
-            var s_1 = ffm.SubMenu.AddItem("Separator");
+            var s_1 = fileManager.SubMenu.AddItem("Separator");
             s_1.Separator = true;
-            var cls = ffm.SubMenu.AddItem("Clear Empty Folders");
+            var cls = fileManager.SubMenu.AddItem("Clear Empty Folders");
             cls.Verb = "ClearEmpteryFolders";
             cls.Tag = Paths;
             /////////////////
             if (OneFile && Directory.Exists(TargetFiles[0]))
             {
 
-                var exc = e.Menu.AddItem("Create Profile for this folder");
-                exc.HasSubMenu = true;
-                exc.SetBitmap((Bitmap)Image.FromFile(Path.Combine(Folder, "ShellIcon.png")));
-                var cnm = exc.SubMenu.AddItem("Create Music Profile");
+                var createProfile = e.Menu.AddItem("Create Profile for this folder");
+                createProfile.HasSubMenu = true;
+                createProfile.SetBitmap((Bitmap)Image.FromFile(Path.Combine(Folder, "ShellIcon.png")));
+                var cnm = createProfile.SubMenu.AddItem("Create Music Profile");
                 cnm.Verb = "CreateProfileM";
                 cnm.Tag = Paths;
-                var cni = exc.SubMenu.AddItem("Create Image Profile");
+                var cni = createProfile.SubMenu.AddItem("Create Image Profile");
                 cni.Verb = "CreateProfileI";
                 cni.Tag = Paths;
 
-                var cnv = exc.SubMenu.AddItem("Create Video Profile");
+                var cnv = createProfile.SubMenu.AddItem("Create Video Profile");
                 cnv.Verb = "CreateProfileV";
                 cnv.Tag = Paths;
 
-                var cno = exc.SubMenu.AddItem("Create Others Profile");
+                var cno = createProfile.SubMenu.AddItem("Create Others Profile");
                 cno.Verb = "CreateProfileO";
                 cno.Tag = Paths;
 
@@ -175,9 +175,9 @@ namespace shellext
 
         }
 
-        private void CreateProfiles(ref ShellMenuItem item, string p, List<string> Paths)
+        private void CreateProfiles(ref ShellMenuItem item, string kind, List<string> Paths)
         {
-            if (p == "Music")
+            if (kind == "Music")
             {
                 item.HasSubMenu = true;
                 WrteText(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\UFM" + "\\Profile\\Musics\\");
@@ -190,7 +190,7 @@ namespace shellext
                     musicitem.Verb = "Music_" + name;
                 }
             }
-            if (p == "Image")
+            if (kind == "Image")
             {
                 item.HasSubMenu = true;
                 string[] Profiles = Directory.GetFiles(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\UFM" + "\\Profile\\Images\\", "*.txt");
@@ -202,7 +202,7 @@ namespace shellext
                     musicitem.Verb = "Image_" + name;
                 }
             }
-            if (p == "Video")
+            if (kind == "Video")
             {
                 item.HasSubMenu = true;
                 string[] Profiles = Directory.GetFiles(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\UFM" + "\\Profile\\Videos\\", "*.txt");
@@ -214,7 +214,7 @@ namespace shellext
                     musicitem.Verb = "Video_" + name;
                 }
             }
-            if (p == "Other")
+            if (kind == "Other")
             {
                 item.HasSubMenu = true;
                 string[] Profiles = Directory.GetFiles(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\UFM" + "\\Profile\\Other\\", "*.txt");
