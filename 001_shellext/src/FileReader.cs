@@ -48,9 +48,9 @@ namespace shellext
             var lines = result.Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
             var lineslist = new List<string>();
             lineslist.AddRange(lines);
-            int ln = lineslist.Count - 1;
+            int lastIndex = lineslist.Count - 1;
             ContextMenuExtension9.WrteText("OK 2 " + (lines.Length > 0 ? lines[0] : ""));
-            for (int i = ln; i >= 0; i--)
+            for (int i = lastIndex; i >= 0; i--)
             {
                 if (lineslist[i] == string.Empty)
                     lineslist.RemoveAt(i);
