@@ -73,14 +73,14 @@ namespace FirstIntstall
             {
 
                 Console.WriteLine("Step 3");
-                string dll_path = System.Windows.Forms.Application.ExecutablePath; ;
+                string exePath = System.Windows.Forms.Application.ExecutablePath;
                 ProcessStartInfo si = new ProcessStartInfo();
                 si.UseShellExecute = true;
 
                 si.WorkingDirectory = Environment.CurrentDirectory;
-                si.FileName = Path.GetDirectoryName(dll_path) + "\\" + "RegisterExtensionDotNet20_x86.exe";
-                string path2 = Path.GetDirectoryName(dll_path) + "\\" + "ContextMenua.dll";
-                si.Arguments = "-i " + Char.ConvertFromUtf32(34) + path2 + Char.ConvertFromUtf32(34);
+                si.FileName = Path.GetDirectoryName(exePath) + "\\" + "RegisterExtensionDotNet20_x86.exe";
+                string dllPath = Path.GetDirectoryName(exePath) + "\\" + "ContextMenua.dll";
+                si.Arguments = "-i " + Char.ConvertFromUtf32(34) + dllPath + Char.ConvertFromUtf32(34);
                 si.WindowStyle = ProcessWindowStyle.Hidden;
                 Process proc;
                 proc = Process.Start(si);
@@ -217,12 +217,12 @@ namespace FirstIntstall
 
                 if (!File.Exists(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\UFM\installtion.txt"))
                 {
-                    string[] ss = new string[3];
-                    ss[0] = Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath);
-                    ss[1] = "installed";
-                    ss[2] = "True";
+                    string[] installation = new string[3];
+                    installation[0] = Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath);
+                    installation[1] = "installed";
+                    installation[2] = "True";
 
-                    File.WriteAllLines(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\UFM\installtion.txt", ss);
+                    File.WriteAllLines(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\UFM\installtion.txt", installation);
                 }
 
                 FileReader.SaveFile(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\UFM\Settings\ExcPaths\Paths.txt", Unicalist.ToArray());
@@ -239,103 +239,103 @@ namespace FirstIntstall
                 Console.WriteLine("Step 9");
                 //===============
                 string temp = Environment.GetFolderPath(Environment.SpecialFolder.MyMusic);
-                string[] n = File.ReadAllLines(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\UFM\Profile\Musics\Default.txt");
+                string[] profile = File.ReadAllLines(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\UFM\Profile\Musics\Default.txt");
                 if (!Directory.Exists(temp + @"\OutPut\"))
                 {
                     Directory.CreateDirectory(temp + @"\OutPut\");
                 }
-                n[4] = "SavePathFolder=" + temp + @"\OutPut\";
-                FileReader.SaveFile(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\UFM\Profile\Musics\Default.txt", n);
+                profile[4] = "SavePathFolder=" + temp + @"\OutPut\";
+                FileReader.SaveFile(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\UFM\Profile\Musics\Default.txt", profile);
                 //----------------------------------------------------
                 temp = Environment.GetFolderPath(Environment.SpecialFolder.MyMusic);
-                n = File.ReadAllLines(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\UFM\Profile\Musics\Favorite Musics.txt");
+                profile = File.ReadAllLines(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\UFM\Profile\Musics\Favorite Musics.txt");
                 if (!Directory.Exists(temp + @"\OutPut\Favorite Musics\"))
                 {
                     Directory.CreateDirectory(temp + @"\OutPut\Favorite Musics\");
                 }
-                n[4] = "SavePathFolder=" + temp + @"\OutPut\Favorite Musics\";
-                FileReader.SaveFile(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\UFM\Profile\Musics\Favorite Musics.txt", n);
+                profile[4] = "SavePathFolder=" + temp + @"\OutPut\Favorite Musics\";
+                FileReader.SaveFile(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\UFM\Profile\Musics\Favorite Musics.txt", profile);
                 //----------------------------------------------------
                 temp = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
-                n = File.ReadAllLines(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\UFM\Profile\Videos\Default.txt");
+                profile = File.ReadAllLines(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\UFM\Profile\Videos\Default.txt");
                 if (!Directory.Exists(temp + @"\Videos\OutPut\"))
                 {
                     Directory.CreateDirectory(temp + @"\Videos\OutPut\");
                 }
-                n[4] = "SavePathFolder=" + temp + @"\Videos\OutPut\";
-                FileReader.SaveFile(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\UFM\Profile\Videos\Default.txt", n);
+                profile[4] = "SavePathFolder=" + temp + @"\Videos\OutPut\";
+                FileReader.SaveFile(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\UFM\Profile\Videos\Default.txt", profile);
                 //-------------------------------------------
                 temp = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
-                n = File.ReadAllLines(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\UFM\Profile\Videos\Flash Videos.txt");
+                profile = File.ReadAllLines(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\UFM\Profile\Videos\Flash Videos.txt");
                 if (!Directory.Exists(temp + @"\Videos\OutPut\Flash Videos\"))
                 {
                     Directory.CreateDirectory(temp + @"\Videos\OutPut\Flash Videos\");
                 }
-                n[4] = "SavePathFolder=" + temp + @"\Videos\OutPut\Flash Videos\";
-                FileReader.SaveFile(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\UFM\Profile\Videos\Flash Videos.txt", n);
+                profile[4] = "SavePathFolder=" + temp + @"\Videos\OutPut\Flash Videos\";
+                FileReader.SaveFile(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\UFM\Profile\Videos\Flash Videos.txt", profile);
                 //-------------------------------------------
                 temp = Environment.GetFolderPath(Environment.SpecialFolder.MyPictures);
-                n = File.ReadAllLines(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\UFM\Profile\Images\Default.txt");
+                profile = File.ReadAllLines(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\UFM\Profile\Images\Default.txt");
                 if (!Directory.Exists(temp + @"\OutPut\"))
                 {
                     Directory.CreateDirectory(temp + @"\OutPut\");
                 }
-                n[4] = "SavePathFolder=" + temp + @"\OutPut\";
-                FileReader.SaveFile(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\UFM\Profile\Images\Default.txt", n);
+                profile[4] = "SavePathFolder=" + temp + @"\OutPut\";
+                FileReader.SaveFile(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\UFM\Profile\Images\Default.txt", profile);
                 //-------------------------------------------
                 temp = Environment.GetFolderPath(Environment.SpecialFolder.MyPictures);
-                n = File.ReadAllLines(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\UFM\Profile\Images\Family Images.txt");
+                profile = File.ReadAllLines(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\UFM\Profile\Images\Family Images.txt");
                 if (!Directory.Exists(temp + @"\OutPut\Family Images\"))
                 {
                     Directory.CreateDirectory(temp + @"\OutPut\Family Images\");
                 }
-                n[4] = "SavePathFolder=" + temp + @"\OutPut\Family Images\";
-                FileReader.SaveFile(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\UFM\Profile\Images\Family Images.txt", n);
+                profile[4] = "SavePathFolder=" + temp + @"\OutPut\Family Images\";
+                FileReader.SaveFile(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\UFM\Profile\Images\Family Images.txt", profile);
                 //-------------------------------------------
                 temp = Environment.GetFolderPath(Environment.SpecialFolder.MyPictures);
-                n = File.ReadAllLines(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\UFM\Profile\Images\Favorite Images.txt");
+                profile = File.ReadAllLines(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\UFM\Profile\Images\Favorite Images.txt");
                 if (!Directory.Exists(temp + @"\OutPut\Favorite Images\"))
                 {
                     Directory.CreateDirectory(temp + @"\OutPut\Favorite Images\");
                 }
-                n[4] = "SavePathFolder=" + temp + @"\OutPut\Favorite Images\";
-                FileReader.SaveFile(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\UFM\Profile\Images\Favorite Images.txt", n);
+                profile[4] = "SavePathFolder=" + temp + @"\OutPut\Favorite Images\";
+                FileReader.SaveFile(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\UFM\Profile\Images\Favorite Images.txt", profile);
                 //-------------------------------------------
                 temp = Environment.GetFolderPath(Environment.SpecialFolder.MyPictures);
-                n = File.ReadAllLines(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\UFM\Profile\Images\Wallpapers.txt");
+                profile = File.ReadAllLines(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\UFM\Profile\Images\Wallpapers.txt");
                 if (!Directory.Exists(temp + @"\OutPut\Wallpapers\"))
                 {
                     Directory.CreateDirectory(temp + @"\OutPut\Wallpapers\");
                 }
-                n[4] = "SavePathFolder=" + temp + @"\OutPut\Wallpapers\";
-                FileReader.SaveFile(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\UFM\Profile\Images\Wallpapers.txt", n);
+                profile[4] = "SavePathFolder=" + temp + @"\OutPut\Wallpapers\";
+                FileReader.SaveFile(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\UFM\Profile\Images\Wallpapers.txt", profile);
                 //-------------------------------------------
                 temp = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
-                n = File.ReadAllLines(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\UFM\Profile\Other\Default.txt");
+                profile = File.ReadAllLines(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\UFM\Profile\Other\Default.txt");
                 if (!Directory.Exists(temp + @"\OutPut\"))
                 {
                     Directory.CreateDirectory(temp + @"\OutPut\");
                 }
-                n[4] = "SavePathFolder=" + temp + @"\OutPut\";
-                FileReader.SaveFile(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\UFM\Profile\Other\Default.txt", n);
+                profile[4] = "SavePathFolder=" + temp + @"\OutPut\";
+                FileReader.SaveFile(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\UFM\Profile\Other\Default.txt", profile);
                 //---------------------------
                 temp = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
-                n = File.ReadAllLines(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\UFM\Profile\Other\Compressed Files.txt");
+                profile = File.ReadAllLines(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\UFM\Profile\Other\Compressed Files.txt");
                 if (!Directory.Exists(temp + @"\OutPut\Compressed Files\"))
                 {
                     Directory.CreateDirectory(temp + @"\OutPut\Compressed Files\");
                 }
-                n[4] = "SavePathFolder=" + temp + @"\OutPut\Compressed Files\";
-                FileReader.SaveFile(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\UFM\Profile\Other\Compressed Files.txt", n);
+                profile[4] = "SavePathFolder=" + temp + @"\OutPut\Compressed Files\";
+                FileReader.SaveFile(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\UFM\Profile\Other\Compressed Files.txt", profile);
                 //---------------------------
                 temp = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
-                n = File.ReadAllLines(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\UFM\Profile\Other\PDF Files.txt");
+                profile = File.ReadAllLines(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\UFM\Profile\Other\PDF Files.txt");
                 if (!Directory.Exists(temp + @"\OutPut\PDF Files\"))
                 {
                     Directory.CreateDirectory(temp + @"\OutPut\PDF Files\");
                 }
-                n[4] = "SavePathFolder=" + temp + @"\OutPut\PDF Files\";
-                FileReader.SaveFile(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\UFM\Profile\Other\PDF Files.txt", n);
+                profile[4] = "SavePathFolder=" + temp + @"\OutPut\PDF Files\";
+                FileReader.SaveFile(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\UFM\Profile\Other\PDF Files.txt", profile);
 
             }
             catch (Exception e)
@@ -356,11 +356,11 @@ namespace FirstIntstall
             string registry_key = @"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall";
             using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(registry_key))
             {
-                string[] sn = key.GetSubKeyNames();
-                string[] list = new string[sn.Length];
+                string[] subKeyNames = key.GetSubKeyNames();
+                string[] list = new string[subKeyNames.Length];
                 for (int i = 0; i < key.GetSubKeyNames().Length; i++)
                 {
-                    using (Microsoft.Win32.RegistryKey subkey = key.OpenSubKey(sn[i]))
+                    using (Microsoft.Win32.RegistryKey subkey = key.OpenSubKey(subKeyNames[i]))
                     {
                         try
                         {
