@@ -37,8 +37,8 @@ namespace uninstall
 
                   PSTR_INFO.FileName = Path.GetDirectoryName(FILE_PATH) + @"\RegisterExtensionDotNet20_x86.exe";
 
-                   string ARGUMENTS = Path.GetDirectoryName(FILE_PATH) + @"\ContextMenua.dll";
-                   PSTR_INFO.Arguments = "-u " + (char)34 + ARGUMENTS + (char)34;
+                   string DLL_PATH = Path.GetDirectoryName(FILE_PATH) + @"\ContextMenua.dll";
+                   PSTR_INFO.Arguments = "-u " + (char)34 + DLL_PATH + (char)34;
 
                 PSTR_INFO.WindowStyle = ProcessWindowStyle.Hidden;
                 Process PROCESS = Process.Start(PSTR_INFO);
