@@ -182,7 +182,7 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
             }
         }
     }
-    private void OnStartClicked(object e, System.EventArgs atD)
+    private void OnStartClicked(object sender, System.EventArgs e)
     {
         StartOrganize();
     }
@@ -744,7 +744,7 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
             }
         }
     }
-    private void OnRemoveCheckedClicked(object e, System.EventArgs atD)
+    private void OnRemoveCheckedClicked(object sender, System.EventArgs e)
     {
         int aiCount = musicList.CheckedItems.Count;
         for (int aiInt = 0; aiInt < aiCount; aiInt++)
@@ -759,7 +759,7 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
             }
         }
     }
-    private void OnOtherSelectionChanged(object e, System.EventArgs atD)
+    private void OnOtherSelectionChanged(object sender, System.EventArgs e)
     {
         detailLabel.Text = string.Empty;
         if (otherList.SelectedItems.Count == 1)
@@ -772,7 +772,7 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
             tagPanel.ShowTag(aiOther.Tag);
         }
     }
-    private void OnMusicSelectionChanged(object e, System.EventArgs atD)
+    private void OnMusicSelectionChanged(object sender, System.EventArgs e)
     {
         if (musicList.SelectedItems.Count == 1)
         {
@@ -795,14 +795,14 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
             statusLabel.Text = StringLookup.Get(-259602281);
         }
     }
-    private void OnItemChecked(object e, System.Windows.Forms.ItemCheckedEventArgs atI)
+    private void OnItemChecked(object sender, System.Windows.Forms.ItemCheckedEventArgs e)
     {
     }
-    private void ResetStatusText(object e, System.EventArgs atD)
+    private void ResetStatusText(object sender, System.EventArgs e)
     {
         statusLabel.Text = StringLookup.Get(-259602281);
     }
-    private void OnImageSelectionChanged(object e, System.EventArgs atD)
+    private void OnImageSelectionChanged(object sender, System.EventArgs e)
     {
         detailLabel.Text = string.Empty;
         if (imageList.SelectedItems.Count == 1)
@@ -815,7 +815,7 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
             tagPanel.ShowTag(aiImage.Tag);
         }
     }
-    private void OnMasterPathChanged(object e, System.EventArgs atD)
+    private void OnMasterPathChanged(object sender, System.EventArgs e)
     {
         if (Directory.Exists(masterPathBox.Text) == true)
         {
@@ -829,7 +829,7 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
             return;
         }
     }
-    private void OnImageSourceClick(object e, System.EventArgs atD)
+    private void OnImageSourceClick(object sender, System.EventArgs e)
     {
         if (ImageStore.ShowDialog() == DialogResult.OK)
         {
@@ -837,7 +837,7 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
         }
         layoutChanged = true;
     }
-    private void OnShowDetailsClick(object e, System.EventArgs atD)
+    private void OnShowDetailsClick(object sender, System.EventArgs e)
     {
         try
         {
@@ -849,7 +849,7 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
         {
         }
     }
-    private void OnOpenImageClick(object e, System.EventArgs atD)
+    private void OnOpenImageClick(object sender, System.EventArgs e)
     {
         //img
         try
