@@ -165,8 +165,8 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
                 otherList.Items.Clear();
                 if (FileOrg.Properties.Settings.Default.ShowResult)
                 {
-                    ConfigForm aL = new ConfigForm();
-                    aL.ShowDialog();
+                    ConfigForm resultsForm = new ConfigForm();
+                    resultsForm.ShowDialog();
                 }
             }
             catch (Exception)
@@ -177,8 +177,8 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
         {
             if (FileOrg.Properties.Settings.Default.ShowResult)
             {
-                ConfigForm aL = new ConfigForm();
-                aL.ShowDialog();
+                ConfigForm resultsForm = new ConfigForm();
+                resultsForm.ShowDialog();
             }
         }
     }
@@ -285,11 +285,11 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
             {
                 if (masterPathCheck.Checked == true)
                 {
-                    aiIntFormat = BuildTargetPath(AppState.MasterPath + StringLookup.Get(-259604155), (object)AppState.ImageFiles[aiInt], aiFormat);
+                    aiIntFormat = BuildTargetPath(AppState.MasterPath + StringLookup.Get(-259604155), AppState.ImageFiles[aiInt], aiFormat);
                 }
                 else
                 {
-                    aiIntFormat = BuildTargetPath(ImageStore.outputFolder + StringLookup.Get(-259604116), (object)AppState.ImageFiles[aiInt], aiFormat);
+                    aiIntFormat = BuildTargetPath(ImageStore.outputFolder + StringLookup.Get(-259604116), AppState.ImageFiles[aiInt], aiFormat);
                 }
             }
             else
@@ -841,8 +841,7 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
     {
         try
         {
-            object aiOBJ = musicList.SelectedItems[0].Tag;
-            TagPreviewForm aiPreview = new TagPreviewForm(aiOBJ, FileOperations.MediaKind.Music);
+            TagPreviewForm aiPreview = new TagPreviewForm(musicList.SelectedItems[0].Tag, FileOperations.MediaKind.Music);
             aiPreview.ShowDialog();
         }
         catch (Exception)
