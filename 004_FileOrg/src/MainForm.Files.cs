@@ -64,8 +64,8 @@ public sealed partial class MainForm : XtraForm
                 }
                 try
                 {
-                    string tt = mfile.Tag.Year.ToString();
-                    if (tt != "0")
+                    string year = mfile.Tag.Year.ToString();
+                    if (year != "0")
                     {
                         tip += "\r\n" + "年份：" + mfile.Tag.Year.ToString() + "\r\n";
                     }
@@ -278,13 +278,12 @@ public sealed partial class MainForm : XtraForm
     /// <summary>
     /// 进行人类易读转化
     /// </summary>
-    private string FormatSeconds(int e)
+    private string FormatSeconds(int seconds)
     {
-        int h = e / 3600;
-        int m = (e % 3600) / 60;
-        int s = (e % 3600) % 60;
-        TimeSpan ts = new TimeSpan(h, m, s);
-        return FormatDuration(ts);
+        int h = seconds / 3600;
+        int m = (seconds % 3600) / 60;
+        int s = (seconds % 3600) % 60;
+        return FormatDuration(new TimeSpan(h, m, s));
     }
     private string FormatDuration(TimeSpan ts)
     {
@@ -565,9 +564,9 @@ public sealed partial class MainForm : XtraForm
     {
         if (lv != null)
         {
-            for (int i1 = 0; i1 < lv.Items.Count; i1++)
+            for (int i = 0; i < lv.Items.Count; i++)
             {
-                lv.Items[i1].Selected = true;
+                lv.Items[i].Selected = true;
             }
         }
     }
@@ -579,9 +578,9 @@ public sealed partial class MainForm : XtraForm
     private void RemoveSelectedItems(ListView lv)
     {
         int count = lv.SelectedItems.Count;
-        for (int i1 = count - 1; i1 >= 0; i1--)
+        for (int i = count - 1; i >= 0; i--)
         {
-            lv.Items.Remove(lv.SelectedItems[i1]);
+            lv.Items.Remove(lv.SelectedItems[i]);
         }
     }
 
@@ -655,19 +654,18 @@ public sealed partial class MainForm : XtraForm
         scanWorker.RunWorkerAsync();
     }
 
-    public void AddFileItem(string yy, FileOperations.MediaKind ct, bool clear)
+    public void AddFileItem(string path, FileOperations.MediaKind kind, bool clear)
     {
-        switch (ct)
+        switch (kind)
         {
             case FileOperations.MediaKind.Music:
                 {
-                    MusicFile music = new MusicFile(yy);
+                    MusicFile music = new MusicFile(path);
                     if (music.Supported)
                     {
                         try
                         {
-                            string[] t = new string[] { music.Name, music.Tag.Artist, music.Tag.Album, music.Tag.Genre, FormatSeconds(music.Tag.durtion), music.Path };
-                            pendingItem = new ListViewItem(t);
+                            pendingItem = new ListViewItem(new string[] { music.Name, music.Tag.Artist, music.Tag.Album, music.Tag.Genre, FormatSeconds(music.Tag.durtion), music.Path });
                         }
                         catch (Exception ex)
                         {
@@ -676,13 +674,13 @@ public sealed partial class MainForm : XtraForm
                         }
 
                         FieldInfo[] fs = typeof(MusicFile.MusicTag).GetFields();
-                        string text = yy + StringLookup.Get(-259599263);
+                        string text = path + StringLookup.Get(-259599263);
                         for (int j = 0; j < fs.Length; j++)
                         {
-                            string sl = typeof(MusicFile.MusicTag).GetField(fs[j].Name).GetValue(music.Tag).ToString();
-                            if (sl.ToLower() != StringLookup.Get(-259602422))
+                            string value = typeof(MusicFile.MusicTag).GetField(fs[j].Name).GetValue(music.Tag).ToString();
+                            if (value.ToLower() != StringLookup.Get(-259602422))
                             {
-                                text += sl + StringLookup.Get(-259599255);
+                                text += value + StringLookup.Get(-259599255);
                             }
                         }
 
@@ -704,7 +702,7 @@ public sealed partial class MainForm : XtraForm
                 }
             case FileOperations.MediaKind.Image:
                 {
-                    ImageFile img = new ImageFile(yy);
+                    ImageFile img = new ImageFile(path);
                     if (img.Suppoerted)
                     {
                         try
@@ -728,7 +726,7 @@ public sealed partial class MainForm : XtraForm
                 }
             case FileOperations.MediaKind.Video:
                 {
-                    VideoFile video = new VideoFile(yy);
+                    VideoFile video = new VideoFile(path);
                     string videoname = string.Empty;
                     try
                     {
@@ -757,7 +755,7 @@ public sealed partial class MainForm : XtraForm
                 }
             case FileOperations.MediaKind.Other:
                 {
-                    FileTagLoader other = new FileTagLoader(yy);
+                    FileTagLoader other = new FileTagLoader(path);
                     try
                     {
                         pendingItem = new ListViewItem(new string[] { other.Name, other.Extension.ToUpper(), other.Tag.Type, other.Path });
@@ -780,11 +778,11 @@ public sealed partial class MainForm : XtraForm
                 break;
         }
     }
-    private void InsertItemSafely(ListViewItem lvi, FileOperations.MediaKind n)
+    private void InsertItemSafely(ListViewItem lvi, FileOperations.MediaKind kind)
     {
         lock (musicList.Items)
         {
-            switch (n)
+            switch (kind)
             {
                 case FileOperations.MediaKind.Music:
                     if (IsUniqueItem(ref lvi, FileOperations.MediaKind.Music))
@@ -815,9 +813,9 @@ public sealed partial class MainForm : XtraForm
     /// <summary>
     /// 判断列表中是否已有此文件
     /// </summary>
-    private bool IsUniqueItem(ref ListViewItem lvi, FileOperations.MediaKind n)
+    private bool IsUniqueItem(ref ListViewItem lvi, FileOperations.MediaKind kind)
     {
-        switch (n)
+        switch (kind)
         {
             case FileOperations.MediaKind.Music:
                 for (int i = 0; i < musicList.Items.Count; i++)
