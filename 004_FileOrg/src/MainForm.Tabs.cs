@@ -10,8 +10,7 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm {
     void OnTabChanged(object sender, TabPageChangedEventArgs e)
     {
       this.UpdateActiveTabList();
-      string name;
-      switch ((name = this.ActiveTabList.Name))
+      switch (this.ActiveTabList.Name)
       {
         case "mnu_Files_ListView":
             this.statusLabel.Text = "Lost: File(s): " + this.musicList.Items.Count.ToString();

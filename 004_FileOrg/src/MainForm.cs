@@ -452,14 +452,14 @@ public sealed partial class MainForm : XtraForm
 		
 		string[] s = item.files.ToArray();
 		
-		List<string> d = new List<string>();
-		List<string> f = new List<string>();
+		List<string> files = new List<string>();
+		List<string> folders = new List<string>();
 		int i;
 		for (i = 0; i <= s.Length - 1; i++) {
 			if (System.IO.File.Exists(s[i])) {
-				d.Add(s[i]);
+				files.Add(s[i]);
 			} else {
-				f.Add(s[i]);
+				folders.Add(s[i]);
 			}
 		}
 		FileOperations.MediaKind[] ar = new FileOperations.MediaKind[4];
@@ -496,16 +496,16 @@ public sealed partial class MainForm : XtraForm
 		}
 		
 		try {
-			if (f.Count > 0) {
-				ScanProgressForm explo = new ScanProgressForm(f.ToArray(), item.IncludeSubDirectory, ar);
+			if (folders.Count > 0) {
+				ScanProgressForm explo = new ScanProgressForm(folders.ToArray(), item.IncludeSubDirectory, ar);
 				explo.ShowDialog();
 			}
 		} catch (Exception ex) {
 		}
 		
 		try {
-			if (d.Count > 0) {
-				SortFiles(ar, d.ToArray());
+			if (files.Count > 0) {
+				SortFiles(ar, files.ToArray());
 				
 			}
 		} catch (Exception ex) {
