@@ -165,8 +165,8 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
                 otherList.Items.Clear();
                 if (FileOrg.Properties.Settings.Default.ShowResult)
                 {
-                    ConfigForm aL = new ConfigForm();
-                    aL.ShowDialog();
+                    ConfigForm resultsForm = new ConfigForm();
+                    resultsForm.ShowDialog();
                 }
             }
             catch (Exception)
@@ -177,12 +177,12 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
         {
             if (FileOrg.Properties.Settings.Default.ShowResult)
             {
-                ConfigForm aL = new ConfigForm();
-                aL.ShowDialog();
+                ConfigForm resultsForm = new ConfigForm();
+                resultsForm.ShowDialog();
             }
         }
     }
-    private void OnStartClicked(object e, System.EventArgs atD)
+    private void OnStartClicked(object sender, System.EventArgs e)
     {
         StartOrganize();
     }
@@ -285,11 +285,11 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
             {
                 if (masterPathCheck.Checked == true)
                 {
-                    aiIntFormat = BuildTargetPath(AppState.MasterPath + StringLookup.Get(-259604155), (object)AppState.ImageFiles[aiInt], aiFormat);
+                    aiIntFormat = BuildTargetPath(AppState.MasterPath + StringLookup.Get(-259604155), AppState.ImageFiles[aiInt], aiFormat);
                 }
                 else
                 {
-                    aiIntFormat = BuildTargetPath(ImageStore.outputFolder + StringLookup.Get(-259604116), (object)AppState.ImageFiles[aiInt], aiFormat);
+                    aiIntFormat = BuildTargetPath(ImageStore.outputFolder + StringLookup.Get(-259604116), AppState.ImageFiles[aiInt], aiFormat);
                 }
             }
             else
@@ -744,7 +744,7 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
             }
         }
     }
-    private void OnRemoveCheckedClicked(object e, System.EventArgs atD)
+    private void OnRemoveCheckedClicked(object sender, System.EventArgs e)
     {
         int aiCount = musicList.CheckedItems.Count;
         for (int aiInt = 0; aiInt < aiCount; aiInt++)
@@ -759,7 +759,7 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
             }
         }
     }
-    private void OnOtherSelectionChanged(object e, System.EventArgs atD)
+    private void OnOtherSelectionChanged(object sender, System.EventArgs e)
     {
         detailLabel.Text = string.Empty;
         if (otherList.SelectedItems.Count == 1)
@@ -772,7 +772,7 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
             tagPanel.ShowTag(aiOther.Tag);
         }
     }
-    private void OnMusicSelectionChanged(object e, System.EventArgs atD)
+    private void OnMusicSelectionChanged(object sender, System.EventArgs e)
     {
         if (musicList.SelectedItems.Count == 1)
         {
@@ -795,14 +795,14 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
             statusLabel.Text = StringLookup.Get(-259602281);
         }
     }
-    private void OnItemChecked(object e, System.Windows.Forms.ItemCheckedEventArgs atI)
+    private void OnItemChecked(object sender, System.Windows.Forms.ItemCheckedEventArgs e)
     {
     }
-    private void ResetStatusText(object e, System.EventArgs atD)
+    private void ResetStatusText(object sender, System.EventArgs e)
     {
         statusLabel.Text = StringLookup.Get(-259602281);
     }
-    private void OnImageSelectionChanged(object e, System.EventArgs atD)
+    private void OnImageSelectionChanged(object sender, System.EventArgs e)
     {
         detailLabel.Text = string.Empty;
         if (imageList.SelectedItems.Count == 1)
@@ -815,7 +815,7 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
             tagPanel.ShowTag(aiImage.Tag);
         }
     }
-    private void OnMasterPathChanged(object e, System.EventArgs atD)
+    private void OnMasterPathChanged(object sender, System.EventArgs e)
     {
         if (Directory.Exists(masterPathBox.Text) == true)
         {
@@ -829,7 +829,7 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
             return;
         }
     }
-    private void OnImageSourceClick(object e, System.EventArgs atD)
+    private void OnImageSourceClick(object sender, System.EventArgs e)
     {
         if (ImageStore.ShowDialog() == DialogResult.OK)
         {
@@ -837,19 +837,18 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm
         }
         layoutChanged = true;
     }
-    private void OnShowDetailsClick(object e, System.EventArgs atD)
+    private void OnShowDetailsClick(object sender, System.EventArgs e)
     {
         try
         {
-            object aiOBJ = musicList.SelectedItems[0].Tag;
-            TagPreviewForm aiPreview = new TagPreviewForm(aiOBJ, FileOperations.MediaKind.Music);
+            TagPreviewForm aiPreview = new TagPreviewForm(musicList.SelectedItems[0].Tag, FileOperations.MediaKind.Music);
             aiPreview.ShowDialog();
         }
         catch (Exception)
         {
         }
     }
-    private void OnOpenImageClick(object e, System.EventArgs atD)
+    private void OnOpenImageClick(object sender, System.EventArgs e)
     {
         //img
         try
