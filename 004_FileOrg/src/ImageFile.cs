@@ -221,14 +221,14 @@ namespace FileOrg
                     }
                     try
                     {
-                        double mege = Tag.Width * Tag.Height / 1000000.0;
-                        double meag = Math.Round(mege);
-                        Tag.MegaPixel = Convert.ToInt32(meag);
+                        double megaPixels = Tag.Width * Tag.Height / 1000000.0;
+                        double rounded = Math.Round(megaPixels);
+                        Tag.MegaPixel = Convert.ToInt32(rounded);
                     }
                     catch (Exception ex)
                     {
                         try
-                        {Tag.MegaPixel = Convert.ToInt32(0);}catch(Exception exd)
+                        {Tag.MegaPixel = 0;}catch(Exception exd)
                         {}
                     }
                  
@@ -299,13 +299,13 @@ namespace FileOrg
             { }
             try
             {
-                Tag.Flash = Convert.ToBoolean((object)exifFile.Properties[ExifTag.Flash].Value);
+                Tag.Flash = Convert.ToBoolean(exifFile.Properties[ExifTag.Flash].Value);
             }
             catch (Exception ex)
             { }
             try
             {
-                Tag.Height = Convert.ToInt32((object)(exifFile.Properties[ExifTag.PixelYDimension].Value));
+                Tag.Height = Convert.ToInt32(exifFile.Properties[ExifTag.PixelYDimension].Value);
             }
             catch (Exception ex)
             {
@@ -321,7 +321,7 @@ namespace FileOrg
             }
             try
             {
-                Tag.Width = Convert.ToInt32((object)(exifFile.Properties[ExifTag.PixelXDimension].Value));
+                Tag.Width = Convert.ToInt32(exifFile.Properties[ExifTag.PixelXDimension].Value);
             }
             catch (Exception ex)
             {
@@ -337,14 +337,14 @@ namespace FileOrg
             }
             try
             {
-                double mege = Tag.Width * Tag.Height / 1000000.0;
-                double meag = Math.Round(mege);
-                Tag.MegaPixel = Convert.ToInt32(meag);
+                double megaPixels = Tag.Width * Tag.Height / 1000000.0;
+                double rounded = Math.Round(megaPixels);
+                Tag.MegaPixel = Convert.ToInt32(rounded);
             }
             catch (Exception ex)
             {
                 try
-                {Tag.MegaPixel = Convert.ToInt32(0);}catch(Exception exd)
+                {Tag.MegaPixel = 0;}catch(Exception exd)
                 {}
             }
             try
