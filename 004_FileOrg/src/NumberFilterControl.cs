@@ -30,14 +30,14 @@ public sealed class NumberFilterControl : UserControl
         this.InitializeComponent();
     }
 
-    public NumberFilterControl(string fileName, AppState.Criteria.FilterSettings filter)
+    public NumberFilterControl(string fieldName, AppState.Criteria.FilterSettings filter)
     {
         this.InitializeComponent();
-        this.title = fileName;
+        this.title = fieldName;
         this.settings = new AppState.Criteria.FilterSettings(filter);
         this.filterKey = "FilterControl-Filter";
         this.Tag = "int";
-        this.checkUseFilter.Text = "Filter " + fileName + " size";
+        this.checkUseFilter.Text = "Filter " + fieldName + " size";
         this.checkUseFilter.Tag = "check Use Filter Master";
         this.checkUseFilter.Checked = filter.useFilter;
         this.combo_Add_To_Msc.Tag = "combo willed";
@@ -75,8 +75,8 @@ public sealed class NumberFilterControl : UserControl
         this.txtExt1.Tag = "Ext2 txt";
         this.txtSizeVal.Text = filter.of.ToString();
         this.txtSizeVal.Tag = "size txt";
-        this.radioBelow.Text = fileName + " size >= from";
-        this.radioBetween.Text = fileName + " size =< Between < of ";
+        this.radioBelow.Text = fieldName + " size >= from";
+        this.radioBetween.Text = fieldName + " size =< Between < of ";
     }
 
     protected override void Dispose(bool disposing)
@@ -137,7 +137,7 @@ public sealed class NumberFilterControl : UserControl
         this.txtSizeVal.Name = "txtSizeVal";
         this.txtSizeVal.Size = new System.Drawing.Size(69, 20);
         this.txtSizeVal.TabIndex = 19;
-        this.txtSizeVal.TextChanged += new System.EventHandler(this.txt_S);
+        this.txtSizeVal.TextChanged += new System.EventHandler(this.txtSizeVal_TextChanged);
         //
         // txtExt1
         //
@@ -146,7 +146,7 @@ public sealed class NumberFilterControl : UserControl
         this.txtExt1.Name = "txtExt1";
         this.txtExt1.Size = new System.Drawing.Size(69, 20);
         this.txtExt1.TabIndex = 18;
-        this.txtExt1.TextChanged += new System.EventHandler(this.this_txtExt1_);
+        this.txtExt1.TextChanged += new System.EventHandler(this.txtExt1_TextChanged);
         //
         // radioBelow
         //
@@ -324,7 +324,7 @@ public sealed class NumberFilterControl : UserControl
         this.OnChanged();
     }
 
-    private void this_txtExt1_(object sender, EventArgs e)
+    private void txtExt1_TextChanged(object sender, EventArgs e)
     {
         int value;
         if (int.TryParse(this.txtExt1.Text, out value))
@@ -334,7 +334,7 @@ public sealed class NumberFilterControl : UserControl
         this.OnChanged();
     }
 
-    private void txt_S(object sender, EventArgs e)
+    private void txtSizeVal_TextChanged(object sender, EventArgs e)
     {
         try
         {
