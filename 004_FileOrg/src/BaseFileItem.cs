@@ -6,13 +6,13 @@ public class BaseFileItem
 {
     public string FullPath;
     public FileOperations.MediaKind Kind;
-    public FileInfo Music;
+    public FileInfo Info;
 
     public BaseFileItem(string path, FileOperations.MediaKind kind)
     {
         FullPath = path;
         Kind = kind;
-        Music = new FileInfo(path);
+        Info = new FileInfo(path);
     }
 
     public string Path

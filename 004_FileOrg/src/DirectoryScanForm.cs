@@ -135,7 +135,7 @@ public sealed class CountdownForm : DevExpress.XtraEditors.XtraForm
     void OK_Click(object sender, EventArgs e) { DialogResult = DialogResult.Cancel; }
     void Source_Click(object sender, EventArgs e)
     {
-        if (MainForm.ConnectionChecker.xt())
+        if (MainForm.ConnectionChecker.IsConnected())
         {
             System.Diagnostics.Process.Start("http://www.gnu.org/licenses/gpl.html"); DialogResult = DialogResult.OK;
         }

@@ -432,7 +432,7 @@ public sealed partial class FileProgressForm : DevExpress.XtraEditors.XtraForm
             } while (thrimpag.ThreadState == System.Threading.ThreadState.AbortRequested);
             if (AppState.NotificationsEnabled)
             {
-                Program.appState.ShowNotice(StringLookup.Get(-259617297), StringLookup.Get(-259617341), string.Empty, string.Empty);
+                Program.trayNotifier.ShowNotice(StringLookup.Get(-259617297), StringLookup.Get(-259617341), string.Empty, string.Empty);
             }
             percent.Text = StringLookup.Get(-259617475);
             Program.appService.UpdateStatus(string.Empty, AppServices.AccessLevel.Idle);
@@ -488,7 +488,7 @@ public sealed partial class FileProgressForm : DevExpress.XtraEditors.XtraForm
                 doinfo = doinfo + StringLookup.Get(-259617611) + dsatz.Source + StringLookup.Get(-259617621) + dsatz.Destination;
                 if (AppState.NotificationsEnabled)
                 {
-                    Program.appState.ShowNotice(StringLookup.Get(-259617297), doinfo, string.Empty, string.Empty);
+                    Program.trayNotifier.ShowNotice(StringLookup.Get(-259617297), doinfo, string.Empty, string.Empty);
                 }
 
                 tickWatch.Stop();
@@ -765,7 +765,7 @@ public sealed partial class FileProgressForm : DevExpress.XtraEditors.XtraForm
         DialogResult = DialogResult.Abort;
         percent.Text = StringLookup.Get(-259617683);
         AppState.IsRunning = false;
-        Program.appState.ShowNotice(StringLookup.Get(-259617697), StringLookup.Get(-259617862), StringLookup.Get(-259617843), StringLookup.Get(-259592615));
+        Program.trayNotifier.ShowNotice(StringLookup.Get(-259617697), StringLookup.Get(-259617862), StringLookup.Get(-259617843), StringLookup.Get(-259592615));
         dfstop = true;
         Close();
     }

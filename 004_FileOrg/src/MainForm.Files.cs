@@ -424,7 +424,7 @@ public sealed partial class MainForm : XtraForm
         catch (Exception)
         {
         }
-        Program.appState.trayIcon.Visible = true;
+        Program.trayNotifier.trayIcon.Visible = true;
     }
 
     public void RefreshMenus()

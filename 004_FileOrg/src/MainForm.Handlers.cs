@@ -99,7 +99,7 @@ public sealed partial class MainForm : XtraForm
 
     public void UpdateTrayIcon()
     {
-        Program.appState.trayIcon.Visible = true;
+        Program.trayNotifier.trayIcon.Visible = true;
     }
 
     // the option items whose checked state the program reads back from the settings

@@ -37,11 +37,6 @@ public sealed partial class MainForm : DevExpress.XtraEditors.XtraForm {
             int description;
             return InternetGetConnectedState(out description, 0);
         }
-
-        public static bool xt()
-        {
-            return IsConnected();
-        }
     }
 
     public delegate void RefreshAction();

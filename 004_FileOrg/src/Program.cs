@@ -4,7 +4,7 @@ using System.Windows.Forms;
 static class Program
 {
     public static MainForm mainForm;
-    public static TrayNotifierForm appState;
+    public static TrayNotifierForm trayNotifier;
     public static AppServices appService;
 
     [STAThread]
@@ -16,7 +16,7 @@ static class Program
         AppState.SilentMode = AppState.IsRunning;
         Application.EnableVisualStyles();
         Application.SetCompatibleTextRenderingDefault(false);
-        appState = new TrayNotifierForm();
+        trayNotifier = new TrayNotifierForm();
         mainForm = new MainForm();
         if (TrialDialog.Expired)
             Environment.Exit(0);

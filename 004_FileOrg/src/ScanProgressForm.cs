@@ -422,7 +422,7 @@ public sealed class ScanProgressForm : DevExpress.XtraEditors.XtraForm
             case FileOperations.MediaKind.Music:
                 if (FileOrg.Properties.Settings.Default.Add_Folder_SizeMusic)
                 {
-                    if (m.Music.Length >
+                    if (m.Info.Length >
                         FileOrg.Properties.Settings.Default.Add_Folder_SizeVal * 1024)
                         return true;
                     return false;
@@ -432,7 +432,7 @@ public sealed class ScanProgressForm : DevExpress.XtraEditors.XtraForm
             case FileOperations.MediaKind.Image:
                 if (FileOrg.Properties.Settings.Default.Add_Folder_SizeImg)
                 {
-                    if (m.Music.Length >
+                    if (m.Info.Length >
                         FileOrg.Properties.Settings.Default.Add_Folder_SizeVal * 1024)
                         return true;
                     return false;
@@ -441,7 +441,7 @@ public sealed class ScanProgressForm : DevExpress.XtraEditors.XtraForm
             case FileOperations.MediaKind.Video:
                 if (FileOrg.Properties.Settings.Default.Add_Folder_SizeVid)
                 {
-                    if (m.Music.Length >
+                    if (m.Info.Length >
                         FileOrg.Properties.Settings.Default.Add_Folder_SizeVal * 1024)
                         return true;
                     return false;
@@ -450,7 +450,7 @@ public sealed class ScanProgressForm : DevExpress.XtraEditors.XtraForm
             case FileOperations.MediaKind.Other:
                 if (FileOrg.Properties.Settings.Default.Add_Folder_SizeOther)
                 {
-                    if (m.Music.Length >
+                    if (m.Info.Length >
                         FileOrg.Properties.Settings.Default.Add_Folder_SizeVal * 1024)
                         return true;
                     return false;
@@ -524,7 +524,7 @@ public sealed class ScanProgressForm : DevExpress.XtraEditors.XtraForm
                     {
                         lblCount.Text = iCount.ToString() + Language.Strings.FILES;
                         if (AppState.UpdateStatus)
-                            Program.appState.ShowNotice("OnScanDone",
+                            Program.trayNotifier.ShowNotice("OnScanDone",
                                 "OnScanDoneMsg" + iCount.ToString(), string.Empty,
                         string.Empty);  
                     }
@@ -542,7 +542,7 @@ public sealed class ScanProgressForm : DevExpress.XtraEditors.XtraForm
                 {
                     lblCount.Text = slFind.Count.ToString() + Language.Strings.FILES;
                     if (AppState.UpdateStatus)
-                        Program.appState.ShowNotice("OnScanDone",
+                        Program.trayNotifier.ShowNotice("OnScanDone",
                                "OnScanDoneMsg" + slFind.Count.ToString(), string.Empty,
                        string.Empty);
                 }
@@ -556,7 +556,7 @@ public sealed class ScanProgressForm : DevExpress.XtraEditors.XtraForm
                     {
                         lblCount.Text = iCount.ToString() + Language.Strings.FILES;
                         if (AppState.UpdateStatus)
-                            Program.appState.ShowNotice("OnScanDone",
+                            Program.trayNotifier.ShowNotice("OnScanDone",
                                 "OnScanDoneMsg" + iCount.ToString(), string.Empty,
                         string.Empty);
                     }
