@@ -67,7 +67,7 @@ public sealed partial class MainForm : XtraForm
                     string year = mfile.Tag.Year.ToString();
                     if (year != "0")
                     {
-                        tip += "\r\n" + "年份：" + mfile.Tag.Year.ToString() + "\r\n";
+                        tip += "\r\n" + "年份：" + year + "\r\n";
                     }
                 }
                 catch (Exception)
